@@ -1,0 +1,23 @@
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
+{
+    /// <summary>
+    /// ローカルユニット,インテリジェント機能ユニットのドライブ番号
+    /// </summary>
+    public enum PLCDriveNo : ushort
+    {
+        ePROGRAMMEMORY = 0, //プログラムメモリ
+        eCARD_RAM_SRAM = 1, //SRAMカード
+        eCARD_ROM_FLASH = 2, //ROMカード(フラッシュ)
+        /// <summary>
+        /// Flash, ATA and SD cards all share drive 2, so a value of 2 cannot tell them apart.
+        /// </summary>
+        eCARD_ROM_ATA = 2, //ROMカード(ATA)
+        eCARD_ROM_SD = 2, //SDメモリカード（ドライブ番号に対応するSDメモリカードがない時はエラーになる）
+        eSTANDARD_RAM = 3,//標準RAM
+        eSTANDARD_ROM = 4,//標準ROM
+        /// <summary>
+        /// Outside the range of valid drive numbers; it marks an unknown drive.
+        /// </summary>
+        eUNKNOWN = 65535
+    }
+}
