@@ -2,8 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Resources;
 using System.Globalization;
+using GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct;
 
-namespace GalleRex.Elvivia.SW1DNN_LLUTL.ESAdapter.ESAdapterStruct
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct
 {
     /// <summary>
     /// This holds a change type and a message, both defaulting to 0 and an empty string.
@@ -161,6 +162,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.ESAdapter.ESAdapterStruct
         }
     }
 
+}
+
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.ESAdapter.ESAdapterStruct
+{
     public class STWORKDEVICE_NO65
     {
         public STWORKDEVICE_COMMON cCommonData;
@@ -345,18 +350,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter
                     return 0;
                 }
 
-                *lplUnitType = *(int*)((uint)lpstEcmOpen + 28);
-                *lplProtocolType = *(int*)((uint)m_lpstEcmOpen + 36);
-                // The word at offset 64 of the open settings is read as the address of a wide host
+                *lplUnitType = *(int*)((byte*)lpstEcmOpen + 28);
+                *lplProtocolType = *(int*)((byte*)m_lpstEcmOpen + 36);
+                // The pointer at offset 64 of the open settings is read as the address of a wide host
                 // string. When it is zero, no buffer is allocated and *lpszHostAddress is left as
                 // the caller set it.
-                dwSizeInByte = (uint)(*(int*)((uint)m_lpstEcmOpen + 64));
-                if (dwSizeInByte != 0)
+                char* lpszHost = *(char**)((byte*)m_lpstEcmOpen + 64);
+                if (lpszHost != null)
                 {
                     // The buffer size is counted in bytes as (characters + 1) * 2, which includes
                     // the terminator. For example, an 8-character host gives 9 characters and an
                     // 18-byte buffer.
-                    dwSize = (uint)(Module1.lstrlenW(dwSizeInByte) + 1);
+                    dwSize = (uint)(Module1.lstrlenW(lpszHost) + 1);
                     // Counts above 2147483647 would wrap when shifted left, so the size is
                     // saturated to 0xFFFFFFFF instead.
                     if (dwSize > 2147483647)
@@ -368,17 +373,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter
                         dwSizeInByte = dwSize << 1;
                     }
                     *lpszHostAddress = (char*)Module1.gf(dwSizeInByte);
-                    // dwSizeInByte was reused for the byte count, so the string address is read
-                    // again before copying.
-                    dwSizeInByte = (uint)(*(int*)((uint)m_lpstEcmOpen + 64));
-                    Module1.wcscpy_s(*lpszHostAddress, (uint)(Module1.lstrlenW(dwSizeInByte) + 1), (char*)dwSizeInByte);
+                    // The string address is read again before copying.
+                    lpszHost = *(char**)((byte*)m_lpstEcmOpen + 64);
+                    Module1.wcscpy_s(*lpszHostAddress, (uint)(Module1.lstrlenW(lpszHost) + 1), lpszHost);
                 }
-                *lplTimeOut = *(int*)((uint)m_lpstEcmOpen + 72);
+                *lplTimeOut = *(int*)((byte*)m_lpstEcmOpen + 72);
                 *lpwRetryCnt = this.m_wRetryCnt;
-                *lIONumber = *(int*)((uint)m_lpstEcmOpen + 20);
+                *lIONumber = *(int*)((byte*)m_lpstEcmOpen + 20);
                 *lplMultiSetting = this.m_lMultiSetting;
-                *lpPortNumber = *(int*)((uint)m_lpstEcmOpen + 40);
-                *lpBaudRate = *(int*)((uint)m_lpstEcmOpen + 44);
+                *lpPortNumber = *(int*)((byte*)m_lpstEcmOpen + 40);
+                *lpBaudRate = *(int*)((byte*)m_lpstEcmOpen + 44);
 
                 // 1 means success. Every output has been filled, and the host string only when one
                 // was present.

@@ -120,6 +120,20 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct
 
 	public class STFORDSTATE_LLUTIL 
 	{
+        /// <summary>
+        /// Values of wState.
+        /// </summary>
+        public static class Types
+        {
+            public enum STATUS
+            {
+                NONE = 0,
+                EXEC = 1,
+                WAIT = 2,
+                RETRY = 3,
+            }
+        }
+
         public string strLogName;
 		public string strSrvName ;
 		public string strHostName ;

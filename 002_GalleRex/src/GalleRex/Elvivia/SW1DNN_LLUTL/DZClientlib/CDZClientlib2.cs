@@ -7,6 +7,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
 {
+using ESAdapter = GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter.ESAdapter;
 public unsafe partial class CDZClientlib2 : IDisposable
 {
 	private const int ESIFRESULT_OK = 1;
@@ -641,14 +642,13 @@ public unsafe partial class CDZClientlib2 : IDisposable
 		if ( null != m_lpstwLoggingParaFile ) {
 			for ( int iCnt = 0; iCnt < LOGGINGPARAFILE_POSITION_MAX; iCnt++ ) {
 				// Entry iCnt's pointer lies at byte offset iCnt*12+4; for example, entry 10 is at
-				// 124. The pointer is read as a 32-bit value, so this layout assumes 4-byte native
-				// pointers.
-				uint *lpPath = (uint*)( (byte*)m_lpstwLoggingParaFile + iCnt * LOGGINGPARAFILE_POSITION_SIZE + 4 );
-				if ( 0 != *lpPath ) {
+				// 124. The pointer is read at its native width.
+				void **lpPath = (void**)( (byte*)m_lpstwLoggingParaFile + iCnt * LOGGINGPARAFILE_POSITION_SIZE + 4 );
+				if ( null != *lpPath ) {
 					// 解放
-					uint dwAddress = *lpPath;
-					global::Module1.gp( (void*)dwAddress );
-					*lpPath = 0;
+					void *dwAddress = *lpPath;
+					global::Module1.gp( dwAddress );
+					*lpPath = null;
 				}
 			}
 			global::Module1.gp( (void*)m_lpstwLoggingParaFile );
