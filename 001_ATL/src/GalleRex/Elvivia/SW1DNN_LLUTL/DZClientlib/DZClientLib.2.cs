@@ -80,6 +80,20 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
+        /// <summary>
+        /// Opens the client that the cabinet transfers use, in place of any earlier one.
+        /// </summary>
+        public unsafe uint CreateCabClient()
+        {
+            if (null == m_lpdzClientManager)
+            {
+                return CDZClientlibErr.DZCLILIB_UNINITIALIZE;
+            }
+            DeleteCabClient();
+            m_lpdzCabClient = CDZClient.Create<CDZClient>();
+            return CDZClientlibErr.DZCLILIB_SUCCESS;
+        }
+
         public unsafe uint DeleteCabClient()
         {
             CDZClient.Delete(m_lpdzCabClient);
