@@ -5,6 +5,13 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Data;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine;
+using ProjectFileVer1 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.ProjectFileVer1;
+using ProjectFileVer5 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.ProjectFileVer5;
+using ProjectFileVer8 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.ProjectFileVer8;
+using UnitFileVer1 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer1;
+using UnitFileVer4 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer4;
+using UnitFileVer7 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer7;
+using UnitFileVer8 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer8;
 
 partial class Module1
 {

@@ -92,7 +92,7 @@ internal partial class Module1
     t.BDeviceCommentOutput = flag7 != 0;
     var flag8 = *(sbyte*) ((byte*) s + 583) != (sbyte) 0 ? 1 : 0;
     t.BLoggingSettingOutput = flag8 != 0;
-    t.DeviceCommentDriveNo = (DeviceCommentDriveNo) *(sbyte*) ((byte*) s + 584);
+    t.DeviceCommentDriveNo = (DeviceCommentDriveNo) (*(sbyte*) ((byte*) s + 584));
     t.StrDeviceCommentFileName = Module1.iz((w*) ((byte*) s + 585));
     t.IDeviceCommentNumber = *(int*) ((byte*) s + 705);
     var flag9 = *(sbyte*) ((byte*) s + 709) != (sbyte) 0 ? 1 : 0;
@@ -154,7 +154,7 @@ internal partial class Module1
   {
     var t = new LoggingSaveData();
     t.StrFileName = Module1.iz((w*) s);
-    t.FileChangeType = (FileChangeType) *(sbyte*) ((byte*) s + 120);
+    t.FileChangeType = (FileChangeType) (*(sbyte*) ((byte*) s + 120));
     t.ILineSize = *(int*) ((byte*) s + 121);
     t.IFileSize = *(int*) ((byte*) s + 125);
     var flag1 = *(sbyte*) ((byte*) s + 129) != (sbyte) 0 ? 1 : 0;
@@ -164,8 +164,8 @@ internal partial class Module1
     var flag3 = *(sbyte*) ((byte*) s + 131) != (sbyte) 0 ? 1 : 0;
     t.BFileAddTime = flag3 != 0;
     t.IFileCount = *(int*) ((byte*) s + 132);
-    t.FileExcessType = (FileExcessType) *(sbyte*) ((byte*) s + 136);
-    t.SaveFileNameDateType = (SaveFileNameDateType) *(sbyte*) ((byte*) s + 137);
+    t.FileExcessType = (FileExcessType) (*(sbyte*) ((byte*) s + 136));
+    t.SaveFileNameDateType = (SaveFileNameDateType) (*(sbyte*) ((byte*) s + 137));
     t.strSaveFileFormat = Module1.jh((aa*) ((byte*) s + 138));
     var flag4 = *(sbyte*) ((byte*) s + 266) != (sbyte) 0 ? 1 : 0;
     t.BFolderAddDate = flag4 != 0;
@@ -227,9 +227,9 @@ internal partial class Module1
   internal static unsafe OutputTypeData hi(_OUTPUTTYPEDATASTRUCT_9* s)
   {
     var t = new OutputTypeData();
-    t.NumberCsvOutputType = (NumberCsvOutputType) *(sbyte*) s;
+    t.NumberCsvOutputType = (NumberCsvOutputType) (*(sbyte*) s);
     t.IDigit = *(int*) ((byte*) s + 1);
-    t.NumberBinOutputType = (DataType) *(sbyte*) ((byte*) s + 5);
+    t.NumberBinOutputType = (DataType) (*(sbyte*) ((byte*) s + 5));
     return t;
   }
 
@@ -283,13 +283,13 @@ internal partial class Module1
       return null;
     var t = new DeviceData();
     t.StrDeviceStart = Module1.iv((u*) ((byte*) s + 6));
-    t.DataType = (DataType) *(sbyte*) ((byte*) s + 38);
+    t.DataType = (DataType) (*(sbyte*) ((byte*) s + 38));
     t.ISize = (int) *(short*) ((byte*) s + 39);
     t.OutputTypeData = new OutputTypeData
     {
-      NumberCsvOutputType = (NumberCsvOutputType) *(sbyte*) s,
+      NumberCsvOutputType = (NumberCsvOutputType) (*(sbyte*) s),
       IDigit = *(int*) ((byte*) s + 1),
-      NumberBinOutputType = (DataType) *(sbyte*) ((byte*) s + 5)
+      NumberBinOutputType = (DataType) (*(sbyte*) ((byte*) s + 5))
     };
     return t;
   }

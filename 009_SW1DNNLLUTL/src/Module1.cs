@@ -1,3 +1,4 @@
+using SW1DNN_LLUTL = GalleRex.Elvivia.SW1DNN_LLUTL;
 using System;
 using System.Data.OleDb;
 using GalleRex.Elvivia;

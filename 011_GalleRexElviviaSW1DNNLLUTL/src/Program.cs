@@ -4,6 +4,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
     using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm;
     using System;
     using System.Diagnostics;
+    using System.IO;
+    using System.Reflection;
     using System.Globalization;
     using System.Runtime;
     using System.Runtime.InteropServices;
@@ -19,8 +21,91 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
         private static Mutex[] mutexArray;
         public static IntPtr intpMessageBox;
 
-        [DllImport("User32.dll")]
-        public static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        [DllImport("User32.dll", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessageNative(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
+        /// <summary>
+        /// Sends a window message. Where User32 is missing (Mono off Windows) a window of this
+        /// process gets the message through its own WndProc; others get none and zero comes back.
+        /// </summary>
+        public static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                return SendMessageNative(hWnd, Msg, wParam, lParam);
+            }
+            Control target = Control.FromHandle(hWnd);
+            if (target == null)
+            {
+                return IntPtr.Zero;
+            }
+            object[] message = { Message.Create(hWnd, (int)Msg, wParam, lParam) };
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, message);
+            return ((Message)message[0]).Result;
+        }
+
+        /// <summary>
+        /// Lock file held by the running copy, and the file a second copy creates to bring it to the front.
+        /// Mono keeps a named mutex inside one process, so off Windows these stand in for the mutex.
+        /// </summary>
+        private static FileStream instanceLock;
+        private static string InstanceFilePath(int number, string ext)
+        {
+            return Path.Combine(Path.GetTempPath(), Resources.RunApplicationCountLimitMutexPrefixName.Replace('\\', '_') + number + ext);
+        }
+
+        /// <summary>
+        /// Takes the lock file of the given copy number; true when no other process holds it
+        /// (always true on Windows, where the mutex decides).
+        /// </summary>
+        private static bool LockInstanceFile(int number)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                return true;
+            }
+            FileStream fs = new FileStream(InstanceFilePath(number, ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try
+            {
+                fs.Lock(0, 1);
+                instanceLock = fs;
+                return true;
+            }
+            catch (IOException)
+            {
+                fs.Dispose();
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Off Windows: watches for a second copy's request file and then restores and activates the main
+        /// window, as the second copy does through User32 on Windows.
+        /// </summary>
+        private static void WatchDoubleBoot(Form mainForm, int number)
+        {
+            if (instanceLock == null)
+            {
+                return;
+            }
+            string bootPath = InstanceFilePath(number, ".boot");
+            File.Delete(bootPath);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 500;
+            timer.Tick += delegate
+            {
+                if (File.Exists(bootPath))
+                {
+                    File.Delete(bootPath);
+                    if (mainForm.WindowState == FormWindowState.Minimized)
+                    {
+                        mainForm.WindowState = FormWindowState.Normal;
+                    }
+                    mainForm.Activate();
+                }
+            };
+            timer.Start();
+        }
 
         [DllImportAttribute("User32.dll")]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
@@ -80,7 +165,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
                     {
                         // A zero timeout makes this a non-blocking test: true means no other copy
                         // holds the mutex, so this process becomes the single running instance.
-                        if (Program.mutexArray[m].WaitOne(0, false))
+                        if (Program.mutexArray[m].WaitOne(0, false) && LockInstanceFile(m))
                         {
                             iGMP32MaxNumber = m;
                             break;
@@ -136,7 +221,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
                     AppManager.GetInstance().MutexNumber = iGMP32MaxNumber;
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
-                    Application.Run(new BaseForm(args));
+                    BaseForm mainForm = new BaseForm(args);
+                    WatchDoubleBoot(mainForm, iGMP32MaxNumber);
+                    Application.Run(mainForm);
                 }
                 else
                 {
@@ -167,10 +254,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
                             }
                         }
                     }
+                    if (!checkProcessFlg && Environment.OSVersion.Platform == PlatformID.Unix)
+                    {
+                        // Off Windows the running copy watches for this file and comes to the front.
+                        File.WriteAllText(InstanceFilePath(0, ".boot"), currentProcess.Id.ToString());
+                    }
                     return;
                 }
                 // The mutex is released only after Application.Run returns, so it stays owned for
-                // the whole life of the main window; the early return at 116 skips this release.
+                // the whole life of the main window; the early return of a second copy skips this release.
                 Program.mutexArray[iGMP32MaxNumber].ReleaseMutex();
 
                 Trace.WriteLine(string.Format("ReleaseMutex>[{0}]", iGMP32MaxNumber));

@@ -459,9 +459,7 @@ namespace TestCommonDLL69CS_Converter
                 // 拡張機能(転送設定)
                 LoggingForwardSetting cLoggingForwardSetting = src.LoggingForwardSetting;
                 {
-                    // The call binds to ez(tagExtendFunction*, LoggingSaveData) only if
-                    // LoggingForwardSetting converts to LoggingSaveData, and it sets bit 1 rather
-                    // than bit 0.
+                    // ez for a forward setting sets bit 0 and fills the first entry.
                     ez(pDataE, cLoggingForwardSetting);
                 }
 

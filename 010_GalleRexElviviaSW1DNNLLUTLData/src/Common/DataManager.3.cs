@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Components.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using DZStruct = GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
 {

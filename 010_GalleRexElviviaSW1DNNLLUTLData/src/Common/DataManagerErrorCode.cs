@@ -11,7 +11,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
 	{
 		public DataManagerErrorCode(UInt16 _libraryFunctionId, UInt16 _libraryUniqueCode)
 		{
-			this._guiIconId		    = (UInt16)GuiIconId.Message;
+			this._guiIconId		    = (UInt16)SW1DNN_LLUTL.GuiIconId.Message;
 			this._guiScreenId		= (UInt16)GuiScreenId.None;
 			this._guiUniqueCode	    = (UInt16)GuiFunctionId.None;
 			this._libraryId			= (UInt16)LibraryId.DataManager;

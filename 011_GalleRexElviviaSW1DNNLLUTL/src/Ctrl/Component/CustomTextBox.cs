@@ -255,7 +255,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     if (string.IsNullOrEmpty(emptyMessage))
                     {
                         emptyMessage = Properties.Resources.NoInputTextErrorMessage;
-                        nullclass = GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.GuiIconIdType.INFORMATION;
+                        nullclass = GuiIconIdType.INFORMATION;
                         Form _tBaseForm = null;
                         TabPage _tabPage = null;
                         Control _control = this as Control;
@@ -292,7 +292,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     if (string.IsNullOrEmpty(invalidInputMessage))
                     {
                         invalidInputMessage = string.Format(Properties.Resources.InputInvalidTextErrorMessage, this.ItemName);
-                        prmclass = GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.GuiIconIdType.INFORMATION;
+                        prmclass = GuiIconIdType.INFORMATION;
                     }
                     exec = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.CtrlError(prmclass, 0, 0, invalidInputMessage);
                     break;
@@ -300,7 +300,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     if (string.IsNullOrEmpty(invalidInputMessage))
                     {
                         invalidInputMessage = String.Format(Properties.Resources.InputInvalidTextErrorMessage, this.ItemName);
-                        prmclass = GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.GuiIconIdType.INFORMATION;
+                        prmclass = GuiIconIdType.INFORMATION;
                     }
                     exec = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.CtrlError(prmclass, 0, 0, invalidInputMessage);
                     break;
@@ -329,7 +329,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     break;
                 case ErrCheckNum.GarbageChar:
                     invalidInputMessage = String.Format(Properties.Resources.OtherLanguageInputErrorMsg, this.ItemName);
-                    prmclass = GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.GuiIconIdType.INFORMATION;
+                    prmclass = GuiIconIdType.INFORMATION;
                     exec = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.CtrlError(prmclass, 0, 0, invalidInputMessage);
                     break;
                 // EncordErr counts as success: the active setting, or the project header when no
@@ -380,6 +380,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
 
         public ErrCheckNum TextBoxValidating()
         {
+            // 派生クラスの前処理(文字コードの切替など)を検証の最初に行う
+            this.TextBoxValidatingPreprocess();
+
             #region text属性が空欄のチェック
 
             // Validation of emptiness, allowed characters, length and Check is skipped entirely
@@ -542,6 +545,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
             return ErrCheckNum.NoErr;
         }
 
+
+        /// <summary>
+        /// 検証の前処理。既定では何も変えず、文字コードなどを切り替える派生クラスが上書きする。
+        /// </summary>
+        protected virtual void TextBoxValidatingPreprocess()
+        {
+        }
 
         /// <summary>
         /// ウィンドウメッセージを処理します。
@@ -717,6 +727,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
             }
 
             toolTip.SetToolTip(this, text);
+        }
+
+        /// <summary>
+        /// 現在のテキストをツールチップに表示する(パスワードは伏せ字、複数行表示は対象外)
+        /// </summary>
+        protected void SetToolTip()
+        {
+            if (this.Multiline == false)
+            {
+                toolTip.SetToolTip(this, this.PasswordChar != '\0' ? new string(this.PasswordChar, this.Text.Length) : this.Text);
+            }
         }
 
         /// <summary>

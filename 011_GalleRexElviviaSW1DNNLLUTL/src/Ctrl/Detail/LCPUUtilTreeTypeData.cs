@@ -167,7 +167,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail
         /// </summary>
         /// <param name="treetype">ツリーに表示される形式</param>
         /// <param name="auto">記録の自動実行情報</param>
-        public LCPUUtilTreeTypeData(FormType treetype, bool bAutoEnable, AutoStartData auto)
+        public LCPUUtilTreeTypeData(FormType treetype, bool bAutoEnable, AutoStartData auto = null)
         {
             m_TreeType = treetype;
             m_bAutoEnable = bAutoEnable;
@@ -181,7 +181,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail
         /// <param name="treetype">ツリーに表示される形式</param>
         /// <param name="strLogName">記録名</param>
         /// <param name="strLogKind">記録種別</param>
-        public LCPUUtilTreeTypeData(FormType treetype,int iSettingIndex, string strLogName, string strLogKind,bool bFtpEnable,LoggingSettingData loggingSettingData)
+        public LCPUUtilTreeTypeData(FormType treetype,int iSettingIndex, string strLogName, string strLogKind,bool bFtpEnable,LoggingSettingData loggingSettingData = null)
         {
             // This constructor fills only the logging-entry fields; the buffer array and the
             // auto-start data stay null.

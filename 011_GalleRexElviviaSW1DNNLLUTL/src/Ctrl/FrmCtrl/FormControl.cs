@@ -17,6 +17,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
         /// true, so clearing it here never clears a change that has already been recorded.
         /// </summary>
         protected Boolean _isChanged = false;
+
+        /// <summary>
+        /// 再描画の許可/禁止を切り替えるWindowsメッセージ（WM_SETREDRAW）
+        /// </summary>
+        public const uint WM_SETREDRAW = 0x000B;
         #endregion
 
         #region コンストラクタ

@@ -5,7 +5,6 @@ using C1.Win.C1FlexGrid;
 using Microsoft.Win32;
 
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Message;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Utility;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Entity;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Display;

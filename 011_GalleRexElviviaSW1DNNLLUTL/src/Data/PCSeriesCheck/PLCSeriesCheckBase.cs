@@ -57,6 +57,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.PCSeriesCheck
         }
 
         /// <summary>
+        /// PLCのシリーズの相違点に基づくロギング設定のロギングタイプ設定情報の整合性チェック
+        /// </summary>
+        public virtual DataManagerCheckResult CheckLoggingTypeData(LoggingSettingData loggingSettingData)
+        {
+            return new DataManagerCheckResult();
+        }
+
+        /// <summary>
         /// PLCのシリーズの相違点に基づくロギング設定のインターバル設定情報の整合性チェック
         /// </summary>
         /// <param name="loggingSettingData">ロギング設定データ</param>

@@ -55,9 +55,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             {
                 if (m_OpenProject.Length == 1)
                 {
-                    // A single argument is only treated as a file when it contains a backslash, so
-                    // a bare name with no folder is ignored without any message.
-                    if (m_OpenProject[0].LastIndexOf('\\') != -1)
+                    // A single argument is only treated as a file when it contains a path separator
+                    // (a backslash, or the system's own), so a bare name with no folder is ignored
+                    // without any message.
+                    if (m_OpenProject[0].LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar }) != -1)
                     {
                         int ext_point_num = m_OpenProject[0].LastIndexOf('.');
                         string checkPath = "";
@@ -122,9 +123,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                else if (m_OpenProject.Length > 1)
+                else if (m_OpenProject.Length > 1 && !IsGXW2LancherRun())
                 {
-                    //複数のプロジェクトがドラッグアンドドロップされた場合
+                    //複数のプロジェクトがドラッグアンドドロップされた場合（GXW2ランチャーの3引数起動は除く）
                     //※Ｇｘ３や、二重起動では、m_OpenProject.Lengthが、3となることがあるので、気をつけろ
                     MessageBox.Show((IWin32Window)this, GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.DragDropMultiFileErrorMassage, GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.MessageBoxCaption,
                                     MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -29,8 +29,26 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         public static extern int SetCurrentProcessExplicitAppUserModelID([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string AppID);
 
         // see: https://learn.microsoft.com/en-us/windows/win32/api/winuser/nf-winuser-registerwindowmessagea
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        private static extern uint RegisterWindowMessage(string lpString);
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "RegisterWindowMessage")]
+        private static extern uint RegisterWindowMessageNative(string lpString);
+
+        /// <summary>
+        /// Where User32 is missing (Mono off Windows) the message number comes from the string itself,
+        /// in the range Windows gives registered messages (0xC000-0xFFFF), the same in every process.
+        /// </summary>
+        private static uint RegisterWindowMessage(string lpString)
+        {
+            if (System.Environment.OSVersion.Platform != System.PlatformID.Unix)
+            {
+                return RegisterWindowMessageNative(lpString);
+            }
+            uint hash = 0;
+            foreach (char c in lpString)
+            {
+                hash = hash * 31 + c;
+            }
+            return 0xC000u + (hash % 0x4000u);
+        }
         #endregion
 
         #region << デザイナ生成メンバ >>

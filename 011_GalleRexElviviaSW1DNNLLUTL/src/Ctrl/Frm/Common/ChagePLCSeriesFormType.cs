@@ -24,7 +24,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         /// <summary>
         /// プロジェクトを開いている時はPlcSeriesを引数にする
         /// </summary>
-        Change
+        Change,
+        /// <summary>
+        /// 詳細設定時はFX5CPUを含む全シリーズを選択肢にする
+        /// </summary>
+        DetailSetting
     }
 
 }

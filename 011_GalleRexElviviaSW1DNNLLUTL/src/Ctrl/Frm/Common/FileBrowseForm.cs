@@ -16,6 +16,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Parts;
 
 using GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib;
+using DZStruct = GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common {
     /// <summary>

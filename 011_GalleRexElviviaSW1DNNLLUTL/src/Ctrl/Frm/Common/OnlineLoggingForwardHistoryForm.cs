@@ -148,8 +148,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         /// <param name="Msg"></param>
         /// <param name="wParam"></param>
         /// <param name="lParam"></param>
-        [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SendMessage")]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        private static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            // User32 on Windows; where it is missing, the window's own WndProc (see Program.SendMessage).
+            return Program.SendMessage(hWnd, Msg, wParam, lParam);
+        }
         #endregion
 
     	#region Formの初期化

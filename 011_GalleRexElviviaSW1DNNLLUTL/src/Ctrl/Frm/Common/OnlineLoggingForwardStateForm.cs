@@ -60,8 +60,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         private int m_iGridRow = 10;
         private int m_iGridRowFX5CPU = 4;
 
-        [System.Runtime.InteropServices.DllImport("User32.dll")]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        private static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            // User32 on Windows; where it is missing, the window's own WndProc (see Program.SendMessage).
+            return Program.SendMessage(hWnd, Msg, wParam, lParam);
+        }
 
         /// <summary>ダイアログ用処理中ダイアログ</summary>
         private CtrlProgressDlg m_ProgressDlg;

@@ -18,8 +18,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
     partial class OnlineLoggingOperationForm
 	{
         #region 全体
-        [DllImport("User32.dll")]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        private static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            // User32 on Windows; where it is missing, the window's own WndProc (see Program.SendMessage).
+            return Program.SendMessage(hWnd, Msg, wParam, lParam);
+        }
 
         /// <summary>
 		/// Required designer variable.

@@ -239,8 +239,43 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             return true;
         }
 
+        /// <summary>
+        /// 設定情報を取得 画面で開きたいファイルにチェックを入れるための情報を作る（プロジェクトの設定から）
+        /// </summary>
+        private void getTargetPlaceDataForEdit()
+        {
+            DZClientlibCommunicationData readdata = new DZClientlibCommunicationData();
+            readdata.DriveNo = eNowTargetMemory;
+            DataManager dataManager = DataManager.GetInstance();
 
+            //自動書込リカバリ情報とバッファ容量情報はCPU上は同じ領域のため 生きているかどうかはBufferCapacityDataArrayで見る
+            if (dataManager.SettingData.SystemSettingData.BufferCapacityDataArray != null)
+            {
+                readdata.isBuffer = true;
+            }
 
+            if (dataManager.SettingData.SystemSettingData.AutoStartData != null)
+            {
+                readdata.isAutoLogging = true;
+                readdata.isAutoLoggingEnable = dataManager.SettingData.SystemSettingData.AutoStartData.BAutoStart;
+            }
+
+            for (int i = 0; i < dataManager.ProjectData.ProjectFileData.GetLogginSettingMaxCount(); i++)
+            {
+                if (dataManager.SettingData.LoggingSettingDataArray[i] != null)
+                {
+                    readdata.isLoggingSetting[i] = true;
+                    readdata.loggingSettingFilename[i] = dataManager.SettingData.LoggingSettingDataArray[i].StrLoggingName;
+                    readdata.loggingSettingKind[i] = dataManager.SettingData.LoggingSettingDataArray[i].StrLoggingType;
+                    readdata.isLoggingFtpSettingEnable[i] = dataManager.SettingData.LoggingSettingDataArray[i].LoggingForwardSetting.BTransferEnable;
+                }
+            }
+            //作成した情報を渡して表示
+            ProgressDlgClose();
+
+            //ツリービュー表示
+            treeViewDisp(readdata);
+        }
 
         private void getTargetPlaceDataForCPU()
         {

@@ -6,9 +6,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
     /// <summary>
     /// バイナリ配列からのセット処理及びバイナリへの書き込み処理を提供する基本クラスです。
     /// </summary>
-    public class CSettingBinary : IDisposable
+    public partial class CSettingBinary : IDisposable
     {
-        public static Enum _setttingType;
+        public static Elvivia.SW1DNN_LLUTL.Data.Common.SettingType _setttingType;
 
         public static Int32 m_iUnitCodePage;
 

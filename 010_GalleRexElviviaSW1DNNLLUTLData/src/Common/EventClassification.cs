@@ -1,0 +1,11 @@
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
+{
+    /// <summary>
+    /// トリガ条件のイベントの分類
+    /// </summary>
+    public enum EventClassification : sbyte
+    {
+        SingleEvent = 0,
+        InclusionLoop
+    }
+}

@@ -1,0 +1,179 @@
+using System;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
+
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
+{
+    /// <summary>
+    /// 1つのロギング設定の設定データ
+    /// </summary>
+    [Serializable]
+    public class LoggingSettingData : ICloneable
+    {
+        /// <summary>ロギング設定名</summary>
+        public string StrLoggingName { get; set; } = "";
+
+        /// <summary>文字列のコードページ(0：未設定)</summary>
+        public int ICodePage { get; set; }
+
+        /// <summary>ロギング対象デバイス</summary>
+        public DeviceData[] DeviceDataArray { get; set; } = NewDeviceDataArray();
+
+        /// <summary>各行のデバイスデータ番号(-1：空行)</summary>
+        public int[] IDeviceDataIndexArray { get; set; } = NewIndexArray();
+
+        /// <summary>複数のトリガ条件</summary>
+        public LoggingTriggerData[] LoggingTriggerDataArray { get; set; } = new LoggingTriggerData[0];
+
+        /// <summary>各行のトリガ条件番号</summary>
+        public int[] ITriggerDataIndexArray { get; set; } = new int[0];
+
+        /// <summary>ロギング種別</summary>
+        public LoggingTypeData LoggingTypeData { get; set; } = new LoggingTypeData();
+
+        /// <summary>ロギング間隔</summary>
+        public LoggingIntervalData LoggingIntervalData { get; set; } = new LoggingIntervalData();
+
+        /// <summary>トリガ条件</summary>
+        public LoggingTriggerData LoggingTriggerData { get; set; } = new LoggingTriggerData();
+
+        /// <summary>期間指定の条件</summary>
+        public LoggingTriggerData LoggingSpecifiedPeriodData { get; set; }
+
+        /// <summary>トリガ前後の行数</summary>
+        public LoggingLineData LoggingLineData { get; set; } = new LoggingLineData();
+
+        /// <summary>CSV出力</summary>
+        public LoggingCsvData LoggingCsvData { get; set; } = new LoggingCsvData();
+
+        /// <summary>保存ファイル</summary>
+        public LoggingSaveData LoggingSaveData { get; set; } = new LoggingSaveData();
+
+        /// <summary>転送設定</summary>
+        public LoggingForwardSetting LoggingForwardSetting { get; set; } = new LoggingForwardSetting();
+
+        /// <summary>拡張ロギングの保存ファイル名設定(読込み用)</summary>
+        public ExtendSaveSetting cExtendSaveSetting { get; set; }
+
+        /// <summary>拡張ロギングの転送設定(読込み用)</summary>
+        public ExtendLoggingForwardSetting cExtendLoggingForwardSetting { get; set; }
+
+        /// <summary>
+        /// クローン作成
+        /// </summary>
+        /// <returns>クローン</returns>
+        public object Clone()
+        {
+            LoggingSettingData clone = (LoggingSettingData)this.MemberwiseClone();
+            clone.DeviceDataArray = this.DeviceDataArray == null ? null : Array.ConvertAll(this.DeviceDataArray, d => d == null ? null : (DeviceData)d.Clone());
+            clone.IDeviceDataIndexArray = this.IDeviceDataIndexArray == null ? null : (int[])this.IDeviceDataIndexArray.Clone();
+            clone.LoggingTriggerDataArray = this.LoggingTriggerDataArray == null ? null : Array.ConvertAll(this.LoggingTriggerDataArray, d => d == null ? null : (LoggingTriggerData)d.Clone());
+            clone.ITriggerDataIndexArray = this.ITriggerDataIndexArray == null ? null : (int[])this.ITriggerDataIndexArray.Clone();
+            clone.LoggingTypeData = (LoggingTypeData)this.LoggingTypeData?.Clone();
+            clone.LoggingIntervalData = (LoggingIntervalData)this.LoggingIntervalData?.Clone();
+            clone.LoggingTriggerData = (LoggingTriggerData)this.LoggingTriggerData?.Clone();
+            clone.LoggingSpecifiedPeriodData = (LoggingTriggerData)this.LoggingSpecifiedPeriodData?.Clone();
+            clone.LoggingLineData = (LoggingLineData)this.LoggingLineData?.Clone();
+            clone.LoggingCsvData = (LoggingCsvData)this.LoggingCsvData?.Clone();
+            clone.LoggingSaveData = (LoggingSaveData)this.LoggingSaveData?.Clone();
+            clone.LoggingForwardSetting = (LoggingForwardSetting)this.LoggingForwardSetting?.Clone();
+            return clone;
+        }
+
+        /// <summary>ロギング設定の最大数</summary>
+        public const int SETTING_MAX = 10;
+
+        /// <summary>1つのロギング設定のデバイスデータ行数</summary>
+        public const int DEVICE_MAX = 128;
+
+        /// <summary>
+        /// ロギング種別の表示文字列
+        /// </summary>
+        public string StrLoggingType
+        {
+            get { return this.LoggingTypeData == null ? "" : (this.LoggingTypeData.LoggingType == LoggingType.Trigger ? "Trigger logging" : "Continuous logging"); }
+        }
+
+        /// <summary>
+        /// 設定ファイル名(ロギング設定名)
+        /// </summary>
+        public string StrFileName
+        {
+            get { return this.StrLoggingName; }
+        }
+
+        /// <summary>
+        /// 保存ファイル名の例(設定されたファイル名)
+        /// </summary>
+        public string StrSaveFileExample
+        {
+            get { return this.LoggingSaveData == null ? "" : this.LoggingSaveData.StrFileName; }
+        }
+
+        /// <summary>
+        /// 空のデバイスデータ行を作る
+        /// </summary>
+        private static DeviceData[] NewDeviceDataArray()
+        {
+            DeviceData[] array = new DeviceData[DEVICE_MAX];
+            for (int i = 0; i < array.Length; i++)
+            {
+                array[i] = new DeviceData();
+            }
+            return array;
+        }
+
+        /// <summary>
+        /// 全行空(-1)の番号配列を作る
+        /// </summary>
+        private static int[] NewIndexArray()
+        {
+            int[] array = new int[DEVICE_MAX];
+            for (int i = 0; i < array.Length; i++)
+            {
+                array[i] = -1;
+            }
+            return array;
+        }
+
+        /// <summary>
+        /// ローカルデバイスを使っているか
+        /// </summary>
+        /// <returns>true：ローカルデバイスあり</returns>
+        public bool HasLocalDevice()
+        {
+            return Array.Exists(this.DeviceDataArray ?? new DeviceData[0], d => d != null && d.IsLocalDevice())
+                || (this.LoggingIntervalData != null && this.LoggingIntervalData.HasLocalDevice())
+                || (this.LoggingTriggerData != null && this.LoggingTriggerData.HasLocalDevice());
+        }
+
+        /// <summary>
+        /// グローバルデバイス(ローカルでないデバイス)を使っているか
+        /// </summary>
+        /// <returns>true：グローバルデバイスあり</returns>
+        public bool HasGlobalDevice()
+        {
+            return Array.Exists(this.DeviceDataArray ?? new DeviceData[0], d => d != null && !string.IsNullOrEmpty(d.StrDeviceStart) && !d.IsLocalDevice());
+        }
+
+        /// <summary>
+        /// 設定内容(名前、デバイス、各ページの設定)が一致するか
+        /// </summary>
+        /// <param name="src">比較するデータ</param>
+        /// <returns>true：一致</returns>
+        public bool Compare(LoggingSettingData src)
+        {
+            if (src == null)
+            {
+                return false;
+            }
+            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (System.IO.MemoryStream a = new System.IO.MemoryStream())
+            using (System.IO.MemoryStream b = new System.IO.MemoryStream())
+            {
+                formatter.Serialize(a, this);
+                formatter.Serialize(b, src);
+                return System.Linq.Enumerable.SequenceEqual(a.ToArray(), b.ToArray());
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Namespaces that files of this part name only in using directives (see PLAN.md, Build).
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.AppComponent { }
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.AppErrorDefine { }
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Exceptions { }
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.GuiComponents { }
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.ResourceManagement { }
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Aggregate { }
+namespace Melvirix.LocalLog { }

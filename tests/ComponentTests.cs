@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Input rules of the setting screens' grid and text boxes (run under xvfb: controls are created).
+    /// </summary>
+    public class ComponentTests
+    {
+        // Probes reach the boxes' key rule and their typing filter.
+        private class PrgrmName : CustomPrgrmNameTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class FileName : CustomFileTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class Password : CustomPasswordTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class UserName : CustomUserNameTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class Directory : CustomDirectoryTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class Url : CustomURLTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class CsvComment : CustomCsvCommentTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class Address : CustomBrowserAdressTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class DateFormat : CustomDateFormatTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
+        private class Device : CustomDeviceDataLevelHighTextBox
+        {
+            public bool Accepts(char c) { return KeyCheck(c); }
+            public bool Types(char c) { var e = new KeyPressEventArgs(c); OnKeyPress(e); return !e.Handled; }
+        }
+
+        private static void AssertRule(System.Func<char, bool> accepts, string allowed, string refused)
+        {
+            foreach (char c in allowed)
+            {
+                Assert.True(accepts(c), "should accept '" + c + "'");
+            }
+            foreach (char c in refused)
+            {
+                Assert.False(accepts(c), "should refuse '" + c + "'");
+            }
+        }
+
+        [Fact]
+        public void NameBoxesTakeOnlyFileNameCharacters()
+        {
+            AssertRule(new PrgrmName().Accepts, "MAIN_01-(A)#", " .\\/:*?\"<>|,;@~");
+            AssertRule(new FileName().Accepts, "LOG_1", " .\\/:*?\"<>|");
+        }
+
+        [Fact]
+        public void FtpBoxesRefuseBlanksAndPathWildcards()
+        {
+            var password = new Password();
+            Assert.Equal('*', password.PasswordChar);
+            AssertRule(password.Accepts, "aZ9!#$", " \",;");
+            AssertRule(new UserName().Accepts, "user_1", " ,\"あ");
+            AssertRule(new Directory().Accepts, "/LOG/a b\\_", "*?<>|:\"");
+            AssertRule(new Url().Accepts, "a/b:c?d=e", " <>{}|\\^`");
+        }
+
+        [Fact]
+        public void CommentAndAddressBoxesRefuseTheirSeparators()
+        {
+            AssertRule(new CsvComment().Accepts, "", "\",");
+            AssertRule(new Address().Accepts, "", "*?\"<>|");
+        }
+
+        [Fact]
+        public void DeviceBoxTakesDeviceCharactersAndDropsOthersWhenTyped()
+        {
+            var box = new Device();
+            AssertRule(box.Accepts, "D100U3E0\\G.F#@", " -+,あ");
+            Assert.True(box.Types('\b'));
+            Assert.False(box.Types('-'));
+        }
+
+        [Fact]
+        public void DateFormatNeedsKnownFieldsAndSeparators()
+        {
+            Assert.True(CustomDateFormatTextBox.DateFormatCheck("YYYY/MM/DD hh:mm:ss.sss"));
+            Assert.True(CustomDateFormatTextBox.DateFormatCheck("YY-MM"));
+            Assert.False(CustomDateFormatTextBox.DateFormatCheck(""));
+            Assert.False(CustomDateFormatTextBox.DateFormatCheck("YYY/MM"));
+            Assert.False(CustomDateFormatTextBox.DateFormatCheck("/-: "));
+            Assert.False(CustomDateFormatTextBox.DateFormatCheck("MM,DD"));
+            AssertRule(new DateFormat().Accepts, "YMDhms/:. ", "abyd1");
+        }
+
+        private static CustomFlexGrid NewGrid()
+        {
+            var grid = new CustomFlexGrid();
+            grid.Size = new System.Drawing.Size(300, 200);
+            grid.Rows.Count = 5;
+            grid.Rows.Fixed = 1;
+            grid.Cols.Count = 3;
+            grid.Cols.Fixed = 0;
+            return grid;
+        }
+
+        [Fact]
+        public void DisabledCellRefusesEditing()
+        {
+            CustomFlexGrid grid = NewGrid();
+            var edits = new List<string>();
+            grid.StartEdit += (s, e) => edits.Add("start");
+            grid.SetCellEnabled(2, 1, false);
+
+            Assert.False(grid.StartEditing(2, 1));
+            Assert.Null(grid.Editor);
+            Assert.Empty(edits);
+
+            grid.SetCellEnabled(2, 1, true);
+            Assert.True(grid.StartEditing(2, 1));
+            Assert.NotNull(grid.Editor);
+        }
+
+        [Fact]
+        public void FinishedEditStoresTextUnlessValidationRefuses()
+        {
+            CustomFlexGrid grid = NewGrid();
+            var changed = new List<int>();
+            grid.CellChanged += (s, e) => changed.Add(e.Row);
+            bool refuse = true;
+            grid.ValidateEdit += (s, e) => e.Cancel = refuse;
+
+            grid.StartEditing(3, 0);
+            grid.Editor.Text = "D100";
+            Assert.False(grid.FinishEditing());
+            Assert.NotNull(grid.Editor);
+            Assert.Null(grid.GetValue(3, 0));
+
+            refuse = false;
+            Assert.True(grid.FinishEditing());
+            Assert.Null(grid.Editor);
+            Assert.Equal("D100", grid.GetValue(3, 0));
+            Assert.Equal(new[] { 3 }, changed);
+
+            grid.StartEditing(3, 0);
+            grid.Editor.Text = "X";
+            grid.FinishEditing(true);
+            Assert.Equal("D100", grid.GetValue(3, 0));
+        }
+
+        [Fact]
+        public void MappedCellStoresTheKeyOfTheChosenText()
+        {
+            CustomFlexGrid grid = NewGrid();
+            CellStyle style = grid.Styles.Add("DataType");
+            style.DataMap = new SortedList<sbyte, string> { { 0, "" }, { 1, "Bit" }, { 2, "Word" } };
+            grid.SetCellStyle(1, 2, style);
+            grid.SetValue(1, 2, (sbyte)1);
+
+            Assert.True(grid.StartEditing(1, 2));
+            Assert.IsType<ComboBox>(grid.Editor);
+            Assert.Equal("Bit", grid.Editor.Text);
+            ((ComboBox)grid.Editor).SelectedItem = "Word";
+            grid.FinishEditing();
+            Assert.Equal((sbyte)2, grid.GetValue(1, 2));
+        }
+
+        [Fact]
+        public void SelectedRowsAreDataRowsInOrder()
+        {
+            CustomFlexGrid grid = NewGrid();
+            grid.SelectionMode = SelectionModeEnum.ListBox;
+            grid.SelectedRows = new List<int> { 4, 2 };
+            Assert.Equal(new[] { 2, 4 }, grid.SelectedRows);
+            Assert.Equal(2, grid.SelectedTopRow);
+            Assert.False(grid.IsCellSelected(3, 0));
+
+            grid.SelectionMode = SelectionModeEnum.RowRange;
+            grid.SelectedRows = new List<int> { 3, 1 };
+            Assert.Equal(new[] { 1, 2, 3 }, grid.SelectedRows);
+        }
+
+        [Fact]
+        public void SortMovesWholeRowsWithinTheRange()
+        {
+            CustomFlexGrid grid = NewGrid();
+            string[] names = { "c", "a", "b", "z" };
+            for (int i = 0; i < 4; i++)
+            {
+                grid[i + 1, 0] = names[i];
+                grid[i + 1, 1] = i;
+            }
+            grid.Sort(SortFlags.Ascending, grid.GetCellRange(1, 0, 3, 0));
+            Assert.Equal(new object[] { "a", "b", "c", "z" }, new[] { grid[1, 0], grid[2, 0], grid[3, 0], grid[4, 0] });
+            Assert.Equal(new object[] { 1, 2, 0, 3 }, new[] { grid[1, 1], grid[2, 1], grid[3, 1], grid[4, 1] });
+        }
+    }
+}
