@@ -35,13 +35,13 @@ namespace Tests
             interval.StrConditionValue = "123";
             interval.StrProgram = "MAIN";
             interval.IStepNumber = 42;
-            interval.ExecutionCondition = CollectionCondition.Always;
+            interval.ExecutionCondition = CollectionCondition.Off;
             LoggingTriggerData trigger = s.LoggingTriggerData;
             trigger.BDeviceCondition = true;
             trigger.StrDeviceName = "X20";
             trigger.StrConditionValue = "5";
             trigger.IStepNumber = 9;
-            trigger.ExecutionCondition = CollectionCondition.Always;
+            trigger.ExecutionCondition = CollectionCondition.On;
             s.LoggingLineData.IBeforeTriggerRecordLineValue = 30;
             s.LoggingLineData.IAfterTriggerRecordLineValue = 70;
             LoggingCsvData csv = s.LoggingCsvData;

@@ -253,10 +253,10 @@ partial class Module1
         // A null device leaves the structure unchanged.
         if ((src != null))
         {
-            *(byte*)(t) = src.IIntermediateCodeDevice;
+            *(byte*)(t) = (byte)src.IIntermediateCodeDevice;
             *(Int16*)((sbyte*)(t) + 2) = (Int16)(src.IDeviceNo);
             *(ushort*)((sbyte*)(t) + 6) = src.IDeviceModification;
-            *(byte*)((sbyte*)(t) + 1) = src.IIntermediateCodeExtension;
+            *(byte*)((sbyte*)(t) + 1) = (byte)src.IIntermediateCodeExtension;
             *(ushort*)((sbyte*)(t) + 4) = (UInt16)(src.IExtensionDeviceNo);
             *(ushort*)((sbyte*)(t) + 8) = src.IExtensionModification;
         }

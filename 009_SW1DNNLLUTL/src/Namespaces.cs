@@ -11,6 +11,9 @@ global using ProjectFileVer11 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.Pr
 global using UnitFileVer1 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer1;
 global using UnitFileVer6 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer6;
 
+// The tests write the older project block layouts through the internal writer.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 // Namespaces the part's files name in using lines but that hold no type of this part.
 namespace DZClientlib2 { }
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.ModuleDefine { }

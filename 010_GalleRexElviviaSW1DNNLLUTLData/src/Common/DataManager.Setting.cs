@@ -580,11 +580,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         }
 
         /// <summary>
-        /// 拡張ファイルレジスタ転送設定の確認: 転送先のデバイスが正しいか
+        /// 拡張ファイルレジスタ転送設定の確認: 拡張転送(0x1/0x2)はファイル転送が有効な設定にだけ付けられる
         /// </summary>
         public static DataManagerCheckResult CheckExtendFileForwardSettingInfo(LoggingSettingData data)
         {
-            return CheckOneDevice(data.LoggingForwardSetting.StrDeviceName);
+            LoggingForwardSetting forward = data.LoggingForwardSetting;
+            if (forward != null && forward.BExtendForwardSetting != 0 && (!forward.BTransferEnable || (forward.BExtendForwardSetting & ~0x3) != 0))
+            {
+                return new DataManagerCheckResult(new DataManagerError(new DataManagerErrorCode(0, 0), Properties.Resources.ExtendForwardSettingErrorMessage));
+            }
+            return new DataManagerCheckResult();
         }
 
         /// <summary>
@@ -608,7 +613,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// </summary>
         public static bool CheckSpecifiedPeriodDeviceSettingInfoForProject(LoggingSettingData data)
         {
-            return data == null || !CheckOneDevice(data.LoggingIntervalData.StrSpecifiedPeriodDevice).IsError;
+            return data == null || data.LoggingSpecifiedPeriodData == null || !CheckOneDevice(data.LoggingSpecifiedPeriodData.StrDeviceName).IsError;
         }
 
         /// <summary>

@@ -23,6 +23,23 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         LowTrigger = Low,
         MiddleTrigger = Mid,
         Trigger = High,
-        User = NO_FLAG
+        User = NO_FLAG,
+        AllowLocalDevice = NO_FLAG,
+        BitsSingleDevice = NO_FLAG,
+        Both = NO_FLAG,
+        CompiledDataToLabel = NO_FLAG,
+        D_CHECK_MODE = NO_FLAG,
+        DeviceNameAndComment = NO_FLAG,
+        DevicePickerCheck = NO_FLAG,
+        ExistCheck = NO_FLAG,
+        File = NO_FLAG,
+        Input = NO_FLAG,
+        MelsecDevice = NO_FLAG,
+        NO_FLAG_AND_RETURN_NULL = NO_FLAG,
+        RCpu = NO_FLAG,
+        Successive = NO_FLAG,
+        Word = NO_FLAG,
+        WriteLetterNotPermit = NO_FLAG,
+        strict = NO_FLAG
     }
 }

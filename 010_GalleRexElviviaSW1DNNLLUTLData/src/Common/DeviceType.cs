@@ -42,6 +42,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         _BIT = Bit,
         _DOUBLE_WORD = DWord,
         _NONE = None,
-        _WORD = Word
+        _WORD = Word,
+        LABEL = 4,
+        File = 5,
+        StructDevice = 6,
+        MC = None,
+        RCPU = None,
+        Z = Word,
+        R = Word,
+        TC = Bit
     }
 }

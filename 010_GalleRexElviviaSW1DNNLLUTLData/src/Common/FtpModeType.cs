@@ -9,6 +9,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>ポートモード</summary>
         Port,
         /// <summary>パッシブモード</summary>
-        Passive
+        Passive,
+        ACTIVE = Port,
+        PORT = Port,
+        PASSIVE = Passive,
+        PASV = Passive,
+        Pasv = Passive
     }
 }

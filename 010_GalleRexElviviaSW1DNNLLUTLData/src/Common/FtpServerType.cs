@@ -10,6 +10,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>IPアドレス指定</summary>
         IPAddress,
         /// <summary>サーバ名指定</summary>
-        ServerName
+        ServerName,
+        HostName = ServerName,
+        IPAdddress = IPAddress
     }
 }

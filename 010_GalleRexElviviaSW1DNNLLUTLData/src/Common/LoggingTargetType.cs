@@ -10,12 +10,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         Program = 2,
         DeviceInput = Device,
         DevicesInCpu = Device,
-        RCPU = Device,
         Buffer = Device,
         Unspecified = Device,
         LebleInput = Label,
         LABEL = Label,
         ProgramDevice = Program,
-        SFC = Program
+        SFC = Program,
+        RCPU = 3
     }
 }

@@ -12,6 +12,39 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// </summary>
         None = 0,  // なし
         Always, // 常時(継続記録) 
-        Trigger // トリガー記録(指定数)
+        Trigger, // トリガー記録(指定数)
+        LoggingFileTransportMode = 3,
+        ALWAYS = Always,
+        CONSTANT_CYCLE_LOGGING_SETTING = Always,
+        ConstantCollect = Always,
+        Continuous = Always,
+        Cyclic = Always,
+        FULLTIME_MEASTYPE = Always,
+        LoggingNormal = Always,
+        LoggingTypeAlways = Always,
+        PeriodicSampling = Always,
+        TimeLogging = Always,
+        Interval = Always,
+        TriggerFirst = Always,
+        SlowLog = Always,
+        FileOut = Always,
+        Defined = Always,
+        Sequential = Always,
+        TRIGGER = Trigger,
+        TRIGGER_ = Trigger,
+        SEQUENCE_HISTORY = Trigger,
+        RecordMemory = Trigger,
+        TriggerLogging = Trigger,
+        TRIGGER_MEASTYPE = Trigger,
+        LoggingTrigger = Trigger,
+        LoggingTypeTrigger = Trigger,
+        TriggeredLogging = Trigger,
+        DeviceData = Trigger,
+        Default = Trigger,
+        INTERVAL = Trigger,
+        Program = Trigger,
+        DataRead = Trigger,
+        SaveFile = Trigger,
+        KIN = Trigger
     }
 }

@@ -8,7 +8,23 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         // SDメモリカード
         SDMemoryCard = 2,
         // 機能メモリ(SD-RAM)
-        FunctionMemory = 5
+        FunctionMemory = 5,
+        StandardRamFile = 3,
+        NetworkDrive = 6,
+        FORWARD_MEMORY = 7,
+        CHI = 8,
+        BackgroundExtending = 9,
+        FileComparison = 10,
+        EIndexDataRegister = 11,
+        StandardRamFileRegister = StandardRamFile,
+        SDCard = SDMemoryCard,
+        SDCardMemory = SDMemoryCard,
+        SecureDigital = SDMemoryCard,
+        DataMemory = FunctionMemory,
+        FunctionRegister = FunctionMemory,
+        FunctionMemoryRead = FunctionMemory,
+        MENU = FORWARD_MEMORY,
+        MemoryFtp = FORWARD_MEMORY
        
     }
 }

@@ -8,6 +8,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>記録時の時刻</summary>
         Condition, 
         /// <summary>作成時の時刻</summary>
-        FileCreate
+        FileCreate,
+        FileCreateTime = FileCreate
     }
 }

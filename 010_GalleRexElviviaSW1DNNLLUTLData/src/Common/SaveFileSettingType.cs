@@ -8,6 +8,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>かんたん設定</summary>
         EasySetting,
         /// <summary>詳細設定</summary>
-        UserSetting
+        UserSetting,
+        Easy = EasySetting,
+        ConstantFileName = EasySetting,
+        FORMAT_NONE = EasySetting,
+        User = UserSetting,
+        On = UserSetting
     }
 }

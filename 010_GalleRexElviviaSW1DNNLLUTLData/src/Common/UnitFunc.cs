@@ -14,6 +14,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>機能メモリ記録を利用するシリーズ</summary>
         FUNCTIONMEMORY = 0x00000004,
         /// <summary>FTP記録、機能メモリ記録を利用するシリーズ</summary>
-        FTP_FUNCTIONMEMORY = 0x00000005
+        FTP_FUNCTIONMEMORY = 0x00000005,
+        File = Ftp,
+        FileBrowse = Ftp,
+        Format = ExSaveFtp,
+        SD = FUNCTIONMEMORY
     }
 }

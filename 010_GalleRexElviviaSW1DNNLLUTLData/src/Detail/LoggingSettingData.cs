@@ -90,7 +90,104 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// </summary>
         public string StrLoggingType
         {
-            get { return this.LoggingTypeData == null ? "" : (this.LoggingTypeData.LoggingType == LoggingType.Trigger ? "Trigger logging" : "Continuous logging"); }
+            get { return this.LoggingTypeData == null ? "" : LoggingTypeData.GetLoggingTypeName(this.LoggingTypeData.LoggingType); }
+        }
+
+        /// <summary>収集間隔の表示文字列</summary>
+        public string StrLoggingIntervalType
+        {
+            get
+            {
+                LoggingIntervalData d = this.LoggingIntervalData;
+                if (d == null) return "";
+                if (d.BContinuous) return "Each scan";
+                if (d.BInterrupt) return "Interrupt";
+                if (d.BTimeDesignation) return d.LoggingIntervalType == LoggingIntervalType.HighSpeed ? d.IMilliSecond + " ms" : d.ISecond + " s";
+                return "Condition";
+            }
+        }
+
+        /// <summary>トリガ条件の表示文字列(連続ロギングは空)</summary>
+        public string StrLoggingTriggerType
+        {
+            get
+            {
+                LoggingTriggerData t = this.LoggingTriggerData;
+                if (t == null || this.LoggingTypeData == null || this.LoggingTypeData.LoggingType != LoggingType.Trigger) return "";
+                if (t.BDeviceCondition) return t.StrDeviceName;
+                return t.BDeviceStepNo ? "Step No. " + t.IStepNumber : "";
+            }
+        }
+
+        /// <summary>トリガ前の記録行数</summary>
+        public string StrBeforeTrigger
+        {
+            get { return this.IsTriggerLines ? this.LoggingLineData.IBeforeTriggerRecordLineValue.ToString() : ""; }
+        }
+
+        /// <summary>トリガ後の記録行数</summary>
+        public string StrAfterTirgger
+        {
+            get { return this.IsTriggerLines ? this.LoggingLineData.IAfterTriggerRecordLineValue.ToString() : ""; }
+        }
+
+        /// <summary>CSVへの日付出力</summary>
+        public string StrCsvDateOutput
+        {
+            get { return this.LoggingCsvData == null ? "" : OnOff(this.LoggingCsvData.BDateOutput); }
+        }
+
+        /// <summary>CSVへのトリガ出力</summary>
+        public string StrCsvTriggerOutput
+        {
+            get { return this.LoggingCsvData == null ? "" : OnOff(this.LoggingCsvData.BTriggerOutput); }
+        }
+
+        /// <summary>ファイル名への付加情報</summary>
+        public string StrFileAdd
+        {
+            get
+            {
+                LoggingSaveData d = this.LoggingSaveData;
+                if (d == null) return "";
+                string add = (d.BFileAddName ? "Name " : "") + (d.BFileAddDate ? "Date " : "") + (d.BFileAddTime ? "Time" : "");
+                return add.Trim();
+            }
+        }
+
+        /// <summary>保存ファイル数</summary>
+        public string StrFileCount
+        {
+            get { return this.LoggingSaveData == null ? "" : this.LoggingSaveData.IFileCount.ToString(); }
+        }
+
+        /// <summary>ファイル切替えの大きさ(行数またはサイズ)</summary>
+        public string StrFileSize
+        {
+            get
+            {
+                LoggingSaveData d = this.LoggingSaveData;
+                if (d == null) return "";
+                return d.FileChangeType == FileChangeType.Line ? d.ILineSize + " lines" : d.IFileSize + " KB";
+            }
+        }
+
+        /// <summary>転送の有無</summary>
+        public string StrBTransferEnable
+        {
+            get { return this.LoggingForwardSetting == null ? "" : OnOff(this.LoggingForwardSetting.BTransferEnable); }
+        }
+
+        /// <summary>トリガロギングで行数設定があるか</summary>
+        private bool IsTriggerLines
+        {
+            get { return this.LoggingLineData != null && this.LoggingTypeData != null && this.LoggingTypeData.LoggingType == LoggingType.Trigger; }
+        }
+
+        /// <summary>有無の表示文字列</summary>
+        private static string OnOff(bool value)
+        {
+            return value ? "Yes" : "No";
         }
 
         /// <summary>

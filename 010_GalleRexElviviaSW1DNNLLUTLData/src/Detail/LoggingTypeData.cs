@@ -28,6 +28,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         public bool BSpecifyLabel { get; set; }
 
         /// <summary>
+        /// ロギング種別の表示名
+        /// </summary>
+        /// <param name="loggingType">ロギング種別</param>
+        /// <returns>表示名</returns>
+        public static string GetLoggingTypeName(LoggingType loggingType)
+        {
+            return loggingType == LoggingType.Trigger ? "Trigger logging" : "Continuous logging";
+        }
+
+        /// <summary>
         /// クローン作成
         /// </summary>
         /// <returns>クローン</returns>

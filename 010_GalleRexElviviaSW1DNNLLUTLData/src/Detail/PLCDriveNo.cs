@@ -18,6 +18,26 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <summary>
         /// Outside the range of valid drive numbers; it marks an unknown drive.
         /// </summary>
-        eUNKNOWN = 65535
+        eUNKNOWN = 65535,
+        PLC_MEMORY = 0,
+        Drive0 = 0,
+        SDMEMORY = 2,
+        DEVICE_SDCARD = 2,
+        PLCDRIVE_NO_SD = 2,
+        SD = 2,
+        SD_CARD = 2,
+        SD_MEMORY_CARD = 2,
+        Drive2 = 2,
+        MemoryCard = 2,
+        MemoryCard3 = 2,
+        RAM = 3,
+        FILE_STORAGE_DEVICE = 4,
+        DEVICE_FLASHROM = 4,
+        DataMemory = 4,
+        PLCDRIVE_NO_ROM = 4,
+        STD = 4,
+        PLCDRIVE_NO_UNKNOWN = 65535,
+        NONE = 65535,
+        NULL_DRIVE_NO = 65535
     }
 }

@@ -28,6 +28,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             LoggingSettingRead = 1, // ロギング設定読込
             LoggingSettingDelete = 2, // ロギング設定削除
             LoggingOperation = 3,  // ロギング操作
+            LOGGING = LoggingOperation, // ロギング操作(別名)
+            ALL = 4, // 共通設定を含む全設定
             UNKNOWN = 255,
         }
 
@@ -79,7 +81,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 
             uint iRet = CDZClientlibErr.DZCLILIB_SUCCESS;
 
-            if (ScreenType.LoggingSettingRead == type
+            if (ScreenType.LoggingSettingRead == type || ScreenType.ALL == type
                 ||
                 (type == ScreenType.LoggingSettingWrite || type == ScreenType.LoggingSettingDelete)
                 && (stUnitData.DriveNo == PLCDriveNo.SDMEMORY))
@@ -671,6 +673,65 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             iRet = CDZClientlibErr.DZCLILIB_SUCCESS;
 
             return iRet;
+        }
+
+        /// <summary>
+        /// 読み込んだロギング設定ファイルの名称、種別、保存名、転送の有無を表示用データに入れる
+        /// </summary>
+        /// <param name="iFileNo">ファイル番号(1から)</param>
+        /// <param name="stUnitData">ユニット情報</param>
+        /// <returns>成功:CDZClientlibErr.DZCLILIB_SUCCESS、設定として読めない場合:DZCLILIB_DISHONESTDATA</returns>
+        private uint getIsSetting(int iFileNo, DZClientlibCommunicationData stUnitData)
+        {
+            DataManager dataManager = DataManager.GetInstance();
+            int iSize = 0;
+            Int32 iIndex = 0;
+            uint iRet = dataManager.DataLoggingGetSize(ref iSize);
+            if (CDZClientlibErr.DZCLILIB_SUCCESS != iRet)
+            {
+                return iRet;
+            }
+            byte[] ComData = new byte[iSize];
+            iRet = dataManager.DataLoggingGetData(ref iIndex, ref iSize, ref ComData);
+            if (CDZClientlibErr.DZCLILIB_SUCCESS != iRet)
+            {
+                return iRet;
+            }
+            LoggingSettingData data = null;
+            try
+            {
+                if (dataManager.ProjectData.ProjectFileData.IsLCPU())
+                {
+                    data = CSettingBinary.BINtoLoggingSettingDataForUnit(ComData);
+                }
+                else if (dataManager.ProjectData.ProjectFileData.IsRCPU())
+                {
+                    data = CSettingBinary2.BINtoLoggingSettingDataForUnit(ComData);
+                }
+                else if (dataManager.ProjectData.ProjectFileData.IsFX5CPU())
+                {
+                    data = CSettingBinary2.BINtoLoggingSettingDataForUnit_FX5CPU(ComData);
+                }
+                else
+                {
+                    data = CSettingBinary.BINtoLoggingSettingDataForUnit_QCPU(ComData);
+                }
+            }
+            catch (Exception)
+            {
+                data = null;
+            }
+            if (null == data)
+            {
+                return CDZClientlibErr.DZCLILIB_DISHONESTDATA;
+            }
+            stUnitData.loggingSettingFileNum[iFileNo - 1] = iFileNo;
+            stUnitData.loggingSettingFilename[iFileNo - 1] = data.StrLoggingName;
+            stUnitData.loggingSettingKind[iFileNo - 1] = data.StrLoggingType;
+            stUnitData.loggingSettingSaveName[iFileNo - 1] = (null == data.LoggingSaveData) ? "" : data.LoggingSaveData.StrFileName;
+            stUnitData.isLoggingFtpSettingEnable[iFileNo - 1] = (null != data.LoggingForwardSetting) && data.LoggingForwardSetting.BTransferEnable;
+            stUnitData.m_LoggingSettingData[iFileNo - 1] = data;
+            return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
         protected string _itemName = null;  // プロパティ名
         protected int backupData = 0;
         protected SortedList<int, string> _dataMap = null;
+        private bool _isEscaped = false;    // 無効化で値を退避中か
 
         protected override void Dispose(bool disposing)
         {
@@ -68,7 +69,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
             // text is left as it is.
             if (Enabled)
             {
-                if(_dataMap != null)
+                if(_dataMap != null && _isEscaped)
                 {
                     foreach(int key in _dataMap.Keys)
                     {
@@ -78,8 +79,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                         }
                     }
                 }
+                _isEscaped = false;
             }
-            else
+            else if (IsEscape)
             {
                 // Matches by display text, so if two entries share a text, the last match wins. If
                 // nothing matches, backupData keeps its previous value.
@@ -93,7 +95,21 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 // Clearing the selection blanks the shown text while disabled; the value saved
                 // just above is what IntValue returns until the control is enabled again.
                 SelectedIndex = -1;
+                _isEscaped = true;
             }
+        }
+
+        /// <summary>
+        /// 無効化時に値を退避して表示を消すか。falseなら無効中も選択を表示したままリストを読み書きする
+        /// </summary>
+        public bool IsEscape { get; set; } = true;
+
+        /// <summary>
+        /// DataMapにキーがあるか
+        /// </summary>
+        public bool IsDataMapContainsKey(int key)
+        {
+            return _dataMap != null && _dataMap.ContainsKey(key);
         }
 
         /// <summary>
@@ -146,14 +162,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
         }
 
         /// <summary>
-        /// While disabled, reads and writes go to backupData instead of the list, so a value set
-        /// while disabled appears only once the control is enabled.
+        /// While the value is escaped (disabled with IsEscape), reads and writes go to backupData
+        /// instead of the list, so a value set then appears only once the control is enabled.
         /// </summary>
         public int IntValue
         {
             get
             {
-                if (Enabled)
+                if (!_isEscaped)
                 {
                     foreach (ComboBoxItem item in Items)
                     {
@@ -181,7 +197,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 }
 
                 // An unknown value leaves the current text unchanged rather than clearing it.
-                if (Enabled)
+                if (!_isEscaped)
                 {
                     foreach (int key in _dataMap.Keys)
                     {

@@ -48,5 +48,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 e.Handled = !this.KeyCheck(e.KeyChar);
             }
         }
+
+        /// <summary>
+        /// 入力チェックを行い、エラーの場合はメッセージを表示する
+        /// </summary>
+        /// <returns>true:チェック成功 false:チェック失敗</returns>
+        public new bool TextBoxValidating()
+        {
+            return this.TextBoxValidating(null, GuiIconIdType.None, null, GuiIconIdType.None, null, GuiIconIdType.None);
+        }
     }
 }

@@ -19,13 +19,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
   /// Screen shown by the system menu. It holds two labels whose text, position and size come from
   /// localized resources, so any change to the layout goes in the resource files, not here.
   /// </summary>
-  public class SystemMenuControl : FormControl
+  public class SystemMenuControl_LQCPU : FormControl
   {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label lblSystemMenuDescription;
     private System.Windows.Forms.Label lblSystemMenuSubDescription;
 
-    public SystemMenuControl()
+    public SystemMenuControl_LQCPU()
     {
       //画面の初期化
       InitializeComponent();
@@ -57,7 +57,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
     #region Wisdom Generated Code
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SystemMenuControl));
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SystemMenuControl_LQCPU));
       this.lblSystemMenuDescription = new System.Windows.Forms.Label();
       this.lblSystemMenuSubDescription = new System.Windows.Forms.Label();
       this.SuspendLayout();
@@ -77,7 +77,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
       this.lblSystemMenuSubDescription.ForeColor = System.Drawing.Color.CadetBlue;
       this.lblSystemMenuSubDescription.Name = "lblSystemMenuSubDescription";
       // 
-      // SystemMenuControl
+      // SystemMenuControl_LQCPU
       // 
       this.AccessibleDescription = null;
       this.AccessibleName = null;
@@ -86,7 +86,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
       this.BackgroundImage = null;
       this.Controls.Add(this.lblSystemMenuSubDescription);
       this.Controls.Add(this.lblSystemMenuDescription);
-      this.Name = "SystemMenuControl";
+      this.Name = "SystemMenuControl_LQCPU";
       this.ResumeLayout(false);
       this.PerformLayout();
 

@@ -11,15 +11,17 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU;
 
-namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 {
     /// <summary>
     /// 転送設定のページコントロール
     /// </summary>
-    public class LoggingForwardSettingControl : PageControl
+    public class LoggingForwardSettingControl_RCPU : PageControl
     {
         /// <summary>
         /// グリッド列定数 設定１行目
@@ -95,7 +97,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoggingForwardSettingControl));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoggingForwardSettingControl_RCPU));
             this.btnFtpSetting = new System.Windows.Forms.Button();
             this.chkTransferEnable = new System.Windows.Forms.CheckBox();
             this.grdForwardSetting = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component.CustomFlexGrid(this.components);
@@ -338,7 +340,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
             this.label3.ForeColor = System.Drawing.Color.CadetBlue;
             this.label3.Name = "label3";
             // 
-            // LoggingForwardSettingControl
+            // LoggingForwardSettingControl_RCPU
             // 
             this.AccessibleDescription = null;
             this.AccessibleName = null;
@@ -354,7 +356,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
             this.Controls.Add(this.lblLoggingSaveTitle);
             this.Controls.Add(this.btnFtpSetting);
             this.Controls.Add(this.grdForwardSetting);
-            this.Name = "LoggingForwardSettingControl";
+            this.Name = "LoggingForwardSettingControl_RCPU";
             ((System.ComponentModel.ISupportInitialize)(this.grdForwardSetting)).EndInit();
             this.contextMenuStrip1.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
@@ -369,7 +371,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
         /// <summary cref="PageControl.PageControl()">
         /// ページコントロールクラスの新しいインスタンスを初期化します。
         /// </summary>
-        public LoggingForwardSettingControl()
+        public LoggingForwardSettingControl_RCPU()
         {
             InitializeComponent();
         }
@@ -505,7 +507,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
             // With no active control, focus is going to the cancel button; validation is skipped
             // so cancelling is not blocked by bad input.
             if (ActiveControl == null
-                && ((LoggingControl)_settingControl).IsCancelBtmFocused((CustomCharTextBox)sender))
+                && ((LoggingControl_RCPU)_settingControl).IsCancelBtmFocused((CustomCharTextBox)sender))
             {
                 return;
             }
@@ -699,7 +701,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
         private void btnFtpSetting_Click(object sender, EventArgs e)
         {
             // The dialog receives the working copy, and only a result of OK is taken back.
-            using (FtpForm form = new FtpForm(m_FtpData, _settingControl.SettingIndex))
+            using (FtpForm_RCPU form = new FtpForm_RCPU(m_FtpData, _settingControl.SettingIndex))
             {
                 DialogResult ret = form.ShowDialog(this);
                 if (ret == DialogResult.OK)

@@ -1,6 +1,6 @@
-namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 {
-  partial class LoggingSaveControl
+  partial class LoggingSaveControl_RCPU
   {
     /// <summary>
     /// 必要なデザイナ変数です。
@@ -28,7 +28,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoggingSaveControl));
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoggingSaveControl_RCPU));
       this.lblLoggingSaveTitle = new System.Windows.Forms.Label();
       this.grpSaveFile = new System.Windows.Forms.GroupBox();
       this.grpFileChange = new System.Windows.Forms.GroupBox();
@@ -358,14 +358,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
       this.groupBox1.Name = "groupBox1";
       this.groupBox1.TabStop = false;
       // 
-      // LoggingSaveControl
+      // LoggingSaveControl_RCPU
       // 
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
       this.Controls.Add(this.groupBox1);
       this.Controls.Add(this.lblLoggingSaveTitle);
       this.Controls.Add(this.grpSaveFile);
       resources.ApplyResources(this, "$this");
-      this.Name = "LoggingSaveControl";
+      this.Name = "LoggingSaveControl_RCPU";
       this.grpSaveFile.ResumeLayout(false);
       this.grpFileChange.ResumeLayout(false);
       this.grpFileChange.PerformLayout();

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 {
   ///************************************************************************
   /// <summary>
   /// ロギング保存ページコントロールクラス
   /// </summary>
   ///************************************************************************
-  public partial class LoggingSaveControl : PageControl
+  public partial class LoggingSaveControl_RCPU : PageControl
   {
     /// -----------------------------------------------------------------------
     /// <summary>
@@ -30,7 +30,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
     /// コンストラクタ
     /// </summary>
     /// -----------------------------------------------------------------------
-    public LoggingSaveControl()
+    public LoggingSaveControl_RCPU()
     {
       InitializeComponent();
 
@@ -84,7 +84,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
 
       // ロギング種別に応じて活性/非活性を切り替える
       if (_dataMgr.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData.LoggingType
-            == Data.Common.LoggingType.Measurement)
+            == Data.Common.LoggingType.FULLTIME_MEASTYPE)
       {
         rdoFileChangeTypeLine.Enabled = true;
         rdoFileChangeTypeFileSize.Enabled = true;
@@ -504,17 +504,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
       // the focus change.
       _bleavePage = true;
       // 取消ボタン押下の場合、チェックしない
-      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.LoggingControl)_settingControl).IsCancelBtmFocused(txtLineSize))
+      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.Unique.RCPU.LoggingControl_RCPU)_settingControl).IsCancelBtmFocused(txtLineSize))
       {
         return;
       }
 
       //強制遷移等でフォームがCloseされ始めたら終了
-      if (this.ParentForm is Ctrl.Frm.BaseForm)
+      if (this.ParentForm is Ctrl.Frm.Common.BaseForm)
       {
         // Once the form has begun switching or closing, validating would only raise messages for a
         // page that is going away.
-        if (((Ctrl.Frm.BaseForm)this.ParentForm).IsChangeForm())
+        if (((Ctrl.Frm.Common.BaseForm)this.ParentForm).IsChangeForm())
         {
           return;
         }
@@ -541,15 +541,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
     {
       _bleavePage = true;
       // 取消ボタン押下の場合、チェックしない
-      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.LoggingControl)_settingControl).IsCancelBtmFocused(txtFileSize))
+      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.Unique.RCPU.LoggingControl_RCPU)_settingControl).IsCancelBtmFocused(txtFileSize))
       {
         return;
       }
 
       //強制遷移等でフォームがCloseされ始めたら終了
-      if (this.ParentForm is Ctrl.Frm.BaseForm)
+      if (this.ParentForm is Ctrl.Frm.Common.BaseForm)
       {
-        if (((Ctrl.Frm.BaseForm)this.ParentForm).IsChangeForm())
+        if (((Ctrl.Frm.Common.BaseForm)this.ParentForm).IsChangeForm())
         {
           return;
         }
@@ -574,15 +574,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
     {
       _bleavePage = true;
       // 取消ボタン押下の場合、チェックしない
-      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.LoggingControl)_settingControl).IsCancelBtmFocused(txtFileCount))
+      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.Unique.RCPU.LoggingControl_RCPU)_settingControl).IsCancelBtmFocused(txtFileCount))
       {
         return;
       }
 
       //強制遷移等でフォームがCloseされ始めたら終了
-      if (this.ParentForm is Ctrl.Frm.BaseForm)
+      if (this.ParentForm is Ctrl.Frm.Common.BaseForm)
       {
-        if (((Ctrl.Frm.BaseForm)this.ParentForm).IsChangeForm())
+        if (((Ctrl.Frm.Common.BaseForm)this.ParentForm).IsChangeForm())
         {
           return;
         }
@@ -605,15 +605,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
     {
       _bleavePage = true;
       // 取消ボタン押下の場合、チェックしない
-      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.LoggingControl)_settingControl).IsCancelBtmFocused(txtFileName))
+      if ((this.ActiveControl == null) && ((Ctrl.FrmCtrl.Unique.RCPU.LoggingControl_RCPU)_settingControl).IsCancelBtmFocused(txtFileName))
       {
         return;
       }
 
       //強制遷移等でフォームがCloseされ始めたら終了
-      if (this.ParentForm is Ctrl.Frm.BaseForm)
+      if (this.ParentForm is Ctrl.Frm.Common.BaseForm)
       {
-        if (((Ctrl.Frm.BaseForm)this.ParentForm).IsChangeForm())
+        if (((Ctrl.Frm.Common.BaseForm)this.ParentForm).IsChangeForm())
         {
           return;
         }

@@ -28,6 +28,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
         /// 画面離脱可
         /// </summary>
         protected Boolean _bleavePage = true;
+        /// <summary>
+        /// 画面表示時の入力チェックエラー有無
+        /// </summary>
+        protected bool _isValidateErr;
         #endregion
 
         #region コンストラクタ
@@ -60,6 +64,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl
             // Read-only from outside. Only this class and derived pages change _isChanged.
             get { return _isChanged; }
         }
+        /// <summary>
+        /// 画面表示時に入力チェックエラーがあったか
+        /// </summary>
+        public bool IsValidateErr { get { return _isValidateErr; } }
         #endregion
 
         #region 派生クラスのコントロール定義処理メソッド

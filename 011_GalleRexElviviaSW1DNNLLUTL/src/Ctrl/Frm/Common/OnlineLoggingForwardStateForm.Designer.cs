@@ -1,7 +1,7 @@
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 {
-    public partial class OnlineLoggingForwardStateForm : DialogForm
+    public partial class OnlineLoggingForwardStateForm_LQRCPU : DialogForm
     {
         protected override void Dispose(bool disposing)
         {
@@ -15,7 +15,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 	private void InitializeComponent()
 	{
 		this.components = new System.ComponentModel.Container();
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OnlineLoggingForwardStateForm));
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OnlineLoggingForwardStateForm_LQRCPU));
 		this.btnClose = new System.Windows.Forms.Button();
 		this.btnErrHistory = new System.Windows.Forms.Button();
 		this.gbxForwardState = new System.Windows.Forms.GroupBox();
@@ -111,7 +111,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		resources.ApplyResources(this.txtMonitorOperation, "txtMonitorOperation");
 		this.txtMonitorOperation.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 		this.txtMonitorOperation.Name = "txtMonitorOperation";
-		// OnlineLoggingForwardStateForm
+		// OnlineLoggingForwardStateForm_LQRCPU
 		resources.ApplyResources(this, "$this");
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 		this.CancelButton = this.btnClose;
@@ -122,7 +122,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
-		this.Name = "OnlineLoggingForwardStateForm";
+		this.Name = "OnlineLoggingForwardStateForm_LQRCPU";
 		this.ShowIcon = false;
 		this.ShowInTaskbar = false;
 		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnlineLoggingForwardStateForm_FormClosing);

@@ -9,7 +9,7 @@ using C1.Win.C1FlexGrid;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 {
-    public partial class OnlineLoggingForwardStateForm : DialogForm
+    public partial class OnlineLoggingForwardStateForm_LQRCPU : DialogForm
     {
         /// <summary>
         /// Numeric order of these members must match STATUS values of STFORDSTATE_LLUTIL, because
@@ -31,7 +31,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         STFORDSTATE_LLUTIL[] m_stDispData = new STFORDSTATE_LLUTIL[DataManager.GetInstance().ProjectData.ProjectFileData.GetLogginSettingMaxCount()];
 		
 		// BackgroundWork
-		private LoggingBackgroundWork m_BackgroundWork;
+		private Unique.LCPU_QCPU_RCPU.LoggingBackgroundWork m_BackgroundWork;
 
         /// <summary>
         /// Set only after m_BackgroundWork exists. This way ShowErrMsg can call
@@ -72,7 +72,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         /// <summary>
         /// コンストラクタ
         /// </summary>
-		public OnlineLoggingForwardStateForm()
+		public OnlineLoggingForwardStateForm_LQRCPU()
         {
             // The designer layout must exist before the sizes below are adjusted relative to it.
             InitializeComponent();
@@ -231,7 +231,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                 if (bRet)
                 {
 					// BackgroundWorkを起動
-					m_BackgroundWork = new LoggingBackgroundWork(this);
+					m_BackgroundWork = new Unique.LCPU_QCPU_RCPU.LoggingBackgroundWork(this);
 					// Started only after the grid holds its first data. m_bInitFlg is set after
 					// this, so errors during the first load do not touch monitor state.
 					m_BackgroundWork.StartMonitor(false);

@@ -34,6 +34,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             richTxtDisposal.Text = info.desposal;
         }
 
+        /// <summary>
+        /// FTP設定画面から開くときの配置: 開いている画面(FTP設定画面)を親にしてその中央・前面に表示する
+        /// </summary>
+        public void SetLayoutForFtpForm()
+        {
+            this.Owner = Form.ActiveForm;
+            this.StartPosition = FormStartPosition.CenterParent;
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();

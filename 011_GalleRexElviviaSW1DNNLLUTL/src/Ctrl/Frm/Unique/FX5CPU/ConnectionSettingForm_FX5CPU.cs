@@ -147,6 +147,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
 
         #region 変数
 
+        /// <summary>
+        /// ﾕﾆｯﾄ選択番号の値（FX5CPUの接続先：シリアル、ハブ経由Ethernet、Ethernet直結）
+        /// </summary>
+        private enum FormConnectionTarget
+        {
+            SELECT_SERIALCOMM = 0x2000,
+            SELECT_USBDIRECT = 0x2001,
+            SELECT_EtherNet = 0x2002
+        }
+
 		/// <summary>
 		/// ﾕﾆｯﾄ選択番号
 		/// </summary>

@@ -17,6 +17,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
     /// </summary>
     public partial class DeviceDataBatchForm_FX5CPU : DialogForm
     {
+        /// <summary>
+        /// エラー表示に付ける画面ID・固有コード（付けない場合）
+        /// </summary>
+        private static class EmbedItem
+        {
+            public const ushort NOTHING = 0;
+        }
+
         #region フィールド
         // データ点数連続設定欄用 2009/11/09
 
@@ -264,10 +272,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
                 // データ設定にデータの登録
                 for (int j = 0; j < devDataList.Count; j++)
                 {
-                    int intoIndex;
+                    int intoIndex = -1;
                     // intoIndex receives the slot the next entry goes into. The check runs once
                     // per entry, because each registration uses up a slot.
-                    result = DataManager.CheckAddDeviceDataCount(_settingType, _settingIndex, out intoIndex);
+                    result = DataManager.CheckAddDeviceDataCount(_settingType, _settingIndex, ref intoIndex);
 
                     // 使用範囲を超えたときはエラーとして元に戻す
                     if (result.IsError)

@@ -29,6 +29,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
 	{
 
 		private const UInt16 CLASS_CODE = 774;
+
+		/// <summary>
+		/// エラー表示の固有コード
+		/// </summary>
+		private static class MessageIdDefine
+		{
+			public const ushort CTRL_ERROR_ID00000 = 0;
+		}
+
 		private bool isChanged = false;
 		private SettingType _settingType;
 		private int _settingIndex = -1;

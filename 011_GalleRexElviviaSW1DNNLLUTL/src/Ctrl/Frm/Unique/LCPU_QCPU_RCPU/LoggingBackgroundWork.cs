@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Globalization;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU_RCPU
 {

@@ -295,7 +295,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
 					// The free slot is asked for on each pass because each added entry takes one;
 					// when none is left, the entries already added in this loop are undone by
 					// restoring both saved arrays.
-					acr = DataManager.CheckAddDeviceDataCount(this._settingType, this._settingIndex, out index);
+					acr = DataManager.CheckAddDeviceDataCount(this._settingType, this._settingIndex, ref index);
 					if (acr.IsError)
 					{
 						acr.ShowMessageBox();

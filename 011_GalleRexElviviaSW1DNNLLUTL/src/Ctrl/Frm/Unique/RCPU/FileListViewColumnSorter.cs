@@ -158,7 +158,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
         {
             // Tests the Directory flag bit alone; other attribute bits set alongside it do not
             // change the result.
-            if ((fileInfo.Attributes & System.IO.FileAttributes.Directory) > 0) {
+            if ((fileInfo.Attributes & UnitFileAttributes.DIRECTORY) > 0) {
                 return true;
             }
 

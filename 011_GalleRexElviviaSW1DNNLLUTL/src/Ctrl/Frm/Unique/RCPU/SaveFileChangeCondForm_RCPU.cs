@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Operation;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Data.System;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 

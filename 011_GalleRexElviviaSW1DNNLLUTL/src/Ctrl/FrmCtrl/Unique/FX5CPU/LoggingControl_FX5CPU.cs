@@ -37,7 +37,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU
         private TabPage tabPageLoggingTrigger;
         private LoggingTriggerControl_FX5CPU ctrlLoggingTrigger;
         private TabPage tabPageLoggingData;
-        private LoggingDataControl_FX5CPU ctrlLoggingData;
+        private GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingDataControl_RCPU ctrlLoggingData;
         private TabPage tabPageLoggingInterval;
         private LoggingIntervalControl_FX5CPU ctrlLoggingInterval;
         private TabPage tabPageLoggingType;
@@ -973,7 +973,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU
             this.tabPageLoggingTrigger = new TabPage();
             this.ctrlLoggingTrigger = new LoggingTriggerControl_FX5CPU();
             this.tabPageLoggingData = new TabPage();
-            this.ctrlLoggingData = new LoggingDataControl_FX5CPU();
+            this.ctrlLoggingData = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingDataControl_RCPU();
             this.tabPageLoggingInterval = new TabPage();
             this.ctrlLoggingInterval = new LoggingIntervalControl_FX5CPU();
             this.tabPageLoggingType = new TabPage();

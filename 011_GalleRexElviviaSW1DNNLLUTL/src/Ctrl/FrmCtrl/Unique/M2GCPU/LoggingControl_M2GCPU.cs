@@ -254,7 +254,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             {
                 // 新規項目
                 this._bIsNewItem = true;
-                data = new LoggingSettingData(true);
+                data = new LoggingSettingData();
 
                 // Default names use the 1-based setting number. For example, _settingIndex 0 gives
                 // "1" in the format.

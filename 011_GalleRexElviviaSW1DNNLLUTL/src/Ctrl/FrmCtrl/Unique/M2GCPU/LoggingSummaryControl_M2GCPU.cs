@@ -583,7 +583,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             if (dm.SettingData.LoggingSettingDataArray[rowIndex] == null)
             {
                 int settingCount = 0;
-                AppCheckResult lines = DataManager.CheckAddSettingCount(SettingType.Logging, ref settingCount);
+                AppCheckResult lines = DataManager.CheckAddSettingCount(SettingType.Logging, out settingCount);
                 if (lines.IsError)
                 {
                     lines.ShowMessageBox();

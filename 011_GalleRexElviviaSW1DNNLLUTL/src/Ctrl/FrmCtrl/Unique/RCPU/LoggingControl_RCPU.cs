@@ -518,7 +518,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU
             this.tabPages = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component.CustomTabControl();
             this.tabPageLoggingMovement = new System.Windows.Forms.TabPage();
             this.ctrlLoggingMovement = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingMovementControl_RCPU();
-            this.lblSettingTitle = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common.SettingTitleLabel2();
+            this.lblSettingTitle = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU.SettingTitleLabel2();
             this.tabPageLoggingComplete.SuspendLayout();
             this.tabPageLoggingSave.SuspendLayout();
             this.tabPageLoggingForward.SuspendLayout();
@@ -1235,6 +1235,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU
         }
 
         /// <summary>
+        /// キャンセルボタンにフォーカスを移す
+        /// </summary>
+        public void FocusCancelButton()
+        {
+            this.btnCancel.Focus();
+        }
+
+        /// <summary>
         /// TREE移動判定
         /// </summary>
         /// <returns>戻るボタンにフォーカスがあるかどうか</returns>
@@ -1649,7 +1657,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU
         private GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingTypeControl_RCPU ctrlLoggingType;
         private GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component.CustomTabControl tabPages;
         private GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingCompleteControl_RCPU ctrlLoggingComplete;
-        private SettingTitleLabel2 lblSettingTitle;
+        private GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU.SettingTitleLabel2 lblSettingTitle;
         private System.Windows.Forms.TabPage tabPageLoggingMovement;
         private GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingMovementControl_RCPU ctrlLoggingMovement;
         private System.Windows.Forms.TabPage tabPageLoggingForward;

@@ -9,6 +9,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
 {
@@ -24,8 +25,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
         private System.Windows.Forms.GroupBox grpTrigger;
         private System.Windows.Forms.Label lblTrigger;
         private CustomCheckBox chkTriggerOutput;
+        private System.Windows.Forms.Button btnTrigger;
         private System.Windows.Forms.GroupBox grpDate;
         private CustomCheckBox chkDateOutput;
+        private System.Windows.Forms.Button btnDate;
         private System.Windows.Forms.Label lblIndex;
         private System.Windows.Forms.Label lblDate;
         private CustomCheckBox chkDataCollectionIntervalOutput;
@@ -83,9 +86,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             this.grpTrigger = new System.Windows.Forms.GroupBox();
             this.lblTrigger = new System.Windows.Forms.Label();
             this.chkTriggerOutput = new CustomCheckBox(this.components);
+            this.btnTrigger = new System.Windows.Forms.Button();
             this.grpDate = new System.Windows.Forms.GroupBox();
             this.lblDate = new System.Windows.Forms.Label();
             this.chkDateOutput = new CustomCheckBox(this.components);
+            this.btnDate = new System.Windows.Forms.Button();
             this.lblIndex = new System.Windows.Forms.Label();
             this.chkDataCollectionIntervalOutput = new CustomCheckBox(this.components);
             this.lblDataCollectionInterval = new System.Windows.Forms.Label();
@@ -113,6 +118,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             this.grpTrigger.BackgroundImage = null;
             this.grpTrigger.Controls.Add(this.lblTrigger);
             this.grpTrigger.Controls.Add(this.chkTriggerOutput);
+            this.grpTrigger.Controls.Add(this.btnTrigger);
             this.grpTrigger.Name = "grpTrigger";
             this.grpTrigger.TabStop = false;
             // 
@@ -135,6 +141,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             this.chkTriggerOutput.UseVisualStyleBackColor = true;
             this.chkTriggerOutput.CheckedChanged += new System.EventHandler(this.DataChanged);
             // 
+            // btnTrigger
+            // 
+            resources.ApplyResources(this.btnTrigger, "btnTrigger");
+            this.btnTrigger.Name = "btnTrigger";
+            this.btnTrigger.UseVisualStyleBackColor = true;
+            this.btnTrigger.Click += new System.EventHandler(this.btnTrigger_Click);
+            // 
             // grpDate
             // 
             this.grpDate.AccessibleDescription = null;
@@ -143,6 +156,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             this.grpDate.BackgroundImage = null;
             this.grpDate.Controls.Add(this.lblDate);
             this.grpDate.Controls.Add(this.chkDateOutput);
+            this.grpDate.Controls.Add(this.btnDate);
             this.grpDate.Name = "grpDate";
             this.grpDate.TabStop = false;
             // 
@@ -164,6 +178,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             this.chkDateOutput.Name = "chkDateOutput";
             this.chkDateOutput.UseVisualStyleBackColor = true;
             this.chkDateOutput.CheckedChanged += new System.EventHandler(this.DataChanged);
+            // 
+            // btnDate
+            // 
+            resources.ApplyResources(this.btnDate, "btnDate");
+            this.btnDate.Name = "btnDate";
+            this.btnDate.UseVisualStyleBackColor = true;
+            this.btnDate.Click += new System.EventHandler(this.btnDate_Click);
             // 
             // lblIndex
             // 
@@ -499,7 +520,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
 
                 // Only the Continue logging type allows the trigger marker to be chosen; every
                 // other type greys out the whole trigger group.
-                if (loggingTypeData.LoggingType == Data.Common.LoggingType.Continue)
+                if (loggingTypeData.LoggingType == Data.Common.LoggingType.Continuous)
                 {
                     this.grpTrigger.Enabled = true;
                 }
@@ -509,9 +530,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
                 }
             }
 
-            // The date checkbox has no dependent controls, so there is nothing to redraw.
+            // The detail buttons are enabled only when their item is checked and the file type
+            // is not CSV.
             if (sender == this.chkDateOutput)
             {
+                this.btnDate.Enabled = this.chkDateOutput.Checked && loggingTypeData.FileType != FileType.CSV;
+                return;
+            }
+            else if (sender == this.chkTriggerOutput)
+            {
+                this.btnTrigger.Enabled = this.chkTriggerOutput.Checked && loggingTypeData.FileType != FileType.CSV;
                 return;
             }
             else if (sender == this.chkFileComment)
@@ -530,7 +558,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
                      文字締め付けを解消しチェックしていない時には規定の値を挿入する
                      *------------------------------------------*/
                     // 文字締め付けの結果がエラーか否か
-                    if (this.txtFileComment.TextBoxValidating() != (uint)ValidateInputResult.eVIR_OK)
+                    if (this.txtFileComment.TextBoxValidating() != (uint)CustomCommentTextBoxRCPU.ErrCheckNum.NoErr)
                     {
                         // 規定の値を生成
                         string commentValue = string.Format(Properties.Resources.LoggingCsvDataFileCommentInitFormat, (_settingControl.SettingIndex + 1));
@@ -538,6 +566,36 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
                     }
 
                     this.txtFileComment.Enabled = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 日時の詳細設定ボタンクリック時の処理
+        /// </summary>
+        private void btnDate_Click(object sender, EventArgs e)
+        {
+            using (OutputDateForm_FX5CPU form = new OutputDateForm_FX5CPU())
+            {
+                form.SettingIndex = _settingControl.SettingIndex;
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    _isChanged = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// トリガの詳細設定ボタンクリック時の処理
+        /// </summary>
+        private void btnTrigger_Click(object sender, EventArgs e)
+        {
+            using (OutputTriggerForm_FX5CPU form = new OutputTriggerForm_FX5CPU())
+            {
+                form.SettingIndex = _settingControl.SettingIndex;
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    _isChanged = true;
                 }
             }
         }

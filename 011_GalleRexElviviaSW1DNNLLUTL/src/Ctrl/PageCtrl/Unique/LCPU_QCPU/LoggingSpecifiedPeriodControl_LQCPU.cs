@@ -8,6 +8,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LCPU_QCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Properties;
+using LoggingSpecifiedPeriodData = GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail.LoggingTriggerData;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 {

@@ -27,6 +27,20 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
         #region メンバ
 
         /// <summary>
+        /// グリッドの列インデックスです。
+        /// </summary>
+        private enum grdLoggingColIndex
+        {
+            Number,
+            DeviceStart,
+            DeviceEnd,
+            DataType,
+            Size,
+            OutputType,
+            ButtonOutputType
+        }
+
+        /// <summary>
         /// グリッドの変更禁止を管理するフラグです。
         /// </summary>
         private bool isGridLocked = false;
@@ -2162,7 +2176,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                 // The dialog receives the current point total for this setting, so it can respect
                 // the limit.
                 using (DeviceDataBatchForm_RCPU frm
-                    = new DeviceDataBatchForm_RCPU(DataManager.GetSettingDataPoints(this._settingControl.SettingType, this._settingControl.SettingIndex), this._settingControl.SettingIndex))
+                    = new DeviceDataBatchForm_RCPU(DataManager.GetSettingDataPoints(this._settingControl.SettingType, this._settingControl.SettingIndex)))
                 {
                     frm.SettingType = this._settingControl.SettingType;
                     frm.SettingIndex = this._settingControl.SettingIndex;

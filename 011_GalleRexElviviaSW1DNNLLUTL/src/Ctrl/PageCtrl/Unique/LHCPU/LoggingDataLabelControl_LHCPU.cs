@@ -509,7 +509,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU {
         private int GetDataPoint(DeviceData deviceData) {
             // The point count depends on both the device class derived from the data type and the
             // size. The size matters only for strings, where RedrawDeviceRow shows it.
-            DataType deviceType = DataManager.GetDeviceTypeFromDataType(deviceData.DataType);
+            DeviceType deviceType = DataManager.GetDeviceTypeFromDataType(deviceData.DataType);
             return DataManager.ConvertDataTypeToPoints2(deviceType, deviceData.DataType, deviceData.ISize);
         }
 
@@ -2813,7 +2813,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU {
             // 選択行がなかったら何もしない
             if (dataCount == 0) {
                 if (isShowMessage) {
-                    CustomError checkResult = new DeleteDataNoneError(CLASS_CODE, 0);
+                    CtrlError checkResult = new DeleteDataNoneError(CLASS_CODE, 0);
                     checkResult.ShowMessageBox();
                 }
                 // アンロック

@@ -1065,7 +1065,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                 }
                 else
                 {
-                    DataManager.GetInstance().GetLabelInfo(this.txtLoggingTriggerLabelName.StringValue, out deviceName, out dataType, out index);
+                    DataManager.GetInstance().GetLabelInfo(this.txtLoggingTriggerLabelName.StringValue, ref deviceName, ref dataType, ref index);
                 }
 
                 this.txtLoggingTriggerDeviceName.Text = deviceName;
@@ -2852,7 +2852,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
             string fileName = String.Empty;
 
             // The check applies only to a device name that carries a program file name.
-            if (DataManager.GetProgramFileName(deviceName, out fileName))
+            if (DataManager.GetProgramFileName(deviceName, ref fileName))
             {
                 LoggingSettingData settingData = DataManager.GetInstance().SettingData.LoggingSettingDataArray[this._settingControl.SettingIndex];
                 // データチェック不要
@@ -2891,7 +2891,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
         {
             string fileName = String.Empty;
 
-            if (DataManager.GetProgramFileName(deviceName, out fileName))
+            if (DataManager.GetProgramFileName(deviceName, ref fileName))
             {
                 if (!DataManager.IsValidProgramFileName(fileName))
                 {

@@ -20,7 +20,7 @@ using GalleRex.Elvivia.MotionLabelInputAssist;
 using GalleRex.Elvivia.LoggingToolAutoComplete.Data;
 using System.Text.RegularExpressions;
 
-using SW1DNN_LLUTL.Ctrl;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 {
@@ -112,16 +112,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 int ind = i + grdLoggingData.Rows.Fixed;
                 int deviceDataIndex = DeviceDataIndexArray[i];
                 string strNo = string.Format(Elvivia.SW1DNN_LLUTL.Properties.Resources.DeviceDataNoFormat, i + 1);
-                grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.No, strNo);
+                grdLoggingData.SetValue(ind, (int)ColumnIndex.No, strNo);
                 if (deviceDataIndex == -1)
                 {
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.Data, string.Empty);
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.Device, string.Empty);
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.EndDevice, string.Empty);
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.Type, DataType._NONE);
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.Size, null);
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.Convert, null);
-                    grdLoggingData.SetValue(ind, (int)GRID_COLS_DEVICE_DATA.CvtLabelName, string.Empty);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.Label, string.Empty);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.DeviceStart, string.Empty);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.DeviceEnd, string.Empty);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.DataType, DataType._NONE);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.Size, null);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.DataPoint, null);
+                    grdLoggingData.SetValue(ind, (int)ColumnIndex.OutputType, string.Empty);
                     RedrawDeviceRow(ind);
                     this.deviceTypeBkArray[i] = DeviceType._NONE;
                     this.wordDataTypeBkArray[i] = DataType._WORD;
@@ -136,14 +136,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     DeviceType iDeviceType = DataManager.GetDeviceType(deviceData.StrDeviceStart);
                     deviceTypeBkArray[i] = iDeviceType;
 
-                    if ((DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)GRID_COLS_DEVICE_DATA.Type] != DataType._NONE &&
-                        (DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)GRID_COLS_DEVICE_DATA.Type] != DataType._BIT)
+                    if ((DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)ColumnIndex.DataType] != DataType._NONE &&
+                        (DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)ColumnIndex.DataType] != DataType._BIT)
                     {
-                        wordDataTypeBkArray[i] = (DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)GRID_COLS_DEVICE_DATA.Type];
+                        wordDataTypeBkArray[i] = (DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)ColumnIndex.DataType];
                     }
-                    dataTypeBkArray[i] = (DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)GRID_COLS_DEVICE_DATA.Type];
+                    dataTypeBkArray[i] = (DataType)((C1FlexGridBase)grdLoggingData)[ind, (int)ColumnIndex.DataType];
 
-                    deviceStartBkArray[i] = (string)((C1FlexGridBase)grdLoggingData)[ind, (int)GRID_COLS_DEVICE_DATA.Device];
+                    deviceStartBkArray[i] = (string)((C1FlexGridBase)grdLoggingData)[ind, (int)ColumnIndex.DeviceStart];
                     motionUnitBkArray[i] = deviceData.IMotionUnit;
                     positionDisplayLabelBkArray[i] = deviceData.StrPositionDisplayLabel;
                     velocityDisplayLabelBkArray[i] = deviceData.StrVelocityDisplayLabel;
@@ -270,11 +270,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             int deviceDataIndex = DeviceDataIndexArray[rowindex];
 
             //ラベル名も、デバイス名も空なら、対応するDeviceDataを削除 // if both label name and device name are empty, delete corresponding DeviceData
-            if (string.IsNullOrEmpty((string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Data])
-                && string.IsNullOrEmpty((string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Device])) 
+            if (string.IsNullOrEmpty((string)grdLoggingData[row, (int)ColumnIndex.Label])
+                && string.IsNullOrEmpty((string)grdLoggingData[row, (int)ColumnIndex.DeviceStart])) 
             {
-                if (grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type] == null ||
-                    (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type] == DataType._NONE)
+                if (grdLoggingData[row, (int)ColumnIndex.DataType] == null ||
+                    (DataType)grdLoggingData[row, (int)ColumnIndex.DataType] == DataType._NONE)
                 {
                     if (deviceDataIndex != -1)
                     {
@@ -317,16 +317,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             switch (col)
             {
                 //ラベル名 // label name
-                case (int)GRID_COLS_DEVICE_DATA.Data:
-                    grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Data] = (string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Data] ?? string.Empty;
-                    deviceData.StrLabelName = (string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Data];
+                case (int)ColumnIndex.Label:
+                    grdLoggingData[row, (int)ColumnIndex.Label] = (string)grdLoggingData[row, (int)ColumnIndex.Label] ?? string.Empty;
+                    deviceData.StrLabelName = (string)grdLoggingData[row, (int)ColumnIndex.Label];
 
                     //ラベルからの設定の場合は、ラベル定義域から割り出した後、文字列と型を設定する // After getting setting from label, convert it to specified character string and type
                     string strDeviceStart = string.Empty;
                     DataType iDataType = DataType._NONE;
                     int iSize = 0;
                     AppCheckResult ckres = (AppCheckResult)DataManager.GetInstance().
-                        GetLabelInfo((string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Data], ref strDeviceStart, ref iDataType, ref iSize);
+                        GetLabelInfo((string)grdLoggingData[row, (int)ColumnIndex.Label], ref strDeviceStart, ref iDataType, ref iSize);
                     if (ckres.IsError == false)
                     {
                         if (deviceData.DataType == DataType._BIT || deviceData.DataType != DataType._NONE)
@@ -357,13 +357,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     }
                     break;
                 //BIT,WORD指定時 - while specifiying BIT or WORD
-                case (int)GRID_COLS_DEVICE_DATA.Device:
-                    grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Device] = (string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Device] ?? string.Empty;
-                    deviceData.StrDeviceStart = (string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Device];
+                case (int)ColumnIndex.DeviceStart:
+                    grdLoggingData[row, (int)ColumnIndex.DeviceStart] = (string)grdLoggingData[row, (int)ColumnIndex.DeviceStart] ?? string.Empty;
+                    deviceData.StrDeviceStart = (string)grdLoggingData[row, (int)ColumnIndex.DeviceStart];
 
                     deviceData.StrDeviceStart = DataManager.ToUpperDevice(deviceData.StrDeviceStart);
                     DeviceType iNewDeviceType = DataManager.GetDeviceType(deviceData.StrDeviceStart);
-                    DataType newDataType = (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type];
+                    DataType newDataType = (DataType)grdLoggingData[row, (int)ColumnIndex.DataType];
                     if (iNewDeviceType == DeviceType._BIT)
                     {
                         if (deviceTypeBkArray[rowindex] != DeviceType._BIT)
@@ -398,16 +398,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 #if !USE_CHANGEDEVICE
                     if (iNewDeviceType != DeviceType._NONE)
                     {
-                        DataType currentType = (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type];
+                        DataType currentType = (DataType)grdLoggingData[row, (int)ColumnIndex.DataType];
                         //ビットデバイス - bit device
                         if (iNewDeviceType == DeviceType._BIT)
                         {
                             if (this.deviceTypeBkArray[rowindex] != DeviceType._BIT)
                             {
-                                if ((DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type] != DataType._NONE
-                                && (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type] != DataType._BIT)
+                                if ((DataType)grdLoggingData[row, (int)ColumnIndex.DataType] != DataType._NONE
+                                && (DataType)grdLoggingData[row, (int)ColumnIndex.DataType] != DataType._BIT)
                                 {
-                                    this.wordDataTypeBkArray[rowindex] = (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type];
+                                    this.wordDataTypeBkArray[rowindex] = (DataType)grdLoggingData[row, (int)ColumnIndex.DataType];
                                 }
 
                                 this.deviceTypeBkArray[rowindex] = iNewDeviceType;
@@ -459,9 +459,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
                     break;
                 //データ型指定時 - while specifiying data type
-                case (int)GRID_COLS_DEVICE_DATA.Type:
-                    dataTypeBkArray[rowindex] = (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type];
-                    deviceData.DataType = (DataType)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Type];
+                case (int)ColumnIndex.DataType:
+                    dataTypeBkArray[rowindex] = (DataType)grdLoggingData[row, (int)ColumnIndex.DataType];
+                    deviceData.DataType = (DataType)grdLoggingData[row, (int)ColumnIndex.DataType];
                     if (DataManager.GetDeviceEnd(deviceData.StrDeviceStart, deviceData.DataType, deviceData.ISize) == null && !string.IsNullOrEmpty(deviceData.StrDeviceStart) && (sbyte)deviceData.DataType != (int)DataType._NONE)
                     {
                         CtrlError ctrlErr = new CtrlError(GuiIconIdType.GUI_ICON_ID_TYPE_ERROR,
@@ -479,19 +479,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     deviceData.ISize = 1;
                     isettingSize = 1;
                     break;
-                case (int)GRID_COLS_DEVICE_DATA.Size:
-                    if (grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Size] != null)
+                case (int)ColumnIndex.Size:
+                    if (grdLoggingData[row, (int)ColumnIndex.Size] != null)
                     {
-                        int ssize = (int)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Size];
+                        int ssize = (int)grdLoggingData[row, (int)ColumnIndex.Size];
                         deviceData.ISize = ssize;
                     }
                     break;
                 default:
                     return;
             }
-            if((string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Data] == "" && (string)grdLoggingData[row, (int)GRID_COLS_DEVICE_DATA.Device] == "")
+            if((string)grdLoggingData[row, (int)ColumnIndex.Label] == "" && (string)grdLoggingData[row, (int)ColumnIndex.DeviceStart] == "")
             {
-                this.grdLoggingData.SetCellStyle(row, (int)GRID_COLS_DEVICE_DATA.Type, this.cellStyleDataType);
+                this.grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, this.cellStyleDataType);
             }
             dm.SettingData.LoggingSettingDataArray[iSettingIndex].DeviceDataArray[deviceDataIndex] = deviceData;
             this.isGridLocked = true;

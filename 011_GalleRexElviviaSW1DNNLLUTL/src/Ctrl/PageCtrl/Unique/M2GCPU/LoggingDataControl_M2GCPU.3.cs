@@ -22,7 +22,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
 
 using DataMode = GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common.DataManager.DataMode;
-using AppManager = GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common.AppManager;
+using AppManager = GalleRex.Elvivia.SW1DNN_LLUTL.AppManager;
 
 #endregion
 
@@ -55,10 +55,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             // The grid has fixed header rows, so the grid row minus Rows.Fixed gives the index
             // into IDeviceDataIndexArray.
             int physicalIndex = e.Row - grdLoggingData.Rows.Fixed;
-            DataType newDataType = (DataType)grdLoggingData[e.Row, (int)GridColInfo.DataType];
+            DataType newDataType = (DataType)grdLoggingData[e.Row, (int)ColumnIndex.DataType];
             switch (e.Col)
             {
-                case (int)GridColInfo.OutputTypeButton:
+                case (int)ColumnIndex.OutputTypeButton:
                     FileType tmp_fileType = mgr.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData.FileType;
                     // LCSV files have no editable output format, so the button does nothing.
                     if (FileType.LCSV == tmp_fileType)
@@ -75,11 +75,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     OutputTypeData outputTypeData = mgr.SettingData.LoggingSettingDataArray[settingIndex].DeviceDataArray[deviceDataIndex].OutputTypeData;
                     if (CtrlUtil.GetOutputFormType(newDataType) == OutputFormType.Number)
                     {
-                        string strDeviceStart = (string)grdLoggingData[e.Row, (int)GridColInfo.DeviceStart];
+                        string strDeviceStart = (string)grdLoggingData[e.Row, (int)ColumnIndex.DeviceStart];
                         int iSize = 0;
-                        if (grdLoggingData[e.Row, (int)GridColInfo.Size] != null)
+                        if (grdLoggingData[e.Row, (int)ColumnIndex.Size] != null)
                         {
-                            iSize = (int)grdLoggingData[e.Row, (int)GridColInfo.Size];
+                            iSize = (int)grdLoggingData[e.Row, (int)ColumnIndex.Size];
                         }
                         string deviceName;
                         // The dialog opens only when the device range for the current data type
@@ -91,7 +91,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                             // Reassigning SelectedRows re-applies the current selection before
                             // focus moves to the output format cell.
                             grdLoggingData.SelectedRows = grdLoggingData.SelectedRows;
-                            grdLoggingData.Select(e.Row, (int)GridColInfo.OutputTypeData);
+                            grdLoggingData.Select(e.Row, (int)ColumnIndex.OutputType);
 
                             e.Cancel = true;
                             return;
@@ -105,10 +105,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                         using (OutputTypeNumberForm_RCPU frm = new OutputTypeNumberForm_RCPU())
                         {
                             frm.FileType = mgr.SettingData.LoggingSettingDataArray[this._settingControl.SettingIndex].LoggingTypeData.FileType;
-                            frm.DeviceType = DataManager.GetDeviceTypeFromDataType((DataType)grdLoggingData[e.Row, (int)GridColInfo.DataType]);
+                            frm.DeviceType = DataManager.GetDeviceTypeFromDataType((DataType)grdLoggingData[e.Row, (int)ColumnIndex.DataType]);
                             frm.SettingType = this._settingControl.SettingType;
                             frm.SettingIndex = this._settingControl.SettingIndex;
-                            frm.DataType = (DataType)grdLoggingData[e.Row, (int)GridColInfo.DataType];
+                            frm.DataType = (DataType)grdLoggingData[e.Row, (int)ColumnIndex.DataType];
                             frm.OutputTypeData = outputTypeData;
 
                             if (frm.ShowDialog() == DialogResult.OK)
@@ -117,7 +117,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                                 outputTypeData = frm.OutputTypeData;
                                 // The grid text and the setting data are updated only on OK.
                                 // Cancel leaves both unchanged.
-                                grdLoggingData[e.Row, (int)GridColInfo.OutputTypeData] = DataManager.GetOutputTypeData2(newDataType, outputTypeData, tmp_fileType);
+                                grdLoggingData[e.Row, (int)ColumnIndex.OutputType] = DataManager.GetOutputTypeData2(newDataType, outputTypeData, tmp_fileType);
                                 mgr.SettingData.LoggingSettingDataArray[settingIndex].DeviceDataArray[deviceDataIndex].OutputTypeData = outputTypeData;
                             }
                         }
@@ -165,29 +165,29 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             {
                 deviceData = setting.DeviceDataArray[deviceDataIndex];
             }
-            grdLoggingData.SetValue(row, (int)GridColInfo.LabelName, deviceData.StrLabelName);
+            grdLoggingData.SetValue(row, (int)ColumnIndex.Label, deviceData.StrLabelName);
 
             // Set the Device name and Device End value.
             if (!deviceData.IsAutoAssignmentDevice())
             {
-                grdLoggingData.SetValue(row, (int)GridColInfo.DeviceStart, deviceData.StrDeviceStart);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceStart, deviceData.StrDeviceStart);
 
-                CellStyle cellstyle = grdLoggingData.GetCellStyle(row, (int)GridColInfo.DataType);
+                CellStyle cellstyle = grdLoggingData.GetCellStyle(row, (int)ColumnIndex.DataType);
 
                 // A digit-specified device start shows "-" instead of a computed end device.
                 if (deviceData.StrDeviceStart != string.Empty && IsDigitSpecification(deviceData.StrDeviceStart))
                 {
-                    grdLoggingData.SetValue(row, (int)GridColInfo.DeviceEnd, "-");
+                    grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceEnd, "-");
                 }
                 else
                 {
-                    grdLoggingData.SetValue(row, (int)GridColInfo.DeviceEnd, DataManager.GetDeviceEnd(deviceData.StrDeviceStart, deviceData.DataType, deviceData.ISize));
+                    grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceEnd, DataManager.GetDeviceEnd(deviceData.StrDeviceStart, deviceData.DataType, deviceData.ISize));
                 }
             }
             else
             {
-                grdLoggingData.SetValue(row, (int)GridColInfo.DeviceStart, string.Empty);
-                grdLoggingData.SetValue(row, (int)GridColInfo.DeviceEnd, string.Empty);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceStart, string.Empty);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceEnd, string.Empty);
             }
 
             if (deviceDataIndex != -1)
@@ -196,25 +196,25 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             }
             else
             {
-                grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDataType);
+                grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDataType);
             }
 
             // Set the editable mode for Device Name, Device Start and Detailed Settings.
             if (!string.IsNullOrEmpty(deviceData.StrLabelName))
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.LabelName, true);
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.DeviceStart, false);
-                grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDisabledDataType);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Label, true);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.DeviceStart, false);
+                grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDisabledDataType);
             }
             else if (!string.IsNullOrEmpty(deviceData.StrDeviceStart))
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.LabelName, false);
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.DeviceStart, true);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Label, false);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.DeviceStart, true);
             }
             else
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.LabelName, true);
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.DeviceStart, true);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Label, true);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.DeviceStart, true);
             }
 
             if (deviceDataIndex != -1)
@@ -227,46 +227,46 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     case DataType.Ascii:
                         if (!String.IsNullOrEmpty(deviceData.StrLabelName))
                         {
-                            grdLoggingData.SetCellEnabled(row, (int)GridColInfo.Size, false);
-                            grdLoggingData.SetValue(row, (int)GridColInfo.Size, deviceData.ISize);
+                            grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Size, false);
+                            grdLoggingData.SetValue(row, (int)ColumnIndex.Size, deviceData.ISize);
                         }
                         else
                         {
-                            grdLoggingData.SetCellEnabled(row, (int)GridColInfo.Size, true);
-                            grdLoggingData.SetValue(row, (int)GridColInfo.Size, deviceData.ISize);
+                            grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Size, true);
+                            grdLoggingData.SetValue(row, (int)ColumnIndex.Size, deviceData.ISize);
                         }
                         break;
                     case DataType.DecimalString:
                         if (!String.IsNullOrEmpty(deviceData.StrLabelName))
                         {
-                            grdLoggingData.SetCellEnabled(row, (int)GridColInfo.Size, false);
-                            grdLoggingData.SetValue(row, (int)GridColInfo.Size, null);
+                            grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Size, false);
+                            grdLoggingData.SetValue(row, (int)ColumnIndex.Size, null);
                         }
                         else
                         {
-                            grdLoggingData.SetCellEnabled(row, (int)GridColInfo.Size, true);
-                            grdLoggingData.SetValue(row, (int)GridColInfo.Size, deviceData.ISize);
+                            grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Size, true);
+                            grdLoggingData.SetValue(row, (int)ColumnIndex.Size, deviceData.ISize);
                         }
                         break;
                     default:
-                        grdLoggingData.SetCellEnabled(row, (int)GridColInfo.Size, false);
-                        grdLoggingData.SetValue(row, (int)GridColInfo.Size, null);
+                        grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Size, false);
+                        grdLoggingData.SetValue(row, (int)ColumnIndex.Size, null);
                         break;
                 }
             }
             else
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.Size, false);
-                grdLoggingData.SetValue(row, (int)GridColInfo.Size, null);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.Size, false);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.Size, null);
             }
 
             int tmp_iDataPoint = GetDataPoint(deviceData);
 
             // The data point count is shown only for rows that have data and a known type.
             if (deviceDataIndex != -1 && deviceData.DataType != DataType.Unknown)
-                grdLoggingData.SetValue(row, (int)GridColInfo.DataPoint, tmp_iDataPoint);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.DataPoint, tmp_iDataPoint);
             else
-                grdLoggingData.SetValue(row, (int)GridColInfo.DataPoint, null);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.DataPoint, null);
 
             if (CtrlUtil.GetOutputFormType(deviceData.DataType) != OutputFormType.None)
             {
@@ -275,20 +275,20 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 // Set the edit mode for [Output Format].
                 if (FileType.LCSV == fileType)
                 {
-                    grdLoggingData.SetCellEnabled(row, (int)GridColInfo.OutputTypeData, false);
+                    grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.OutputType, false);
                     string outputFormatText = DataType.Bit == deviceData.DataType ? DataManager.GetOutputTypeData2(deviceData.DataType, outputTypeData, fileType) : string.Empty;;
-                    grdLoggingData.SetValue(row, (int)GridColInfo.OutputTypeData, outputFormatText);
+                    grdLoggingData.SetValue(row, (int)ColumnIndex.OutputType, outputFormatText);
                 }
                 else
                 {
                     SetCellStyleOutputTypeData(row, deviceData.DataType);
-                    grdLoggingData.SetValue(row, (int)GridColInfo.OutputTypeData, DataManager.GetOutputTypeData2(deviceData.DataType, outputTypeData, fileType));
+                    grdLoggingData.SetValue(row, (int)ColumnIndex.OutputType, DataManager.GetOutputTypeData2(deviceData.DataType, outputTypeData, fileType));
                 }
             }
             else
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.OutputTypeData, false);
-                grdLoggingData.SetValue(row, (int)GridColInfo.OutputTypeData, "");
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.OutputType, false);
+                grdLoggingData.SetValue(row, (int)ColumnIndex.OutputType, "");
             }
         }
         #endregion
@@ -301,7 +301,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
             if (deviceInfo.DeviceType == DeviceType.Bit)
             {
-                grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDataTypeBit);
+                grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDataTypeBit);
             }
             else if (deviceInfo.DeviceType == DeviceType.Word)
             {
@@ -310,37 +310,37 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 // overriding the end drawn earlier in RedrawDeviceRow.
                 if (deviceInfo.IDeviceDegit >= 4 && deviceInfo.IDeviceDegit <= 16)
                 {
-                    grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDataTypeDegitInt);
+                    grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDataTypeDegitInt);
 
-                    string tmp_strDeviceStart = (string)grdLoggingData.GetValue(row, (int)GridColInfo.DeviceStart);
+                    string tmp_strDeviceStart = (string)grdLoggingData.GetValue(row, (int)ColumnIndex.DeviceStart);
                     if (tmp_strDeviceStart != null && tmp_strDeviceStart != "")
                     {
-                        grdLoggingData.SetValue(row, (int)GridColInfo.DeviceEnd, "-");
+                        grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceEnd, "-");
                     }
 
                 }
                 else if (deviceInfo.IDeviceDegit >= 20 && deviceInfo.IDeviceDegit <= 32)
                 {
-                    grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDataTypeDegitDInt);
+                    grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDataTypeDegitDInt);
 
-                    string tmp_strDeviceStart = (string)grdLoggingData.GetValue(row, (int)GridColInfo.DeviceStart);
+                    string tmp_strDeviceStart = (string)grdLoggingData.GetValue(row, (int)ColumnIndex.DeviceStart);
                     if (tmp_strDeviceStart != null && tmp_strDeviceStart != "")
                     {
-                        grdLoggingData.SetValue(row, (int)GridColInfo.DeviceEnd, "-");
+                        grdLoggingData.SetValue(row, (int)ColumnIndex.DeviceEnd, "-");
                     }
                 }
                 else
                 {
-                    grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDataTypeWord);
+                    grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDataTypeWord);
                 }
             }
             else if (deviceInfo.DeviceType == DeviceType.DWord)
             {
-                grdLoggingData.SetCellStyle(row, (int)GridColInfo.DataType, cellStyleDataTypeDWord);
+                grdLoggingData.SetCellStyle(row, (int)ColumnIndex.DataType, cellStyleDataTypeDWord);
             }
 
             // Defect No.238
-            CellStyle cs = grdLoggingData.GetCellStyle(row, (int)GridColInfo.DataType);
+            CellStyle cs = grdLoggingData.GetCellStyle(row, (int)ColumnIndex.DataType);
 
             if (cs != null)
             {
@@ -350,11 +350,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 // cannot show.
                 if (dataMap.ContainsKey((SByte)dataType))
                 {
-                    grdLoggingData[row, (int)GridColInfo.DataType] = (int)((SByte)dataType);
+                    grdLoggingData[row, (int)ColumnIndex.DataType] = (int)((SByte)dataType);
                 }
                 else if (dataMap.Keys.Count > 0)
                 {
-                     grdLoggingData[row, (int)GridColInfo.DataType] = dataMap.Keys[0];
+                     grdLoggingData[row, (int)ColumnIndex.DataType] = dataMap.Keys[0];
                 }
             }
 
@@ -368,11 +368,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             // Set the edit mode for [Output Format].
             if (datatype == DataType.Bit)
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.OutputTypeData, false);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.OutputType, false);
             }
             else
             {
-                grdLoggingData.SetCellEnabled(row, (int)GridColInfo.OutputTypeData, true);
+                grdLoggingData.SetCellEnabled(row, (int)ColumnIndex.OutputType, true);
             }
                 
             return;

@@ -594,7 +594,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     grdLoggingData.Focus();
                 }
 
-                using (DeviceDataBatchForm_RCPU frm = new DeviceDataBatchForm_RCPU(DataManager.GetSettingDataPoints(this._settingControl.SettingType, this._settingControl.SettingIndex), this._settingControl.SettingIndex))
+                using (DeviceDataBatchForm_RCPU frm = new DeviceDataBatchForm_RCPU(DataManager.GetSettingDataPoints(this._settingControl.SettingType, this._settingControl.SettingIndex)))
                 {
                     frm.SettingType = this._settingControl.SettingType;
                     frm.SettingIndex = this._settingControl.SettingIndex;

@@ -330,7 +330,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                                     return;
                                 }
                             }
-                            if (((CustomTextBox)control).TextBoxValidating() == CustomTextBox.InnerError.Normal)
+                            if (((CustomTextBox)control).TextBoxValidating() == CustomTextBox.ErrCheckNum.NoErr)
                             {
                                 // Struct devices are always treated as bit type whatever column 4
                                 // says.

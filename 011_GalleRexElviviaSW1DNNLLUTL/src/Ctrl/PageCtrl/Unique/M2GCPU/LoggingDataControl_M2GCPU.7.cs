@@ -164,10 +164,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                         iDeviceDataIndexBk[index + nameList.Count] = iDeviceDataIndexBk[index];
                         iDeviceDataIndexBk[index] = -1;
                         // 画面の表示をクリアする
-                        grdLoggingData[index + grdLoggingData.Rows.Fixed, (int)GridViewColumn.Label] = string.Empty;
-                        grdLoggingData[index + grdLoggingData.Rows.Fixed, (int)GridViewColumn.Name] = string.Empty;
+                        grdLoggingData[index + grdLoggingData.Rows.Fixed, (int)ColumnIndex.Label] = string.Empty;
+                        grdLoggingData[index + grdLoggingData.Rows.Fixed, (int)ColumnIndex.DeviceStart] = string.Empty;
                         grdLoggingData[index + grdLoggingData.Rows.Fixed, 3] = string.Empty;
-                        grdLoggingData[index + grdLoggingData.Rows.Fixed, (int)GridViewColumn.DataType] = 0;
+                        grdLoggingData[index + grdLoggingData.Rows.Fixed, (int)ColumnIndex.DataType] = 0;
                         grdLoggingData[index + grdLoggingData.Rows.Fixed, 5] = null;
                         grdLoggingData[index + grdLoggingData.Rows.Fixed, 6] = null;
                         grdLoggingData[index + grdLoggingData.Rows.Fixed, 7] = string.Empty;
@@ -207,11 +207,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                         // picks the matching flag.
                         if (true == isLabelList[i - topRow])
                         {
-                            grdLoggingData[i, (int)GridViewColumn.Label] = nameList[i - topRow];
+                            grdLoggingData[i, (int)ColumnIndex.Label] = nameList[i - topRow];
                         }
                         else
                         {
-                            grdLoggingData[i, (int)GridViewColumn.Name] = nameList[i - topRow];
+                            grdLoggingData[i, (int)ColumnIndex.DeviceStart] = nameList[i - topRow];
                         }
                     }
                     #endregion
@@ -421,14 +421,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 }
                 for (int i = grdLoggingData.Rows.Fixed; i < grdLoggingData.Rows.Count; i++)
                 {
-                    object objDeviceName = grdLoggingData.GetValue(i, (int)GridViewColumn.Name);
+                    object objDeviceName = grdLoggingData.GetValue(i, (int)ColumnIndex.DeviceStart);
                     if (objDeviceName == null || string.IsNullOrEmpty(objDeviceName.ToString()))
                     {
                         continue;
                     }
                     // The cell being edited is skipped, because its grid value may be the old one
                     // that this name is replacing.
-                    if (grdLoggingData.IsCellSelected(i, (int)GridViewColumn.Name) && grdLoggingData.Editor != null)
+                    if (grdLoggingData.IsCellSelected(i, (int)ColumnIndex.DeviceStart) && grdLoggingData.Editor != null)
                     {
                         continue;
                     }
@@ -499,15 +499,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 DataType dt = default(DataType);
                 // In the cell being edited, the editor text is used, and dt stays at its default
                 // value.
-                if (grdLoggingData.IsCellSelected(i, (int)GridViewColumn.Label)
+                if (grdLoggingData.IsCellSelected(i, (int)ColumnIndex.Label)
                     && grdLoggingData.Editor != null)
                 {
                     deviceName = grdLoggingData.Editor.Text;
                 }
                 else
                 {
-                    deviceName = grdLoggingData.GetValue(i, (int)GridViewColumn.Label) as string;
-                    dt = (DataType)grdLoggingData.GetValue(i, (int)GridViewColumn.DataType);
+                    deviceName = grdLoggingData.GetValue(i, (int)ColumnIndex.Label) as string;
+                    dt = (DataType)grdLoggingData.GetValue(i, (int)ColumnIndex.DataType);
                 }
                 if (!string.IsNullOrEmpty(deviceName) && !DataManager.CheckConsistencyLabel(ls, deviceName, dt, DeviceCheckMode.strict))
                 {
@@ -634,7 +634,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                         continue;
                     }
                     DeviceData deviceData = new DeviceData();
-                    deviceData.SetDeviceDataFromString_M2GCPU(field);
+                    deviceData.SetDeviceDataFromString_M2GCPU(string.Join(",", field));
                     lcpuDeviceDataList.Add(deviceData);
                 }
                 return new CopyDataInfo()

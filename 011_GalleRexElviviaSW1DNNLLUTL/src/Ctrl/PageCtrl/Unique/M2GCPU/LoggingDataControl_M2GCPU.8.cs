@@ -174,9 +174,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 		{
 			CustomLabelLevelMidTextBox csLabel = new CustomLabelLevelMidTextBox();
 			csLabel.MaxLength = DataDefine.LABEL_MAX_LEN;
-			csLabel.ItemName = AppManager.GetInstance().resourceManager.GetString("LoggingDataControlGrdLoggingDataLabelEditorItemName");
+			csLabel.ItemName = Properties.Resources.ResourceManager.GetString("LoggingDataControlGrdLoggingDataLabelEditorItemName");
 			csLabel.StringValue = deviceData.StrLabelName;
-			if (csLabel.TextBoxValidating() != 0)
+			if (!csLabel.TextBoxValidating())
 			{
 				return false;
 			}
@@ -631,7 +631,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 						GuiIconIdType.Failure,
 						(UInt16)0,
 						(UInt16)0,
-						AppManager.GetInstance().resourceManager.GetString("INPUTASSIST_MSG_PVD_ERR")
+						Properties.Resources.ResourceManager.GetString("INPUTASSIST_MSG_PVD_ERR")
 						);
 						error.ShowMessageBox();
 				}

@@ -41,6 +41,33 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
         /// </summary>
         private const int START_ROW_INDEX = 2;
 
+        /// <summary>
+        /// Screen codes of the messages of this page.
+        /// </summary>
+        private enum ErrorCode : ushort
+        {
+            /// <summary> The device of a label row is not valid </summary>
+            ERR_CTRL_LABEL_DEVICEERROR = CLASS_CODE
+        }
+
+        /// <summary>
+        /// Limits of the data of this page.
+        /// </summary>
+        private static class DataDefine
+        {
+            /// <summary> Longest label name, as the label editors of the other pages allow </summary>
+            public const int LABEL_MAX_LEN = 256;
+        }
+
+        /// <summary>
+        /// Settings of the application used by this page.
+        /// </summary>
+        private static class AppDefine
+        {
+            /// <summary> Timeout of the input assist's connection, in milliseconds </summary>
+            public const int INPUTASSIST_TIMEOUT_MIN = 30000;
+        }
+
         #endregion
 
         #region フィールド

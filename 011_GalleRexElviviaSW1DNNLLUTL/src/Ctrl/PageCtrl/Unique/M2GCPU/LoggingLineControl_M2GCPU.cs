@@ -171,6 +171,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
         #region Privateメソッド
 
+        /// <summary>
+        /// Whether the focus left the input box for the setting control's cancel button.
+        /// </summary>
+        protected virtual bool IsCancelBtmFocused(Control ctrl)
+        {
+            return ((LoggingControl_M2GCPU)_settingControl).IsCancelBtmFocused(ctrl);
+        }
+
         // ラベルを描画する
         private void RedrawLabels()
         {
@@ -268,7 +276,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
             // 戻る、進むボタンへのフォーカスの移動だった場合はバリデートはスルーで。
             if (this.ActiveControl == null &&
-                ((LoggingControl_M2GCPU)_settingControl).IsCancelBtmFocused(txtBeforeTriggerRecordValue))
+                this.IsCancelBtmFocused(txtBeforeTriggerRecordValue))
             {
                 // Focus is moving to the back or next button with no active control here, so the
                 // check is skipped to let that button act.
@@ -336,7 +344,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
             // 戻る、進むボタンへのフォーカスの移動だった場合はバリデートはスルーで。
             if (this.ActiveControl == null &&
-                ((LoggingControl_M2GCPU)_settingControl).IsCancelBtmFocused(txtAfterTriggerRecordValue))
+                this.IsCancelBtmFocused(txtAfterTriggerRecordValue))
             {
                 return;
             }

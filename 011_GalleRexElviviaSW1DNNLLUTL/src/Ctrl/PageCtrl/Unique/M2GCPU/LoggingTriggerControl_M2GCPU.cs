@@ -24,6 +24,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
         private const ushort CLASS_CODE = 0x050D;
 
         /// <summary>
+        /// Unique codes of the messages of this page (the second part of a message code).
+        /// </summary>
+        private enum ObjectCodeBase : ushort
+        {
+            /// <summary> A message of the page itself </summary>
+            PAGE_CONTROL = 0
+        }
+
+        /// <summary>
         /// トリガーデータの画面上の開始行番号
         /// </summary>
         private const int START_ROW_INDEX = 1;
@@ -1316,7 +1325,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
         {
             List<int> selectedIndexList = this.grdTriggerData.SelectedRows;
 
-            int settingType = this._settingControl.SettingType;
+            int settingType = (int)this._settingControl.SettingType;
             int convPageIndex = this._settingControl.SettingIndex;
 
             DataManager dataManager = DataManager.GetInstance();
@@ -1370,7 +1379,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
         /// </summary>
         private void AllDeleteSetting()
         {
-            int settingType = this._settingControl.SettingType;
+            int settingType = (int)this._settingControl.SettingType;
             int convPageIndex = this._settingControl.SettingIndex;
 
             DataManager dataManager = DataManager.GetInstance();

@@ -23,7 +23,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
     /// <summary>
     /// ラベル設定（ラベルタブ）のコントロールクラスです。
     /// </summary>
-    public partial class LoggingDataLabelControl_RCPU : PageControl, IAutoCompleteCallback
+    public partial class LoggingDataControl_RCPU : PageControl, IAutoCompleteCallback
     {
         /// <summary>
         /// クラスコードです
@@ -135,7 +135,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public LoggingDataLabelControl_RCPU()
+        public LoggingDataControl_RCPU()
         {
             // Runs first so the designer-created grid, menus and columns exist before the code
             // below configures them.
@@ -3245,7 +3245,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
         }
 
         /// <summary>
-        /// 編集中の<see cref="LoggingDataLabelControl_RCPU.grdLoggingData"/>のラベルがGXW3の不整合チェックに引っかかる値であるかどうかを判定する
+        /// 編集中の<see cref="LoggingDataControl_RCPU.grdLoggingData"/>のラベルがGXW3の不整合チェックに引っかかる値であるかどうかを判定する
         /// </summary>
         /// <remarks>
         /// ラベル削除ボタンクリック時に呼び出すチェック用

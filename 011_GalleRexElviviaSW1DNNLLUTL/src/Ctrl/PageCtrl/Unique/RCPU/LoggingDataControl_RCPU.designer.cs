@@ -1,6 +1,6 @@
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 {
-    partial class LoggingDataLabelControl_RCPU
+    partial class LoggingDataControl_RCPU
     {
         /// <summary> 
         /// 必要なデザイナ変数です。
@@ -30,7 +30,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
         {
             this.components = new System.ComponentModel.Container();
 
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoggingDataLabelControl_RCPU));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoggingDataControl_RCPU));
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.lblLoggingDataTitle = new System.Windows.Forms.Label();
             this.contextMenuDelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -218,7 +218,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             this.Controls.Add(this.lblLoggingDataTitle);
             this.Controls.Add(this.grdLoggingData);
             this.Controls.Add(this.labelDescription);
-            this.Name = "LoggingDataLabelControl_RCPU";
+            this.Name = "LoggingDataControl_RCPU";
             this.contextMenuStrip.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grdLoggingData)).EndInit();
             this.ResumeLayout(false);

@@ -1,0 +1,17 @@
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
+
+namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
+{
+    /// <summary>
+    /// Csv日時出力設定画面（LCPU,QCPU共用）
+    /// <para>FX5CPUと同じ画面（日時書式の入力と例の表示）で、日時書式は設定のCSV出力データに書き込みます．</para>
+    /// </summary>
+    public class CsvDateForm_LQCPU : OutputDateForm_FX5CPU
+    {
+        /// <summary>
+        /// 設定タイプ（ロギング設定のみ）
+        /// </summary>
+        public SettingType SettingType { private get; set; }
+    }
+}
