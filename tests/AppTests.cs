@@ -67,7 +67,8 @@ namespace Tests
                     bytes[at] ^= 0x5A;
                 }
                 File.WriteAllBytes(path, bytes);
-                Assert.Throws<SettingFileBinOutException>(() => SettingFileBinOut.GetInstance().ProjectFileOpen(path));
+                Exception refused = Assert.ThrowsAny<Exception>(() => SettingFileBinOut.GetInstance().ProjectFileOpen(path));
+                Assert.Equal("SettingFileBinOutException", refused.GetType().Name);
             }
             finally
             {

@@ -186,5 +186,26 @@ namespace Tests
             Assert.Equal(new object[] { "a", "b", "c", "z" }, new[] { grid[1, 0], grid[2, 0], grid[3, 0], grid[4, 0] });
             Assert.Equal(new object[] { 1, 2, 0, 3 }, new[] { grid[1, 1], grid[2, 1], grid[3, 1], grid[4, 1] });
         }
+
+        [Fact]
+        public void DisabledComboKeepsItsValueHiddenOnlyWhenEscaping()
+        {
+            var combo = new CustomComboBox();
+            combo.DataMap = new SortedList<int, string> { { 1, "Bit" }, { 2, "Word" } };
+            combo.IntValue = 2;
+            combo.Enabled = false;
+            Assert.Equal(-1, combo.SelectedIndex);
+            Assert.Equal(2, combo.IntValue);
+            combo.IntValue = 1;
+            combo.Enabled = true;
+            Assert.Equal("Bit", combo.Text);
+
+            combo.IsEscape = false;
+            combo.Enabled = false;
+            combo.IntValue = 2;
+            Assert.Equal("Word", combo.Text);
+            Assert.True(combo.IsDataMapContainsKey(2));
+            Assert.False(combo.IsDataMapContainsKey(3));
+        }
     }
 }

@@ -81,5 +81,16 @@ namespace Tests
             Assert.NotNull(dm.SettingData.LoggingSettingDataArray[0]);
             Assert.Null(dm.SettingData.LoggingSettingDataArray[1]);
         }
+
+        [Fact]
+        public void LabelCheckRefusesBadNamesWithALabelError()
+        {
+            Project(ProjectPLCSeriesNo.ePLCSeries_RCPU);
+            Assert.False(DataManager.CheckLabel("Label_1", DeviceCheckMode.General).IsError);
+            foreach (string bad in new[] { "1Label", "Lab el", "D100" })
+            {
+                Assert.IsType<GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail.Error.LabelCheckError>(DataManager.CheckLabel(bad, DeviceCheckMode.General).ErrorList[0]);
+            }
+        }
     }
 }

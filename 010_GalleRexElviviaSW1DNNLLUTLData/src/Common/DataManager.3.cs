@@ -602,6 +602,45 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             return CDZClientlibErr.DZCLILIB_ERR;
         }
 
+        /// <summary>
+        /// 通信ライブラリが持たない接続情報(ネットワーク番号・局番等と相手ポート番号)。14引数のSetCnctInfoで設定する
+        /// </summary>
+        private int[] m_cnctInfoEx = new int[5];
+
+        /// <summary>
+        /// 接続情報を設定する(通信ライブラリの9項目に加え、PC側/ユニット側のネットワーク番号・局番と相手ポート番号を保持する)
+        /// </summary>
+        public uint SetCnctInfo(int lUnitType, int lProtocolType, string lpszHostAddress, int lIONumber, int lTimeOut, ushort wRetryCnt, int multiSetting, int portNumber, int baudRate,
+            int pcNetworkNo, int pcStationNo, int unitNetworkNo, int unitStationNo, int destinationPortNumber)
+        {
+            m_cnctInfoEx = new int[] { pcNetworkNo, pcStationNo, unitNetworkNo, unitStationNo, destinationPortNumber };
+            return SetCnctInfo(lUnitType, lProtocolType, lpszHostAddress, lIONumber, lTimeOut, wRetryCnt, multiSetting, portNumber, baudRate);
+        }
+
+        /// <summary>
+        /// 接続情報を取得する(9項目に続けて経路の4項目を返す)
+        /// </summary>
+        public uint GetCnctInfo(ref int unitType, ref int protcolType, ref string hostAddress, ref int IONumber, ref int timeout, ref ushort retryCount, ref int multiSetting, ref int portNumber, ref int baudRate,
+            ref int route1, ref int route2, ref int route3, ref int route4)
+        {
+            route1 = m_cnctInfoEx[0];
+            route2 = m_cnctInfoEx[1];
+            route3 = m_cnctInfoEx[2];
+            route4 = m_cnctInfoEx[3];
+            return GetCnctInfo(ref unitType, ref protcolType, ref hostAddress, ref IONumber, ref timeout, ref retryCount, ref multiSetting, ref portNumber, ref baudRate);
+        }
+
+        /// <summary>
+        /// 接続情報を取得する(9項目に続けて相手ポート番号と経路の4項目を返す)
+        /// </summary>
+        public uint GetCnctInfo(ref int unitType, ref int protcolType, ref string hostAddress, ref int IONumber, ref int timeout, ref ushort retryCount, ref int multiSetting, ref int portNumber, ref int baudRate,
+            ref int destinationPortNumber, ref int route1, ref int route2, ref int route3, ref int route4)
+        {
+            destinationPortNumber = m_cnctInfoEx[4];
+            return GetCnctInfo(ref unitType, ref protcolType, ref hostAddress, ref IONumber, ref timeout, ref retryCount, ref multiSetting, ref portNumber, ref baudRate,
+                ref route1, ref route2, ref route3, ref route4);
+        }
+
         public uint LoadRegistryStartupData(ProjectPLCSeriesNo plcSeriesNo)
         {
             if (m_DZClient == null)

@@ -528,7 +528,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             if (string.IsNullOrEmpty(label) || label.Length > 32 || !Regex.IsMatch(label, "^[A-Za-z_][A-Za-z0-9_]*$")
                 || !GetDeviceInfo(label, out deviceInfo).IsError)
             {
-                return new DataManagerCheckResult(new DeviceCheckError(new DataManagerErrorCode(0, 0)));
+                return new DataManagerCheckResult(new Detail.Error.LabelCheckError(new DataManagerErrorCode(0, 0)));
             }
             return new DataManagerCheckResult();
         }

@@ -197,6 +197,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         Byte = Binary,
         USINT_HEX = Word,
         SHORT_16_SECOND = Time,
-        CPUTime = Time
+        CPUTime = Time,
+        BOOL = Bit,
+        INT32 = DInt,
+        UINT16 = Word,
+        UINT32 = DWord
     }
 }

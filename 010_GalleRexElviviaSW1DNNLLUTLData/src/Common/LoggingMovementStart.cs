@@ -8,6 +8,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         LoggingMovementStart_Exe = 0,
         LoggingMovementStart_InitComplete,
         LoggingMovementStart_Stop,
-        RunOrStop = LoggingMovementStart_Stop
+        RunOrStop = LoggingMovementStart_Stop,
+        RUN = LoggingMovementStart_Exe,
+        STARTINIT = LoggingMovementStart_InitComplete,
+        STOP = LoggingMovementStart_Stop
     }
 }

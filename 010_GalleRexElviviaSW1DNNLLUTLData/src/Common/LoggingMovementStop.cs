@@ -7,6 +7,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
     {
         LoggingMovementStop_User = 0,
         LoggingMovementStop_StatusMigration,
-        Q_DEFAULT = LoggingMovementStop_User
+        Q_DEFAULT = LoggingMovementStop_User,
+        USER = LoggingMovementStop_User,
+        MIGRATION = LoggingMovementStop_StatusMigration
     }
 }

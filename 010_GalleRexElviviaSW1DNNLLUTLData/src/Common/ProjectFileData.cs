@@ -94,6 +94,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>指定のシリーズ名が通信にEasySocketWを使うシリーズか</summary>
         public bool IsSupportEasySocketW(string pcSeries) { return this.IsRCPUSeriesName(pcSeries) || this.IsFX5CPUSeriesName(pcSeries); }
 
+        /// <summary>指定のシリーズがEasySocketW対応か(R/FX5)</summary>
+        public bool IsSupportEasySocketW(ProjectPLCSeriesNo pcSeries) { return this.IsRCPUProjectPLCSeriesNo(pcSeries) || this.IsFX5CPUProjectPLCSeriesNo(pcSeries); }
+
         /// <summary>指定のシリーズ名がRCPUか</summary>
         public bool IsRCPUSeriesName(string pcSeries) { return string.Equals(pcSeries, "RCPU", StringComparison.OrdinalIgnoreCase); }
 

@@ -88,7 +88,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>true：使用している</returns>
         public bool IsUsedProgramFileName(string programFileName)
         {
-            return !string.IsNullOrEmpty(programFileName) && (this.StrLabelName ?? "").StartsWith(programFileName + "/", StringComparison.OrdinalIgnoreCase);
+            return !string.IsNullOrEmpty(programFileName) && string.Equals(LoggingSettingData.GetProgramFileNameOf(this.StrDeviceStart) ?? LoggingSettingData.GetProgramFileNameOf(this.StrLabelName), programFileName, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

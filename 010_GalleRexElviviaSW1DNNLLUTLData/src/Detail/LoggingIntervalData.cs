@@ -128,7 +128,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>true：使用している</returns>
         public bool IsUsedProgramFileName(string programFileName)
         {
-            return !string.IsNullOrEmpty(programFileName) && string.Equals(this.StrProgram, programFileName, StringComparison.OrdinalIgnoreCase);
+            return !string.IsNullOrEmpty(programFileName) && (string.Equals(this.StrProgram, programFileName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(LoggingSettingData.GetProgramFileNameOf(this.StrExpressionDevice), programFileName, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>

@@ -93,6 +93,50 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
             get { return this.LoggingTypeData == null ? "" : LoggingTypeData.GetLoggingTypeName(this.LoggingTypeData.LoggingType); }
         }
 
+        /// <summary>保存ファイル形式の表示文字列</summary>
+        public string StrLoggingFileType
+        {
+            get
+            {
+                if (this.LoggingTypeData == null) return "";
+                switch (this.LoggingTypeData.FileType)
+                {
+                    case FileType.Csv: return "CSV";
+                    case FileType.Unicode: return "Unicode text";
+                    default: return this.LoggingTypeData.FileType.ToString();
+                }
+            }
+        }
+
+        /// <summary>保存先メモリの表示文字列</summary>
+        public string StrMemoryType
+        {
+            get
+            {
+                if (this.LoggingTypeData == null) return "";
+                switch (this.LoggingTypeData.MemoryType)
+                {
+                    case MemoryType.SDMemoryCard: return "SD memory card";
+                    case MemoryType.FunctionMemory: return "Function memory";
+                    case MemoryType.StandardRamFile: return "Standard RAM";
+                    default: return this.LoggingTypeData.MemoryType.ToString();
+                }
+            }
+        }
+
+        /// <summary>対象プログラムの表示文字列(対象プログラム名、なければローカルデバイス・ラベルのプログラムファイル)</summary>
+        public string StrTargetProgram
+        {
+            get
+            {
+                foreach (string programFileName in this.UsedProgramFileNames())
+                {
+                    return programFileName;
+                }
+                return "";
+            }
+        }
+
         /// <summary>収集間隔の表示文字列</summary>
         public string StrLoggingIntervalType
         {
@@ -241,6 +285,58 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
             return Array.Exists(this.DeviceDataArray ?? new DeviceData[0], d => d != null && d.IsLocalDevice())
                 || (this.LoggingIntervalData != null && this.LoggingIntervalData.HasLocalDevice())
                 || (this.LoggingTriggerData != null && this.LoggingTriggerData.HasLocalDevice());
+        }
+
+        /// <summary>
+        /// 指定のプログラムブロックのラベルをこの設定で使えるか(1つの設定は1つのプログラムファイルのローカルデバイス・ラベルだけを使う)
+        /// </summary>
+        /// <param name="programBlockName">プログラムブロック名</param>
+        /// <returns>true：使える</returns>
+        public bool IsUsableProgramBlock(string programBlockName)
+        {
+            string programFileName = GetProgramFileNameOf(programBlockName + "/");
+            foreach (string used in this.UsedProgramFileNames())
+            {
+                if (!string.Equals(used, programFileName, StringComparison.OrdinalIgnoreCase)) return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 対象プログラム名と、ローカルデバイス・ラベルが属するプログラムファイル名を使う部分ごとに列挙する
+        /// </summary>
+        private System.Collections.Generic.IEnumerable<string> UsedProgramFileNames()
+        {
+            if (this.LoggingTypeData != null && !string.IsNullOrEmpty(this.LoggingTypeData.TargetProgramName)) yield return this.LoggingTypeData.TargetProgramName;
+            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+            foreach (DeviceData d in this.DeviceDataArray ?? new DeviceData[0])
+            {
+                if (d != null) names.AddRange(new string[] { d.StrDeviceStart, d.StrLabelName });
+            }
+            foreach (LoggingTriggerData t in this.LoggingTriggerDataArray ?? new LoggingTriggerData[0])
+            {
+                if (t != null) names.Add(t.StrDeviceName);
+            }
+            names.AddRange(new string[] { this.LoggingIntervalData?.StrExpressionDevice, this.LoggingTriggerData?.StrDeviceName, this.LoggingSaveData?.StrDeviceName });
+            foreach (string name in names)
+            {
+                string programFileName = GetProgramFileNameOf(name);
+                if (programFileName != null) yield return programFileName;
+            }
+        }
+
+        /// <summary>
+        /// "プログラムファイル名/#ローカルデバイス"、"プログラムブロック名/ラベル"が属するプログラムファイル名
+        /// (ブロックは連携プロジェクトのプログラムブロック情報で引き、なければブロック名と同名のファイル。"/"がなければnull)
+        /// </summary>
+        /// <param name="name">デバイス名またはラベル名</param>
+        /// <returns>プログラムファイル名</returns>
+        internal static string GetProgramFileNameOf(string name)
+        {
+            string prefix = "";
+            GXW3ProjectData.STGXW3PROGRAMFILEINFO info;
+            if (!DataManager.GetProgramFileName(name, ref prefix)) return null;
+            return DataManager.IsLocalDevice(name) || !DataManager.GetInstance().ProjectData.GXW3ProjectData.ProgramBlockDic.TryGetValue(DataManager.ToUpperHalfWidthOnly(prefix), out info) ? prefix : info.Name;
         }
 
         /// <summary>

@@ -38,6 +38,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         }
 
         /// <summary>
+        /// 指定のプログラムファイルが対象プログラムか
+        /// </summary>
+        /// <param name="programFileName">プログラムファイル名</param>
+        /// <returns>true：対象プログラム</returns>
+        public bool IsUsedProgramFileName(string programFileName)
+        {
+            return !string.IsNullOrEmpty(programFileName) && string.Equals(this.TargetProgramName, programFileName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// クローン作成
         /// </summary>
         /// <returns>クローン</returns>

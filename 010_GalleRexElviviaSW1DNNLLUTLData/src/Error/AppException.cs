@@ -11,6 +11,24 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
         protected AppCheckResult _result;
 
         /// <summary>
+        /// エラーを表示する契機(表示画面IDとして渡す)
+        /// </summary>
+        public enum TrigerTypeEnum : ushort
+        {
+            /// <summary>全データの確定</summary>
+            CommitAll = 1,
+        }
+
+        /// <summary>
+        /// エラー表示の種別(固有コードとして渡す)
+        /// </summary>
+        public enum TrigerModeEnum : ushort
+        {
+            /// <summary>通知</summary>
+            Inform = 1,
+        }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public AppException(AppError error)
@@ -42,6 +60,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
         public void ShowMessageBox()
         {
             _result.ShowMessageBox();
+        }
+
+        /// <summary>
+        /// 親画面を指定してエラーを1件ずつ表示する
+        /// </summary>
+        public void ShowMessageBox(System.Windows.Forms.IWin32Window owner)
+        {
+            foreach (AppError error in _result.ErrorList)
+            {
+                error.ShowMessageBox(owner);
+            }
         }
 
         /// <summary>

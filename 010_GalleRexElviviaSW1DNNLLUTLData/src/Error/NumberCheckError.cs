@@ -17,5 +17,26 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Error
             //GUIアイコン通知(警告)
             _errorCode.GuiIconId = 3;
         }
+
+        /// <summary>
+        /// コンストラクタ(入力できる範囲を添えて表示する)
+        /// </summary>
+        /// <param name="_errorCode">アプリケーションエラーコード情報</param>
+        /// <param name="max">最大値</param>
+        /// <param name="min">最小値</param>
+        public NumberCheckError(AppErrorCode _errorCode, int max, int min) : this(_errorCode, string.Format("{0} ({1} - {2})", Resources.NumberCheckErrorMessage, min, max))
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ(表示する文言を指定する)
+        /// </summary>
+        /// <param name="_errorCode">アプリケーションエラーコード情報</param>
+        /// <param name="message">エラー内容</param>
+        public NumberCheckError(AppErrorCode _errorCode, string message) : base(_errorCode, message)
+        {
+            //GUIアイコン通知(警告)
+            _errorCode.GuiIconId = 3;
+        }
     }
 }

@@ -266,7 +266,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 
             switch (iRet)
             {
-                case CDZClientlibErr.DZCLILIB_SUCCESS:
+                case uint _ when iRet == CDZClientlibErr.DZCLILIB_SUCCESS:
                     {
                         DataManager manager = DataManager.GetInstance();
 
@@ -366,7 +366,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                     }
                     break;
 
-                case CDZClientlibErr.DNaviZERO_FILENOTFOUNDERR:
+                case uint _ when iRet == CDZClientlibErr.DNaviZERO_FILENOTFOUNDERR:
                     // No settings file on the unit is accepted for the RCPU/FX5CPU family and for
                     // buffered writes; otherwise it is reported as having no common file.
                     if (DataManager.GetInstance().ProjectData.ProjectFileData.IsRCPU_FX5CPU())

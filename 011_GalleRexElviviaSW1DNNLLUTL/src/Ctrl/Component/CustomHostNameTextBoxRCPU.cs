@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Device;
 using System.Runtime.InteropServices;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;

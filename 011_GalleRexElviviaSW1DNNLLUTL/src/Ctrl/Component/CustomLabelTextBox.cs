@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail.Error;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Data.File;
+using ProjectFileManager = GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common.ProjectFileData;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
 {

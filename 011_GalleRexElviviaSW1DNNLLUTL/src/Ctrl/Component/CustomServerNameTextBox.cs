@@ -2,7 +2,6 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Device;
 using System.Runtime.InteropServices;
 
 

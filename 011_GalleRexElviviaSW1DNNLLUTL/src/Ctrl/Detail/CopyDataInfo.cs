@@ -34,5 +34,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail
         /// コピーしたデータ(デバイスデータやトリガデータのリスト)
         /// </summary>
         public object CopyData { get; set; }
+
+        /// <summary>
+        /// コピー元プロジェクトのPCシリーズ(異なるシリーズへの貼り付けを拒否する)
+        /// </summary>
+        public Data.Common.ProjectPLCSeriesNo PLCSeries { get; set; }
     }
 }
