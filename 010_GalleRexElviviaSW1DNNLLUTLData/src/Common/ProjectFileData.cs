@@ -85,8 +85,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <summary>M2Gコントローラの形名</summary>
         public string GetM2GControllerModelName() { return this.IsM2GCPU() ? this.PCTypeData : ""; }
 
-        /// <summary>指定の形名がこのプロジェクトのM2Gコントローラの形名と一致するか</summary>
-        public bool IsMatchM2GControllerModel(string plcType) { return this.IsM2GCPU() && string.Equals(this.PCTypeData, plcType, StringComparison.OrdinalIgnoreCase); }
+        /// <summary>エンジニアリングツールの形名コードがこのプロジェクトのM2Gコントローラの形名(コード)と一致するか</summary>
+        public bool IsMatchM2GControllerModel(uint plcType) { return this.IsM2GCPU() && string.Equals(this.PCTypeData, plcType.ToString(), StringComparison.OrdinalIgnoreCase); }
 
         /// <summary>通信にEasySocketWを使うシリーズ(RCPU、FX5CPU)か</summary>
         public bool IsSupportEasySocketW() { return this.IsRCPU_FX5CPU(); }

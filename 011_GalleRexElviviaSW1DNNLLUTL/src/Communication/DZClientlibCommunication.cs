@@ -38,6 +38,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
         {
             STANDARD = 0, // 標準メモリ
             SDMEMORY = 1, // SDメモリ
+            STANDARDROM = STANDARD,
+            SD_MEMORY = SDMEMORY,
             UNKNOWN = 255,
         }
 

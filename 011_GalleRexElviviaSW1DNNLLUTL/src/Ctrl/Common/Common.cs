@@ -185,6 +185,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common
         /// None
         /// </summary>
         None = 0,
+        No = None,
+        NoControl = None,
 
         /// <summary>
         /// RCPU CSV条件設定：出力デバイス設定 フォーム
@@ -215,6 +217,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common
         /// None
         /// </summary>
         DefaultLeaveType = 0,
+        Default = DefaultLeaveType,
 
         /// <summary>
         /// 保存ボタンを押した場合

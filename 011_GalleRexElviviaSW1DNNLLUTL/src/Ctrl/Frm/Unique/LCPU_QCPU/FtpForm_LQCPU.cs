@@ -536,7 +536,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
 
             if (ipText != null)
             {
-                if (!ipText.TextBoxValidating())
+                if (!ipText.TextBoxValidating(null, GuiIconIdType.None, null, GuiIconIdType.None, null, GuiIconIdType.None))
                 {
                     // バリデートキャンセル
                     e.Cancel = true;

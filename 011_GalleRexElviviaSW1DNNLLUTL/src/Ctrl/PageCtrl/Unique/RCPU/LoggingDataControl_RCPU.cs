@@ -3607,7 +3607,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             textBox.StringValue = deviceData.StrLabelName;
 
             //ラベル名の入力欄のテキストボックスの入力している文字の整合性
-            if (textBox.TextBoxValidating() != CtrlConstant.CtrlErrorType.NONE)
+            if (textBox.TextBoxValidating() == false)
             {
                 return false;
             }

@@ -610,7 +610,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                 {
                     this.txtDetailDeviceCondition.StringValue = this.txtDetailDeviceCondition.StringValue.ToUpper();
                     long retValue = 0;
-                    uint validayRet = this.txtDetailDeviceCondition.TextBoxValidating();
+                    uint validayRet = (uint)this.txtDetailDeviceCondition.TextBoxValidating();
                     if (validayRet == 0)
                     {
                         if (cmbDetailDeviceRadix.IntValue == (int)PointType.Dec)
@@ -732,7 +732,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                         {
                             this.txtDetailDeviceCondition.StringValue = this.txtDetailDeviceCondition.StringValue.ToUpper();
                             long retValue = 0;
-                            uint validayRet = this.txtDetailDeviceCondition.TextBoxValidating();
+                            uint validayRet = (uint)this.txtDetailDeviceCondition.TextBoxValidating();
                             if (validayRet == 0)
                             {
                                 if (cmbDetailDeviceRadix.IntValue == (int)PointType.Dec)

@@ -375,7 +375,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                         }
                         else if (!bShowErrMsg)
                         {
-                            if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() != GuiIconIdType.None)
+                            if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() != 0)
                             {
                                 return false;
                             }
@@ -411,7 +411,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                                 return false;
                             }
                         }
-                        else if (txtLoggingTriggerStepNoProgramName.TextBoxValidating() != GuiIconIdType.None)
+                        else if (txtLoggingTriggerStepNoProgramName.TextBoxValidating() != 0)
                         {
                             return false;
                         }
@@ -434,7 +434,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                                 return false;
                             }
                         }
-                        else if (txtLoggingTriggerStepNoValue.TextBoxValidating() != GuiIconIdType.None)
+                        else if (txtLoggingTriggerStepNoValue.TextBoxValidating() != 0)
                         {
                             return false;
                         }
@@ -590,7 +590,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                 {
                     txtLoggingTriggerDeviceConditionValue.StringValue = txtLoggingTriggerDeviceConditionValue.StringValue.ToUpper();
                     long value = 0;
-                    if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() == GuiIconIdType.None)
+                    if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() == 0)
                     {
                         // Radix 1 is treated as decimal and 2 as hexadecimal, as in the KeyPress
                         // handler.
@@ -693,7 +693,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                         {
                             txtLoggingTriggerDeviceConditionValue.StringValue = txtLoggingTriggerDeviceConditionValue.StringValue.ToUpper();
                             long value = 0;
-                            if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() == GuiIconIdType.None)
+                            if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() == 0)
                             {
                                 if (cmbLoggingTriggerDeviceRadix.IntValue == 1)
                                 {
@@ -776,7 +776,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             {
                 if (txtLoggingTriggerStepNoProgramName.Enabled)
                 {
-                    if (txtLoggingTriggerStepNoProgramName.TextBoxValidating() != GuiIconIdType.None)
+                    if (txtLoggingTriggerStepNoProgramName.TextBoxValidating() != 0)
                     {
                         txtLoggingTriggerStepNoProgramName.StringValue = "";
                     }
@@ -788,7 +788,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 
                 if (txtLoggingTriggerStepNoValue.Enabled)
                 {
-                    if (txtLoggingTriggerStepNoValue.TextBoxValidating() != GuiIconIdType.None)
+                    if (txtLoggingTriggerStepNoValue.TextBoxValidating() != 0)
                     {
                         txtLoggingTriggerStepNoValue.StringValue = "0";
                     }
@@ -1746,7 +1746,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             if (this.ActiveControl == cmbLoggingTriggerDeviceCondition)
             {
                 txtLoggingTriggerDeviceConditionValue.StringValue = txtLoggingTriggerDeviceConditionValue.StringValue.ToUpper();
-                if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() != GuiIconIdType.None)
+                if (txtLoggingTriggerDeviceConditionValue.TextBoxValidating() != 0)
                 {
                     txtLoggingTriggerDeviceConditionValue.Text = "0";
                 }
