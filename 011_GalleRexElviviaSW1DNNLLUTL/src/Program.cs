@@ -148,8 +148,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
                 // Asks for 100 MB up front and disposes the gate at once; if that much memory is
                 // unavailable, InsufficientMemoryException is thrown before any allocation or
                 // mutex is created.
-                using (MemoryFailPoint mfp = new MemoryFailPoint(100))
+                try
                 {
+                    using (MemoryFailPoint mfp = new MemoryFailPoint(100))
+                    {
+                    }
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no memory gate; the start goes on without it.
                 }
                 // 1024 * 4 * 64 = 262,144 bytes (256 KB) of unmanaged memory, kept for the process
                 // lifetime through intpMessageBox.

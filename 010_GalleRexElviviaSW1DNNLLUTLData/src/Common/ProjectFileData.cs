@@ -19,13 +19,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         public byte[] CnctProjectData { get; set; } = new byte[0];
 
         /// <summary>設定データ</summary>
-        public SettingData SettingData { get; set; }
+        public SettingData SettingData { get; set; } = new SettingData();
 
         /// <summary>付帯情報</summary>
-        public AttachedData AttachedData { get; set; }
+        public AttachedData AttachedData { get; set; } = new AttachedData();
 
         /// <summary>ヘッダ情報</summary>
-        public ProjectFileHeaderData ProjectFileHeaderData { get; set; }
+        public ProjectFileHeaderData ProjectFileHeaderData { get; set; } = new ProjectFileHeaderData();
 
         /// <summary>
         /// ロギング設定の最大数

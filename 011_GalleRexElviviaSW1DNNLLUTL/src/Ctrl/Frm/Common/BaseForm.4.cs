@@ -93,7 +93,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                 // プロジェクトデータ：FX5CPU
                 else if (dataManager.ProjectData.ProjectFileData.IsFX5CPU())
                 {
-                    using (DeviceDataReplaceForm_FX5CPU form = new DeviceDataReplaceForm_FX5CPU(
+                    using (DeviceDataReplaceForm_RCPU form = new DeviceDataReplaceForm_RCPU(
                         activeForm))
                     {
                         form.CmbSettingPlace = (SettingPlace)m_DeviceReplaceFormCmbIndex;

@@ -948,6 +948,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU
             }
             return this.btnCancel.Focused;
         }
+
+        /// <summary>
+        /// キャンセルボタンにフォーカスを移す
+        /// </summary>
+        public void FocusCancelButton()
+        {
+            this.btnCancel.Focus();
+        }
         public bool IsBackBtmFocused()
         {
             return this.btnBack.Focused;

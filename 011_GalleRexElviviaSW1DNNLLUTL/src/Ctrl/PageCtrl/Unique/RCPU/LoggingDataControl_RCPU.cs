@@ -17,6 +17,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 {
@@ -2332,7 +2333,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             {
                 return;
             }
-            else if (this.ActiveControl == null && ((LoggingControl_RCPU)this._settingControl).IsCancelBtmFocused(this.grdLoggingData) == true)
+            else if (this.ActiveControl == null && (this._settingControl is LoggingControl_FX5CPU ? ((LoggingControl_FX5CPU)this._settingControl).IsCancelBtmFocused(this.grdLoggingData) : ((LoggingControl_RCPU)this._settingControl).IsCancelBtmFocused(this.grdLoggingData)) == true)
             {
                 CustomTextBox textbox = oldEditor as CustomTextBox;
                 if (textbox != null)
@@ -2378,7 +2379,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                         // _bleavePage is cleared on every rejected edit, so leaving the page is
                         // blocked.
                         this._bleavePage = false;
-                        this.BeginInvoke(new MethodInvoker(() => ((LoggingControl_RCPU)this._settingControl).FocusCancelButton()));
+                        this.BeginInvoke(new MethodInvoker(() => { if (this._settingControl is LoggingControl_FX5CPU) ((LoggingControl_FX5CPU)this._settingControl).FocusCancelButton(); else ((LoggingControl_RCPU)this._settingControl).FocusCancelButton(); }));
                         return;
                     }
 
