@@ -1,72 +1,9 @@
-using System.Windows.Forms;
-
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
 {
     /// <summary>
-    /// 保存ファイル名を入力するテキストボックス。英数字と ! # ( ) - _ ` のみ入力できる
+    /// 保存ファイル名を入力するテキストボックス。プログラム名と同じく英数字と ! # ( ) - _ ` のみ入力できる
     /// </summary>
-    public class CustomFileTextBox : CustomCharTextBox
+    public class CustomFileTextBox : CustomPrgrmNameTextBox
     {
-        /// <summary>
-        /// コンストラクタ
-        /// </summary>
-        public CustomFileTextBox()
-        {
-            this.ImeMode = ImeMode.Disable;
-        }
-
-        /// <summary>
-        /// キーチェック処理
-        /// </summary>
-        /// <param name="c">文字</param>
-        /// <returns>true:許可, false:禁止</returns>
-        protected override bool KeyCheck(char c)
-        {
-            switch (c)
-            {
-                case ' ':
-                case '"':
-                case '$':
-                case '%':
-                case '&':
-                case '\'':
-                case '*':
-                case '+':
-                case ',':
-                case '.':
-                case '/':
-                case ':':
-                case ';':
-                case '<':
-                case '=':
-                case '>':
-                case '?':
-                case '@':
-                case '[':
-                case '\\':
-                case ']':
-                case '^':
-                case '{':
-                case '|':
-                case '}':
-                case '~':
-                    return false;
-                default:
-                    return base.KeyCheck(c);
-            }
-        }
-
-        /// <summary>
-        /// 入力できない文字は入力時に捨てる(Ctrl との組み合わせと制御文字は除く)
-        /// </summary>
-        /// <param name="e">引数</param>
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            base.OnKeyPress(e);
-            if (!e.Handled && !char.IsControl(e.KeyChar) && (Control.ModifierKeys & Keys.Control) == 0)
-            {
-                e.Handled = !this.KeyCheck(e.KeyChar);
-            }
-        }
     }
 }
