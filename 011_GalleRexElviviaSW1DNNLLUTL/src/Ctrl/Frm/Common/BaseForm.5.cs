@@ -930,9 +930,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             string strURL = Properties.Resources.UserURL;
             try
             {
-                // The page is launched through iexplore explicitly. If it cannot start, a
-                // Win32Exception shows the invalid address message.
-                System.Diagnostics.Process.Start("iexplore", strURL);
+                // The page is launched through iexplore explicitly (off Windows, where there is
+                // none, through the shell's browser). If it cannot start, a Win32Exception shows
+                // the invalid address message.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    System.Diagnostics.Process.Start(strURL);
+                }
+                else
+                {
+                    System.Diagnostics.Process.Start("iexplore", strURL);
+                }
             }
             catch (System.ComponentModel.Win32Exception)
             {

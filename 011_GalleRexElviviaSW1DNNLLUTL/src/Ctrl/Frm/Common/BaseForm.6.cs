@@ -751,6 +751,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
                             }
                         }
+                        // Off Windows there are no drive letters: the folder that MEMORYCARD_DIR names stands in for a card.
+                        string cardFolder = Environment.GetEnvironmentVariable("MEMORYCARD_DIR");
+                        if (Path.DirectorySeparatorChar == '/' && Directory.Exists(cardFolder))
+                        {
+                            driveList.Add(Path.GetFullPath(cardFolder).TrimEnd('/'));
+                        }
 
                     }
                     finally

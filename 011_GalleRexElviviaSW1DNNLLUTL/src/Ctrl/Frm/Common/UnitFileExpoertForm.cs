@@ -195,22 +195,22 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
          // The first listed drive is the fallback when nothing is selected, so driveList must not
          // be empty.
-         string nowDrive = driveList[0].Remove(1);
+         string nowDrive = DriveRoot(driveList[0]);
 
          if (cmbExportDrive.SelectedIndex != -1)
          {
-            nowDrive = cmbExportDrive.SelectedItem.ToString().Remove(1);
+            nowDrive = DriveRoot(cmbExportDrive.SelectedItem);
          }
 
          DirectoryInfo dirReadFile;
 
          if (dm.ProjectData.ProjectFileData.IsRCPU_FX5CPU())
          {
-            dirReadFile = new DirectoryInfo(nowDrive + ":\\" + Resources.SettingFilePathUnit_RCPU);
+            dirReadFile = new DirectoryInfo(nowDrive + Resources.SettingFilePathUnit_RCPU);
          }
          else
          {
-            dirReadFile = new DirectoryInfo(nowDrive + ":\\" + Resources.SettingFilePathUnit);
+            dirReadFile = new DirectoryInfo(nowDrive + Resources.SettingFilePathUnit);
          }
 
          if (dirReadFile.Exists)
@@ -569,6 +569,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
       }
 
       /// <summary>
+      /// The root of a listed drive: "E:\" from its drive letter, or off Windows, where a folder
+      /// stands in for the memory card, that folder.
+      /// </summary>
+      private static string DriveRoot(object drive)
+      {
+         return Path.DirectorySeparatorChar == '/' ? drive + "/" : drive.ToString().Remove(1) + ":\\";
+      }
+
+      /// <summary>
       /// Runs the transfer. Every early exit that sets isConfirmCancel keeps the dialog open,
       /// because btnExtern has DialogResult OK and FormClosing cancels the close while that flag is
       /// set. The steps run in this order: confirm, check the drive exists, check it is ready,
@@ -578,11 +587,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
       {
          using (var waitCursol = new WaitCursol(this))
          {
-            // Remove(1) keeps only the first character of the combo item, which is taken as the
-            // drive letter.
-            string dispDrv = cmbExportDrive.SelectedItem.ToString().Remove(1);
+            // DriveRoot takes the drive letter (the first character) of the combo item.
+            string dispDrv = DriveRoot(cmbExportDrive.SelectedItem);
 
-            DirectoryInfo targetDirectory = new DirectoryInfo(dispDrv + ":\\");
+            DirectoryInfo targetDirectory = new DirectoryInfo(dispDrv);
 
             // ドライブの特定
             if (rdoBtnWrite.Checked)
@@ -630,7 +638,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                return;
             }
 
-            DriveInfo drvInfo = new DriveInfo(dispDrv);
+            DriveInfo drvInfo = new DriveInfo(targetDirectory.Root.FullName);
             if (!drvInfo.IsReady)
             {
                CtrlError error = null;
@@ -729,7 +737,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
             SettingDataCreateInstraction settingInst = new SettingDataCreateInstraction
             {
-               strFilePath = dispDrv + ":\\",
+               strFilePath = dispDrv,
                isAutoLogging = dzFlgData.isAutoLogging,
                isBuffer = dzFlgData.isBuffer,
                isLoggingSetting = dzFlgData.isLoggingSetting
@@ -874,13 +882,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             return flg;
          }
 
-         string dispDrv = cmbExportDrive.SelectedItem.ToString().Remove(1);
+         string dispDrv = DriveRoot(cmbExportDrive.SelectedItem);
 
-         DirectoryInfo targetDirectory = new DirectoryInfo(dispDrv + ":\\");
+         DirectoryInfo targetDirectory = new DirectoryInfo(dispDrv);
 
          if (targetDirectory.Exists)
          {
-            DriveInfo drvInfo = new DriveInfo(dispDrv);
+            DriveInfo drvInfo = new DriveInfo(targetDirectory.Root.FullName);
             if (drvInfo.IsReady)
             {
                try
@@ -888,8 +896,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                   DataManager dm = DataManager.GetInstance();
                   if (dm.ProjectData.ProjectFileData.IsRCPU_FX5CPU())
                   {
-                     if (File.Exists(dispDrv + ":\\"
-                                     + Resources.SettingFilePathUnit_RCPU + "\\"
+                     if (File.Exists(dispDrv
+                                     + Resources.SettingFilePathUnit_RCPU
                                      + Resources.SettingFileUnit_SYSTEMFILEname_RCPU))
                      {
                         flg = true;
@@ -897,8 +905,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                   }
                   else
                   {
-                     if (File.Exists(dispDrv + ":\\"
-                                     + Resources.SettingDirectoryUnit + "\\"
+                     if (File.Exists(dispDrv
+                                     + Resources.SettingDirectoryUnit
                                      + Resources.SettingFileUnit_SYSTEMFILEname))
                      {
                         flg = true;
