@@ -3,6 +3,9 @@
 // rows and columns holding cell values, styles and images, with merged ranges, selection by mouse
 // and keyboard, sorting, and editing through a TextBox, a drop-down list or the column's own editor
 // control placed over the cell, raising the events the program handles.
+// Designer data in a form's .resx: <grid>.StyleInfo names styles as Name{Key:Value;...}; <grid>.ColumnInfo is
+// "count,fixed" followed by "|width:caption" for each column from the first, e.g. "3,1|40:No.|:Device|60:Size"
+// (an empty width keeps the 75-pixel default; a caption fills that column's cell in the top header row).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -120,13 +123,25 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        /// <summary>Column count and fixed column count, written "count,fixed" (designer data).</summary>
+        /// <summary>
+        /// Designer data of the columns: "count,fixed" then, for each column from the first, "|width:caption"
+        /// (width in pixels, empty for the default; the caption goes into the top header row).
+        /// </summary>
         public string ColumnInfo
         {
-            get { return Cols.Count + "," + Cols.Fixed; }
+            get
+            {
+                string info = Cols.Count + "," + Cols.Fixed;
+                for (int c = 0; c < Cols.Count; c++)
+                {
+                    info += "|" + Cols[c].Width + ":" + (Rows.Count > 0 && Rows.Fixed > 0 ? GetDataDisplay(0, c) : "");
+                }
+                return info;
+            }
             set
             {
-                string[] parts = (value ?? "").Split(',');
+                string[] cols = (value ?? "").Split('|');
+                string[] parts = cols[0].Split(',');
                 int n;
                 if (parts.Length > 0 && int.TryParse(parts[0], out n))
                 {
@@ -135,6 +150,19 @@ namespace C1.Win.C1FlexGrid
                 if (parts.Length > 1 && int.TryParse(parts[1], out n))
                 {
                     Cols.Fixed = n;
+                }
+                for (int c = 0; c + 1 < cols.Length && c < Cols.Count; c++)
+                {
+                    int colon = cols[c + 1].IndexOf(':');
+                    string caption = colon < 0 ? "" : cols[c + 1].Substring(colon + 1);
+                    if (int.TryParse(colon < 0 ? cols[c + 1] : cols[c + 1].Substring(0, colon), out n))
+                    {
+                        Cols[c].Width = n;
+                    }
+                    if (caption.Length > 0 && Rows.Count > 0 && Rows.Fixed > 0)
+                    {
+                        this[0, c] = caption;
+                    }
                 }
             }
         }
@@ -481,7 +509,7 @@ namespace C1.Win.C1FlexGrid
             int x = 0;
             for (int i = 0; i < c && i < Cols.Count; i++)
             {
-                x += Cols[i].Visible ? (Cols[i].Width < 0 ? Cols.DefaultSize : Cols[i].Width) : 0;
+                x += Cols[i].Visible ? Cols[i].Width : 0;
             }
             return x;
         }
@@ -693,7 +721,8 @@ namespace C1.Win.C1FlexGrid
                 return;
             }
             bool isFixed = r < Rows.Fixed || c < Cols.Fixed;
-            CellStyle s = GetCellStyle(dr, dc) ?? Rows[dr].Style ?? Cols[dc].Style;
+            // Fixed cells keep the header look: a row's style colours only its scrollable cells, a column's only its data cells.
+            CellStyle s = GetCellStyle(dr, dc) ?? (dc < Cols.Fixed ? null : Rows[dr].Style) ?? (dr < Rows.Fixed ? null : Cols[dc].Style);
             CellStyle basic = Styles[isFixed ? "Fixed" : "Normal"];
             Color back = s != null && !s.BackColor.IsEmpty ? s.BackColor : basic.BackColor;
             Color fore = s != null && !s.ForeColor.IsEmpty ? s.ForeColor : basic.ForeColor;

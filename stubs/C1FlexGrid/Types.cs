@@ -317,8 +317,13 @@ namespace C1.Win.C1FlexGrid
         internal Column(C1FlexGridBase grid) { this.grid = grid; }
 
         public int Index { get { return grid.Cols.IndexOf(this); } }
-        /// <summary>Width in pixels; -1 uses Cols.DefaultSize.</summary>
-        public int Width { get; set; } = -1;
+        private int width = -1;
+        /// <summary>Width in pixels the column is drawn at; set -1 (unset) for Cols.DefaultSize.</summary>
+        public int Width
+        {
+            get { return width < 0 ? grid.Cols.DefaultSize : width; }
+            set { width = value; }
+        }
         public int WidthDisplay
         {
             get
@@ -327,7 +332,7 @@ namespace C1.Win.C1FlexGrid
                 {
                     return 0;
                 }
-                int w = Width < 0 ? grid.Cols.DefaultSize : Width;
+                int w = Width;
                 if (grid.ExtendLastCol && Index == grid.Cols.Count - 1)
                 {
                     w = Math.Max(w, grid.ClientSize.Width - grid.ColLeft(Index));
