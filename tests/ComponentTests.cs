@@ -207,5 +207,24 @@ namespace Tests
             Assert.True(combo.IsDataMapContainsKey(2));
             Assert.False(combo.IsDataMapContainsKey(3));
         }
+
+        [Fact]
+        public void DataPageHeaderCaptionsAndColumnsFillTheGrid()
+        {
+            var page = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingDataControl_RCPU();
+            page.SetControlPos(new System.Drawing.Size(1000, 500));
+            var grid = (CustomFlexGrid)typeof(GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU.LoggingDataControl_RCPU)
+                .GetField("grdLoggingData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            int total = 0;
+            for (int c = 0; c < grid.Cols.Count - 1; c++)
+            {
+                total += grid.Cols[c].WidthDisplay;
+            }
+            // The widths the page adds up are the drawn ones, so the columns end 22 pixels short of the grid's edge.
+            Assert.Equal(grid.Width - 22, total + grid.Cols[grid.Cols.Count - 1].Width);
+            Assert.Equal("No.", grid[0, 0]);
+            Assert.Equal("Label", grid[0, 1]);
+            Assert.Equal("Start", grid[1, 2]);
+        }
     }
 }

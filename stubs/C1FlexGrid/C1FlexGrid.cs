@@ -183,12 +183,24 @@ namespace C1.Win.C1FlexGrid
             return Rows[row].GetData(col);
         }
 
-        /// <summary>Sets a cell's value and raises CellChanged.</summary>
+        /// <summary>Sets a cell's value (converted to the cell's or column's DataType where it can be) and raises CellChanged.</summary>
         public bool SetData(int row, int col, object value)
         {
             if (col < 0 || col >= Cols.Count)
             {
                 throw new ArgumentOutOfRangeException("col");
+            }
+            CellStyle s = GetCellStyle(row, col);
+            Type type = (s != null ? s.DataType : null) ?? Cols[col].DataType;
+            if (value is IConvertible && type != null && !type.IsInstanceOfType(value))
+            {
+                try
+                {
+                    value = Convert.ChangeType(value, type);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+                {
+                }
             }
             Rows[row].SetData(col, value);
             OnCellChanged(new RowColEventArgs(row, col));
@@ -326,7 +338,9 @@ namespace C1.Win.C1FlexGrid
             {
                 for (int r = 0; r < Rows.Count; r++)
                 {
-                    Rows[r].Selected = r >= Math.Min(row, rowSel) && r <= Math.Max(row, rowSel) && r >= Rows.Fixed;
+                    bool selected = r >= Math.Min(row, rowSel) && r <= Math.Max(row, rowSel) && r >= Rows.Fixed;
+                    changed |= Rows[r].Selected != selected;
+                    Rows[r].Selected = selected;
                 }
             }
             ShowCell(row, col);
