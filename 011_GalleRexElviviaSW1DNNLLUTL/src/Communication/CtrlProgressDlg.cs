@@ -140,6 +140,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 			{
 				owner.Activate();
 			}
+            // Mono's X11 driver shares one display connection among UI threads: a second thread's loop can take
+            // the events the caller's thread waits for and hang it. Off Windows a dialog with no Cancel button
+            // is shown on the caller's thread.
+            if (Environment.OSVersion.Platform == PlatformID.Unix && !this.m_bBtnCancelVisible)
+            {
+                this.Run();
+                return;
+            }
             // The dialog runs its own message loop on a separate STA thread so the caller can keep
             // working and update progress. It is a background thread so it never keeps the process
             // alive.
@@ -181,6 +189,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 
 			this.form.Text = this.m_strTitle;
             this.form.Activated += new EventHandler(this.form_Activated);
+            // Without a window manager (Xvfb under Mono) no activation comes, so the first showing also signals.
+            this.form.Shown += new EventHandler(this.form_Activated);
 			this.form.SetProgressMin(this.m_iProgressMin);
 			this.form.SetProgressMax(this.m_iProgressMax);
             this.form.SetCancelFunc(this.m_bBtnCancelVisible, this.m_bBtnCancelEnable);
@@ -208,6 +218,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             
             // Blocks this thread until the dialog is closed, then disposes the form on the same
             // thread that created it.
+            if (this.thread == null)
+            {
+                this.form.Show();
+                this.form.Refresh();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = backupCulture;
+                return;
+            }
             this.form.ShowDialog();
 
 			System.Threading.Thread.CurrentThread.CurrentUICulture = backupCulture;

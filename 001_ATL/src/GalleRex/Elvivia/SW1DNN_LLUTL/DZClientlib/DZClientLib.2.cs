@@ -201,9 +201,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             }
         }
 
+        /// <summary>
+        /// Keeps the project's series, also as the last series used, which the next start reads.
+        /// </summary>
         public uint SetStrPLCSeriesParameterReg(string stProjectPLCSeriesData)
         {
             WriteRegistry(PROJECT_KEY, "PLCSeries", stProjectPLCSeriesData ?? string.Empty);
+            WriteRegistry(string.Empty, "PLCSeries", stProjectPLCSeriesData ?? string.Empty);
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
@@ -227,12 +231,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
+        /// <summary>
+        /// The project's CPU type; empty while none was set (a new project gets its type later).
+        /// </summary>
         public uint GetStrProjectPLCType(ref string szProjectPLCType)
         {
             string value = ReadRegistry(PROJECT_KEY, "PLCType") as string;
             if (value == null)
             {
-                return CDZClientlibErr.DZCLILIB_NOCOMMONFILE;
+                value = string.Empty;
             }
             szProjectPLCType = value;
             return CDZClientlibErr.DZCLILIB_SUCCESS;

@@ -68,9 +68,13 @@ public unsafe partial class CDZClientlib2
 		}
 	}
 
+	/// <summary>
+	/// Keeps the project's series, also as the last series used, which the next start reads.
+	/// </summary>
 	public uint SetStrPLCSeriesParameterReg( string stProjectPLCSeriesData )
 	{
 		WriteRegistry( SeriesName + "Project", "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
+		WriteRegistry( string.Empty, "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
 
@@ -88,13 +92,13 @@ public unsafe partial class CDZClientlib2
 	}
 
 	/// <summary>
-	/// The CPU type kept for a series; DZCLILIB_NOCOMMONFILE while none was set.
+	/// The CPU type kept for a series; empty while none was set (a new project gets its type later).
 	/// </summary>
 	public uint GetStrProjectPLCType( string szProjectPLCSeries, ref string szProjectPLCType )
 	{
 		string value = ReadRegistry( szProjectPLCSeries + "Project", "PLCType" ) as string;
 		if ( null == value ) {
-			return CDZClientlibErr.DZCLILIB_NOCOMMONFILE;
+			value = string.Empty;
 		}
 		szProjectPLCType = value;
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
