@@ -347,11 +347,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         }
 
         /// <summary>
-        /// シリーズ名から既定のCPU型名を取得する
+        /// シリーズ名から既定のCPU型名を取得する(プロジェクトファイルでシリーズを表す型名)
         /// </summary>
         public uint GetIdentificationPLCSeries(string strPLCSeries, ref string strPLCType)
         {
-            return GetStrProjectPLCType(strPLCSeries, ref strPLCType);
+            int index = Array.IndexOf(new[] { "LCPU", "QCPU", "RCPU", "FX5CPU" }, strPLCSeries);
+            if (index < 0)
+            {
+                return CDZClientlibErr.DZCLILIB_DISHONEST_PARA;
+            }
+            strPLCType = new[] { "L26-BT", "Q26UDV", "R120", "FX5U" }[index];
+            return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
         /// <summary>

@@ -8,8 +8,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
     [Serializable]
     public class ProjectFileHeaderData : ICloneable
     {
-        /// <summary>設定データのバージョン</summary>
-        public ushort UsSettingVersion { get; set; }
+        /// <summary>設定データのバージョン: プロジェクトのシリーズの現行の形式(L/QCPU 7、RCPU 6、FX5CPU 1)</summary>
+        public ushort UsSettingVersion
+        {
+            get
+            {
+                ProjectFileData project = DataManager.GetInstance().ProjectData.ProjectFileData;
+                return (ushort)(project.IsRCPU() ? 6 : project.IsFX5CPU() ? 1 : 7);
+            }
+        }
 
         /// <summary>データ部のチェックサム</summary>
         public ushort UsCheckSum { get; set; }

@@ -207,7 +207,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
         public uint SetStrPLCSeriesParameterReg(string stProjectPLCSeriesData)
         {
             WriteRegistry(PROJECT_KEY, "PLCSeries", stProjectPLCSeriesData ?? string.Empty);
-            WriteRegistry(string.Empty, "PLCSeries", stProjectPLCSeriesData ?? string.Empty);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(REGISTRY_PATH.TrimEnd('\\')))
+            {
+                key.SetValue("PLCSeries", stProjectPLCSeriesData ?? string.Empty);
+            }
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
@@ -231,15 +234,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
-        /// <summary>
-        /// The project's CPU type; empty while none was set (a new project gets its type later).
-        /// </summary>
         public uint GetStrProjectPLCType(ref string szProjectPLCType)
         {
             string value = ReadRegistry(PROJECT_KEY, "PLCType") as string;
             if (value == null)
             {
-                value = string.Empty;
+                return CDZClientlibErr.DZCLILIB_NOCOMMONFILE;
             }
             szProjectPLCType = value;
             return CDZClientlibErr.DZCLILIB_SUCCESS;

@@ -74,7 +74,9 @@ public unsafe partial class CDZClientlib2
 	public uint SetStrPLCSeriesParameterReg( string stProjectPLCSeriesData )
 	{
 		WriteRegistry( SeriesName + "Project", "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
-		WriteRegistry( string.Empty, "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
+		using ( RegistryKey key = Registry.CurrentUser.CreateSubKey( REGISTRY_PATH.TrimEnd( '\\' ) ) ) {
+			key.SetValue( "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
+		}
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
 
@@ -92,27 +94,29 @@ public unsafe partial class CDZClientlib2
 	}
 
 	/// <summary>
-	/// The CPU type kept for a series; empty while none was set (a new project gets its type later).
+	/// The CPU type kept for a series; while none was set, the type that stands for the series in
+	/// project files (FX5U, R120).
 	/// </summary>
 	public uint GetStrProjectPLCType( string szProjectPLCSeries, ref string szProjectPLCType )
 	{
 		string value = ReadRegistry( szProjectPLCSeries + "Project", "PLCType" ) as string;
 		if ( null == value ) {
-			value = string.Empty;
+			value = ( "FX5CPU" == szProjectPLCSeries ) ? "FX5U" : "R120";
 		}
 		szProjectPLCType = value;
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
 
 	/// <summary>
-	/// The series of a CPU type: FX5CPU for FX5 types, else RCPU.
+	/// The series of a CPU type, from the type's name: FX5CPU, RCPU, LCPU or QCPU.
 	/// </summary>
 	public uint GetStrProjectPLCSeriesFromPLCType( string szProjectPLCType, ref string szProjectPLCSeries )
 	{
 		if ( string.IsNullOrEmpty( szProjectPLCType ) ) {
 			return CDZClientlibErr.DZCLILIB_DISHONEST_PARA;
 		}
-		szProjectPLCSeries = szProjectPLCType.ToUpperInvariant().StartsWith( "FX5" ) ? "FX5CPU" : "RCPU";
+		string strType = szProjectPLCType.ToUpperInvariant();
+		szProjectPLCSeries = strType.StartsWith( "FX5" ) ? "FX5CPU" : strType.StartsWith( "R" ) ? "RCPU" : strType.StartsWith( "L" ) ? "LCPU" : "QCPU";
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
 
