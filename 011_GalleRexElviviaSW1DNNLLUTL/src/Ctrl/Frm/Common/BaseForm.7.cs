@@ -108,8 +108,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
                                 return;
                             }
-
-                            this.openProjectProcedure(checkPath);
                         }
                     }
                 }
