@@ -201,9 +201,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             }
         }
 
+        /// <summary>
+        /// Keeps the project's series, also as the last series used, which the next start reads.
+        /// </summary>
         public uint SetStrPLCSeriesParameterReg(string stProjectPLCSeriesData)
         {
             WriteRegistry(PROJECT_KEY, "PLCSeries", stProjectPLCSeriesData ?? string.Empty);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(REGISTRY_PATH.TrimEnd('\\')))
+            {
+                key.SetValue("PLCSeries", stProjectPLCSeriesData ?? string.Empty);
+            }
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 
