@@ -147,7 +147,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             this.thread.IsBackground = true;
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.Start();
-            // Blocks until the dialog is first activated, so later property setters and Close find
+            // Blocks until the dialog is first shown, so later property setters and Close find
             // a live form.
             this.startEvent.WaitOne();
 		}
@@ -180,7 +180,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             this.form = new OnlineLoggignSettingProgress();
 
 			this.form.Text = this.m_strTitle;
-            this.form.Activated += new EventHandler(this.form_Activated);
+            this.form.Shown += new EventHandler(this.form_Activated);
 			this.form.SetProgressMin(this.m_iProgressMin);
 			this.form.SetProgressMax(this.m_iProgressMax);
             this.form.SetCancelFunc(this.m_bBtnCancelVisible, this.m_bBtnCancelEnable);
@@ -302,11 +302,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 		private volatile ProgressBarStyle m_style;
 
 		/// <summary>
-		/// Unsubscribes on first activation so the start event is signalled only once.
+		/// Unsubscribes on first showing (activation needs a window manager under X) so the start event is signalled only once.
 		/// </summary>
 		private void form_Activated(object sender, EventArgs e)
 		{
-            this.form.Activated -= new EventHandler(this.form_Activated);
+            this.form.Shown -= new EventHandler(this.form_Activated);
 			this.startEvent.Set();
 		}
 	}
