@@ -116,8 +116,8 @@ namespace Tests
 
         [Theory]
         [InlineData(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU", PLCDriveNo.SD_CARD)]
-        [InlineData(ProjectPLCSeriesNo.ePLCSeries_FX5CPU, "FX5U", PLCDriveNo.RAM)]
-        [InlineData(ProjectPLCSeriesNo.ePLCSeries_QCPU, "Q03UDV", PLCDriveNo.RAM)]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_FX5CPU, "FX5U", PLCDriveNo.PLCDRIVE_NO_ROM)]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_QCPU, "Q03UDV", PLCDriveNo.PLCDRIVE_NO_ROM)]
         public void SettingsWrittenToTheCpuAreReadBackAndDeleted(ProjectPLCSeriesNo series, string model, PLCDriveNo drive)
         {
             DataManager dm = Project(series, model);
@@ -136,6 +136,37 @@ namespace Tests
             Answering(() => ret = new PLCCommunicationDelete(m_owner, Selection(drive)).Execute(false));
             Assert.Equal(0u, ret);
             Assert.Empty(Names(OnCpu(drive)));
+        }
+
+        [Theory]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU", PLCDriveNo.SD_CARD)]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_FX5CPU, "FX5U", PLCDriveNo.PLCDRIVE_NO_ROM)]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_QCPU, "Q03UDV", PLCDriveNo.PLCDRIVE_NO_ROM)]
+        public void LoggingStartsPausesAndStopsAsTheMonitorShows(ProjectPLCSeriesNo series, string model, PLCDriveNo drive)
+        {
+            Project(series, model);
+            Answering(() => new PLCCommunicationWirte(m_owner, Selection(drive)).Execute(false));
+            DZClientlibCommunication com = new DZClientlibCommunication();
+            DZClientlibCommunicationData op = new DZClientlibCommunicationData();
+            op.DriveNo = drive;
+            Assert.Equal(0u, com.getUnitDataSetting(op, DZClientlibCommunication.ScreenType.LOGGING));
+            Func<string> monitor = () =>
+            {
+                DZClientlibCommunicationData shown = new DZClientlibCommunicationData();
+                com.getLoggingData(shown);
+                Assert.Equal(shown.loggingOperationError[0], shown.loggingOperationError[1]);
+                return shown.loggingOperationError[0];
+            };
+            List<string> states = new List<string> { monitor() };
+            Assert.Equal(0u, com.loggingExtern(op));
+            states.Add(monitor());
+            Assert.Equal(0u, com.loggingPassStop(op));
+            states.Add(monitor());
+            Assert.Equal(0u, com.loggingStop(op));
+            states.Add(monitor());
+            // Stopped, running, paused, stopped again, each shown as such.
+            Assert.Equal(states[0], states[3]);
+            Assert.Equal(3, states.Take(3).Distinct().Count());
         }
     }
 }

@@ -30,7 +30,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         Drive2 = 2,
         MemoryCard = 2,
         MemoryCard3 = 2,
-        RAM = 3,
+        RAM = 4, // the built-in memory (standard ROM, data memory), as FILE_STORAGE_DEVICE
         FILE_STORAGE_DEVICE = 4,
         DEVICE_FLASHROM = 4,
         DataMemory = 4,

@@ -238,7 +238,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
         {
             if ((this.form != null) && !this.form.IsDisposed)
             {
-                this.form.Invoke(new MethodInvoker(this.form.Dispose));
+                // Closed, not disposed, so the modal loop ends as it should and gives the other
+                // windows back (Mono leaves them disabled otherwise); Run then disposes the form.
+                this.form.Invoke(new MethodInvoker(this.form.Close));
                 while (!this.form.IsDisposed)
                 {
                     Thread.Sleep(1);
