@@ -155,7 +155,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             this.thread.IsBackground = true;
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.Start();
-            // Blocks until the dialog is first activated, so later property setters and Close find
+            // Blocks until the dialog is first shown, so later property setters and Close find
             // a live form.
             this.startEvent.WaitOne();
 		}
@@ -255,7 +255,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
         {
             if ((this.form != null) && !this.form.IsDisposed)
             {
-                this.form.Invoke(new MethodInvoker(this.form.Dispose));
+                // Closed, not disposed, so the modal loop ends as it should and gives the other
+                // windows back (Mono leaves them disabled otherwise); Run then disposes the form.
+                this.form.Invoke(new MethodInvoker(this.form.Close));
                 while (!this.form.IsDisposed)
                 {
                     Thread.Sleep(1);
@@ -319,11 +321,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 		private volatile ProgressBarStyle m_style;
 
 		/// <summary>
-		/// Unsubscribes on first activation so the start event is signalled only once.
+		/// Unsubscribes on first activation or showing (activation needs a window manager under X) so the
+		/// start event is signalled only once.
 		/// </summary>
 		private void form_Activated(object sender, EventArgs e)
 		{
             this.form.Activated -= new EventHandler(this.form_Activated);
+            this.form.Shown -= new EventHandler(this.form_Activated);
 			this.startEvent.Set();
 		}
 	}
