@@ -15,6 +15,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU;
@@ -815,26 +816,52 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                     // コピーツールバーの使用判定
                     AppManager.GetInstance().RedrawToolBar();
 
-                    using (OutputTypeNumberForm_RCPU form = new OutputTypeNumberForm_RCPU())
                     {
-                        form.FileType = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingTypeData.FileType;
-                        form.DeviceType = DataManager.GetDeviceTypeFromDataType((DataType)grdLoggingData[e.Row, (int)ColumnIndex.DataType]);
-                        form.SettingType = _settingControl.SettingType;
-                        form.SettingIndex = this._settingControl.SettingIndex;
-                        form.DataType = (DataType)grdLoggingData[e.Row, (int)ColumnIndex.DataType];
-                        form.OutputTypeData = outputTypeData;
-                        if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        OutputTypeData formOutputTypeData = ShowOutputTypeNumberForm(dataType, outputTypeData);
+                        if (formOutputTypeData != null)
                         {
                             this._isChanged = true;
                             // The result is written back only on OK, both as grid text and into
                             // the stored DeviceData.
-                            outputTypeData = form.OutputTypeData;
+                            outputTypeData = formOutputTypeData;
                             FileType fileType = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingTypeData.FileType;
                             grdLoggingData[e.Row, (int)ColumnIndex.OutputType] = DataManager.GetOutputTypeData2(dataType, outputTypeData, fileType);
                             dataManager.SettingData.LoggingSettingDataArray[sIndex].DeviceDataArray[id].OutputTypeData = outputTypeData;
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// 出力形式(数値)画面を開きます。FX5CPUの設定ではFX5CPU用の画面を使います。
+        /// </summary>
+        /// <returns>OKで閉じた場合は設定された出力形式、それ以外はnull</returns>
+        private OutputTypeData ShowOutputTypeNumberForm(DataType dataType, OutputTypeData outputTypeData)
+        {
+            FileType fileType = DataManager.GetInstance().SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingTypeData.FileType;
+            if (this._settingControl is LoggingControl_FX5CPU)
+            {
+                using (OutputTypeNumberForm_FX5CPU form = new OutputTypeNumberForm_FX5CPU())
+                {
+                    form.FileType = fileType;
+                    form.DeviceType = DataManager.GetDeviceTypeFromDataType(dataType);
+                    form.SettingType = _settingControl.SettingType;
+                    form.SettingIndex = this._settingControl.SettingIndex;
+                    form.DataType = dataType;
+                    form.OutputTypeData = outputTypeData;
+                    return form.ShowDialog() == DialogResult.OK ? form.OutputTypeData : null;
+                }
+            }
+            using (OutputTypeNumberForm_RCPU form = new OutputTypeNumberForm_RCPU())
+            {
+                form.FileType = fileType;
+                form.DeviceType = DataManager.GetDeviceTypeFromDataType(dataType);
+                form.SettingType = _settingControl.SettingType;
+                form.SettingIndex = this._settingControl.SettingIndex;
+                form.DataType = dataType;
+                form.OutputTypeData = outputTypeData;
+                return form.ShowDialog() == DialogResult.OK ? form.OutputTypeData : null;
             }
         }
 
@@ -2578,18 +2605,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                         // コピーツールバーの使用判定
                         AppManager.GetInstance().RedrawToolBar();
 
-                        using (OutputTypeNumberForm_RCPU form = new OutputTypeNumberForm_RCPU())
                         {
-                            form.FileType = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingTypeData.FileType;
-                            form.DeviceType = DataManager.GetDeviceTypeFromDataType((DataType)grdLoggingData[row, (int)ColumnIndex.DataType]);
-                            form.SettingType = _settingControl.SettingType;
-                            form.SettingIndex = this._settingControl.SettingIndex;
-                            form.DataType = (DataType)grdLoggingData[row, (int)ColumnIndex.DataType];
-                            form.OutputTypeData = outputTypeData;
-                            if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            OutputTypeData formOutputTypeData = ShowOutputTypeNumberForm(dataType, outputTypeData);
+                            if (formOutputTypeData != null)
                             {
                                 this._isChanged = true;
-                                outputTypeData = form.OutputTypeData;
+                                outputTypeData = formOutputTypeData;
                                 FileType fileType = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingTypeData.FileType;
                                 grdLoggingData[row, (int)ColumnIndex.OutputType] = DataManager.GetOutputTypeData2(dataType, outputTypeData, fileType);
                                 dataManager.SettingData.LoggingSettingDataArray[this._settingControl.SettingIndex].DeviceDataArray[id].OutputTypeData = outputTypeData;
