@@ -18,13 +18,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         RECORDING = Always,
         Format = Always,
         DevOrStep = Always,
-        CollectionNoPointWaiting = Always,
         ON = On,
         StepCollectionCondition_On = On,
         PER_STEP_ON = On,
         CollectionInOn = On,
         WhenConditionIsReached = On,
-        CollectionInPointWaiting = On,
         StepCollectionCondition_Off = Off,
         PER_STEP_OFF = Off,
         CollectionInOff = Off,
@@ -33,9 +31,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         StepCollectionCondition_True = Accept,
         PER_STEP_APPROVAL = Accept,
         ToStep2 = Accept,
+        CollectionInPointWaiting = Accept,
         Unaccept = NotAccepted,
         NonApproval = NotAccepted,
         StepCollectionCondition_False = NotAccepted,
-        PER_STEP_NON_APPROVAL = NotAccepted
+        PER_STEP_NON_APPROVAL = NotAccepted,
+        CollectionNoPointWaiting = NotAccepted
     }
 }

@@ -33,7 +33,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <returns>最大数</returns>
         public int GetLogginSettingMaxCount()
         {
-            return LoggingSettingData.SETTING_MAX;
+            // The FX5CPU screens hold four settings (its summary grid has four data rows).
+            return this.IsFX5CPU() ? 4 : LoggingSettingData.SETTING_MAX;
         }
 
         /// <summary>
