@@ -31,6 +31,7 @@ namespace Tests
         public void Dispose()
         {
             m_owner.Dispose();
+            DataManager.GetInstance().Initilize();
             Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
             if (Directory.Exists(m_dir))
             {
