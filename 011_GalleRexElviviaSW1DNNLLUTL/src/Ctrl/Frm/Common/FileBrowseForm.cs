@@ -1107,11 +1107,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common {
                             return;
                         }
 
-                        // The chosen full path is split at its last backslash. For example,
+                        // The chosen full path is split at its last path separator. For example,
                         // "C:\out\a.csv" becomes the file name "a.csv" and the folder "C:\out\"
                         // with its separator kept. The folder is also stored so that the next
                         // multi-file download opens there.
-                        int tmpIndex = strSaveFileName.LastIndexOf('\\') + 1;
+                        int tmpIndex = strSaveFileName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                         infoArray[0] = strSaveFileName.Substring(tmpIndex);
                         path = strSaveFileName.Remove(tmpIndex);
                         this.folderBrowserDialog1.SelectedPath = path;

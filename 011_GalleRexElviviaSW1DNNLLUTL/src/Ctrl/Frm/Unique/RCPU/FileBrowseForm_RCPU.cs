@@ -1022,10 +1022,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
                         // the name written on the PC, which may differ from the unit file name.
                         // The folder is remembered for the next multi-file save. For example,
                         // "C:\out\a.csv" gives "a.csv" and "C:\out\".
-                        int fileNameIndex = pcFile.LastIndexOf('\\') + 1;
+                        int fileNameIndex = pcFile.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                         unitFile[0] = pcFile.Substring(fileNameIndex);
                         string defaultDir = pcFile.Remove(fileNameIndex);
                         folderBrowserDialog1.SelectedPath = defaultDir;
+                        pcFile = defaultDir;
                     }
                     else
                     {

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GalleRex.Elvivia.SW1DNN_LLUTL;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Communication;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib;
+using GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Browsing the CPU's files and the forward (FTP) state, through the classes the forms call,
+    /// against the simulated CPU in a temporary folder (run under xvfb-run: progress dialogs show).
+    /// </summary>
+    public class OnlineFilesForwardTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "OnlineFiles" + Guid.NewGuid().ToString("N"));
+        private readonly Form m_owner = new Form();
+
+        public OnlineFilesForwardTests()
+        {
+            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
+            m_owner.Show();
+            DataManager dm = DataManager.GetInstance();
+            dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_RCPU;
+            dm.ProjectData.ProjectFileData.PCTypeData = "R04CPU";
+            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
+            dm.Initilize();
+        }
+
+        public void Dispose()
+        {
+            m_owner.Dispose();
+            DataManager.GetInstance().Initilize();
+            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
+            if (Directory.Exists(m_dir))
+            {
+                Directory.Delete(m_dir, true);
+            }
+        }
+
+        private static string[] List(string dir)
+        {
+            STFILELIST_LLUTIL[] files = new STFILELIST_LLUTIL[0];
+            int max = 1000;
+            Assert.Equal(0u, DataManager.GetAllFileListForLFN(dir, ref files, ref max));
+            return files.Select(f => f.szLongFileName.Length > 0 ? f.szLongFileName : f.szFileName.Trim()).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void CpuFilesAreListedDownloadedAndDeleted()
+        {
+            string cpuDir = Path.Combine(m_dir, "SDCard", "LOGGING", "LOG01");
+            Directory.CreateDirectory(cpuDir);
+            File.WriteAllText(Path.Combine(cpuDir, "LOG01_00001.CSV"), "Date,D100");
+            File.WriteAllText(Path.Combine(cpuDir, "LOG01_00002.CSV"), "Date,D200");
+            string pc = Path.Combine(m_dir, "pc") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(pc);
+            DZClientlibCommunication com = new DZClientlibCommunication();
+
+            Assert.Equal(0u, DataManager.GetInstance().SetDriveData(PLCDriveNo.SDMEMORY));
+            Assert.Equal(new[] { "LOG01_00001.CSV", "LOG01_00002.CSV" }, List("\\LOGGING\\LOG01\\"));
+            Assert.Equal(0u, com.LoadFileFromPLC("\\LOGGING\\LOG01\\", new[] { "LOG01_00002.CSV" }, pc, new[] { "B.CSV" }, PLCDriveNo.SDMEMORY));
+            Assert.Equal("Date,D200", File.ReadAllText(pc + "B.CSV"));
+            Assert.Equal(0u, com.DeleteFileFroPLC("\\LOGGING\\LOG01\\LOG01_00001.CSV", PLCDriveNo.SDMEMORY));
+            Assert.Equal(new[] { "LOG01_00002.CSV" }, List("\\LOGGING\\LOG01\\"));
+        }
+    }
+}
