@@ -69,5 +69,27 @@ namespace Tests
             Assert.Equal(0u, com.DeleteFileFroPLC("\\LOGGING\\LOG01\\LOG01_00001.CSV", PLCDriveNo.SDMEMORY));
             Assert.Equal(new[] { "LOG01_00002.CSV" }, List("\\LOGGING\\LOG01\\"));
         }
+
+        [Fact]
+        public void ForwardTestReachesTheServerAndAFailureIsKeptInTheHistory()
+        {
+            FtpData ftp = new FtpData { StrFtpServerName = "ftp1", StrDirectry = "log\\line1", PLCSeries = ProjectPLCSeriesNo.ePLCSeries_RCPU };
+            Assert.Equal(0u, DZClientlibCommunication.ExecForwardTest(1, ftp));
+            Assert.Single(Directory.GetFiles(Path.Combine(m_dir, "FtpServers", "ftp1", "log", "line1")));
+            STFORDSTATE_LLUTIL[] states = null;
+            Assert.Equal(0u, DZClientlibCommunication.GetForwardState(ref states));
+            Assert.Equal(new object[] { "ftp1", 1u, (ushort)0 }, new object[] { states[0].strSrvName, states[0].dwCompNum, states[0].wState });
+
+            // A server that cannot be reached: the failure is kept in the error history until cleared.
+            File.WriteAllText(Path.Combine(m_dir, "FtpServers", "ftp2"), "");
+            ftp.StrFtpServerName = "ftp2";
+            Assert.NotEqual(0u, DZClientlibCommunication.ExecForwardTest(2, ftp));
+            STFORDHISTORY_LLUTIL[] history = null;
+            Assert.Equal(0u, DZClientlibCommunication.GetErrHistoryData(ref history));
+            Assert.Single(history);
+            Assert.Equal(0u, DZClientlibCommunication.ClearErrHistory());
+            Assert.Equal(0u, DZClientlibCommunication.GetErrHistoryData(ref history));
+            Assert.Empty(history);
+        }
     }
 }

@@ -475,6 +475,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter
             stState.dwCompNum = dwComp;
             stState.dwErrNum = dwErr;
             stState.wErrCode = wErrCode;
+            // A logging with a forward server transfers (EXEC) while it runs.
+            stState.wState = (ushort)(strServer.Length > 0 && ESObject.Cpu(this.m_pOnlineSystem).GetState(wLoggingID, out int drive, out string path) == LoggingState.Running ? 1 : 0);
             return ESIFRESULT_OK;
         }
 

@@ -820,6 +820,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 cpu.GetForward(id, out state.strSrvName, out state.dwCompNum, out state.dwErrNum, out state.wErrCode);
                 state.strLogName = string.Format("LOG{0:D2}", id);
                 state.strHostName = state.strSrvName;
+                // A logging with a forward server transfers (EXEC) while it runs.
+                state.wState = (ushort)(state.strSrvName.Length > 0 && cpu.GetState(id, out int drive, out string path) == LoggingState.Running ? 1 : 0);
                 stFordStateDataAry[id - 1] = state;
             }
             return CDZClientlibErr.DZCLILIB_SUCCESS;
