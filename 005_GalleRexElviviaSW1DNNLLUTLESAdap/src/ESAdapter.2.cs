@@ -476,7 +476,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter
             stState.dwErrNum = dwErr;
             stState.wErrCode = wErrCode;
             // A logging with a forward server transfers (EXEC) while it runs.
-            stState.wState = (ushort)(strServer.Length > 0 && ESObject.Cpu(this.m_pOnlineSystem).GetState(wLoggingID, out int drive, out string path) == LoggingState.Running ? 1 : 0);
+            stState.wState = (ushort)(strServer.Length > 0 && ESObject.Cpu(this.m_pOnlineSystem).GetState(wLoggingID, out int drive, out string path) == LoggingState.Running ? 3 : 0);
             return ESIFRESULT_OK;
         }
 

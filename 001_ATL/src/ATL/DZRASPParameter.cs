@@ -121,16 +121,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct
 	public class STFORDSTATE_LLUTIL 
 	{
         /// <summary>
-        /// Values of wState.
+        /// Values of wState, in the order of the forward-state form's states (1 is forwarded).
         /// </summary>
         public static class Types
         {
             public enum STATUS
             {
                 NONE = 0,
-                EXEC = 1,
-                WAIT = 2,
-                RETRY = 3,
+                RETRY = 2,
+                EXEC = 3,
+                WAIT = 4,
             }
         }
 

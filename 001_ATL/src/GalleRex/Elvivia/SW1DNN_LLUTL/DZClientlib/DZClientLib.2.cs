@@ -821,7 +821,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 state.strLogName = string.Format("LOG{0:D2}", id);
                 state.strHostName = state.strSrvName;
                 // A logging with a forward server transfers (EXEC) while it runs.
-                state.wState = (ushort)(state.strSrvName.Length > 0 && cpu.GetState(id, out int drive, out string path) == LoggingState.Running ? 1 : 0);
+                state.wState = (ushort)(state.strSrvName.Length > 0 && cpu.GetState(id, out int drive, out string path) == LoggingState.Running ? 3 : 0);
                 stFordStateDataAry[id - 1] = state;
             }
             return CDZClientlibErr.DZCLILIB_SUCCESS;
