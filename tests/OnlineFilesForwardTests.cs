@@ -84,12 +84,12 @@ namespace Tests
             File.WriteAllText(Path.Combine(m_dir, "FtpServers", "ftp2"), "");
             ftp.StrFtpServerName = "ftp2";
             Assert.NotEqual(0u, DZClientlibCommunication.ExecForwardTest(2, ftp));
-            STFORDHISTORY_LLUTIL[] history = null;
+            STFORDHISTORY_LLUTIL[] history = new STFORDHISTORY_LLUTIL[20];
             Assert.Equal(0u, DZClientlibCommunication.GetErrHistoryData(ref history));
-            Assert.Single(history);
+            Assert.Single(history.Where(h => h != null));
             Assert.Equal(0u, DZClientlibCommunication.ClearErrHistory());
             Assert.Equal(0u, DZClientlibCommunication.GetErrHistoryData(ref history));
-            Assert.Empty(history);
+            Assert.All(history, Assert.Null);
         }
     }
 }

@@ -833,7 +833,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             {
                 return CDZClientlibErr.DZCLILIB_UNINITIALIZE;
             }
-            stErrHisDataAry = m_lpdzClient->Cpu.GetForwardErrors().Select(e => new STFORDHISTORY_LLUTIL
+            STFORDHISTORY_LLUTIL[] found = m_lpdzClient->Cpu.GetForwardErrors().Select(e => new STFORDHISTORY_LLUTIL
             {
                 wErrType = 1,
                 wYear = (ushort)e.Time.Year,
@@ -847,6 +847,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 strSrvName = e.Server,
                 wErrCode = e.Code,
             }).ToArray();
+            // The history fills the caller's table (one entry per row); the rows past it stay empty.
+            Array.Resize(ref found, stErrHisDataAry.Length);
+            stErrHisDataAry = found;
             return CDZClientlibErr.DZCLILIB_SUCCESS;
         }
 

@@ -609,7 +609,7 @@ public unsafe partial class CDZClientlib2
 		if ( ESIFRESULT_OK != m_lpESAdapter.GetForwardHistory( ref astHistory ) ) {
 			return GetPlatformErrorCode();
 		}
-		stErrHisDataAry = astHistory.Select( h => new STFORDHISTORY_LLUTIL {
+		STFORDHISTORY_LLUTIL[] found = astHistory.Select( h => new STFORDHISTORY_LLUTIL {
 			wErrType = h.wErrType,
 			wYear = h.wYear,
 			bvteMonth = h.bvteMonth,
@@ -622,6 +622,9 @@ public unsafe partial class CDZClientlib2
 			strSrvName = h.strSrvName,
 			wErrCode = h.wErrCode,
 		} ).ToArray();
+		// The history fills the caller's table (one entry per row); the rows past it stay empty.
+		Array.Resize( ref found, stErrHisDataAry.Length );
+		stErrHisDataAry = found;
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
 
