@@ -36,6 +36,9 @@ public class MainWindowTests
     {
         // As Program.Main does before Application.Run.
         AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
+        // A fresh start has no logging settings; other tests may have left some in the shared project.
+        object[] settings = GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common.DataManager.GetInstance().SettingData.LoggingSettingDataArray;
+        Array.Clear(settings, 0, settings.Length);
         using (BaseForm form = new BaseForm(new string[0]))
         {
             form.Show();
