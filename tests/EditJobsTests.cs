@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GalleRex.Elvivia.SW1DNN_LLUTL;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using Xunit;
+
+/// <summary>
+/// Editing from the main window: a logging setting's pages, duplicating a setting, device replace (run under xvfb-run).
+/// </summary>
+public class EditJobsTests
+{
+    private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+    private static T Find<T>(Control parent, string name) where T : Control
+    {
+        foreach (Control c in parent.Controls)
+        {
+            T found = c.Name == name ? c as T : Find<T>(c, name);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    private static DataManager Project(ProjectPLCSeriesNo series)
+    {
+        DataManager dm = DataManager.GetInstance();
+        dm.ProjectData.ProjectFileData.PCSeriesData = series;
+        dm.InitilizeDZ(IntPtr.Zero, 932, "test");
+        dm.Initilize();
+        dm.ProjectData.ProjectFileData.PCSeriesData = series;
+        return dm;
+    }
+
+    private static LoggingSettingData Setting(string name, string device)
+    {
+        LoggingSettingData data = new LoggingSettingData();
+        data.StrLoggingName = name;
+        data.DeviceDataArray[0] = new DeviceData { StrDeviceStart = device, DataType = DataType.Word };
+        data.IDeviceDataIndexArray[0] = 0;
+        return data;
+    }
+
+    /// <summary>Windows stay subscribed to the application's events; only the window under test may answer them.</summary>
+    private static void UnsubscribeWindows()
+    {
+        foreach (FieldInfo field in typeof(AppManager).GetFields(Any).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+        {
+            field.SetValue(AppManager.GetInstance(), null);
+        }
+    }
+
+    [Fact]
+    public void NewLoggingSettingShowsItsPagesInsideTheTabsUnderTheTitle()
+    {
+        AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
+        UnsubscribeWindows();
+        using (BaseForm form = new BaseForm(new string[0]))
+        {
+            form.Show();
+            // Project > New for an LCPU project, as menuCreateProject_Click does after the series dialog.
+            typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_LCPU });
+            bool isCanceled = false;
+            AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
+            Control panel = Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
+            Find<Button>(panel, "btnNext").PerformClick();
+
+            TabControl tabs = Find<TabControl>(panel, "tabPages");
+            Assert.Equal("tabPageLoggingInterval", tabs.SelectedTab.Name);
+            Control page = tabs.SelectedTab.Controls[0];
+            Assert.True(page.Width > 700 && page.Height > 500);
+            Assert.True(Find<Control>(panel, "lblSettingTitle").Bottom <= tabs.Top);
+            // Closing would check the unfinished setting; the window is dropped without it.
+            UnsubscribeWindows();
+        }
+    }
+
+    [Fact]
+    public void DuplicatedSettingGetsANameNoOtherSettingHas()
+    {
+        DataManager dm = Project(ProjectPLCSeriesNo.ePLCSeries_RCPU);
+        dm.SettingData.LoggingSettingDataArray[0] = Setting("LOG01", "D100");
+        dm.SettingData.LoggingSettingDataArray[1] = Setting("LOG01(1)", "D100");
+        string name = DataManager.GetSettingNameNotDuplicate(SettingType.Logging, "LOG01");
+        Assert.DoesNotContain(name, dm.SettingData.LoggingSettingDataArray.Where(s => s != null).Select(s => s.StrLoggingName));
+        Assert.StartsWith("LOG01", name);
+    }
+
+    [Fact]
+    public void DeviceReplaceChangesTheDeviceInEverySetting()
+    {
+        DataManager dm = Project(ProjectPLCSeriesNo.ePLCSeries_QCPU);
+        dm.SettingData.LoggingSettingDataArray[0] = Setting("LOG01", "D100");
+        dm.SettingData.LoggingSettingDataArray[2] = Setting("LOG03", "d100");
+        dm.SettingData.LoggingSettingDataArray[2].DeviceDataArray[1] = new DeviceData { StrDeviceStart = "D101", DataType = DataType.Word };
+        using (DeviceDataReplaceForm_LQCPU form = new DeviceDataReplaceForm_LQCPU(null))
+        {
+            form.Show();
+            Find<TextBox>(form, "txtDeviceOld").Text = "D100";
+            Find<TextBox>(form, "txtDeviceNew").Text = "W1F";
+            typeof(DeviceDataReplaceForm_LQCPU).GetMethod("btnReplace_Click", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.True(form.IsReplaced);
+        }
+        Assert.Equal("W1F", dm.SettingData.LoggingSettingDataArray[0].DeviceDataArray[0].StrDeviceStart);
+        Assert.Equal("W1F", dm.SettingData.LoggingSettingDataArray[2].DeviceDataArray[0].StrDeviceStart);
+        Assert.Equal("D101", dm.SettingData.LoggingSettingDataArray[2].DeviceDataArray[1].StrDeviceStart);
+    }
+}
