@@ -65,6 +65,7 @@ public class EditJobsTests
     {
         AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
         UnsubscribeWindows();
+        FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
         using (BaseForm form = new BaseForm(new string[0]))
         {
             form.Show();
@@ -80,8 +81,16 @@ public class EditJobsTests
             Control page = tabs.SelectedTab.Controls[0];
             Assert.True(page.Width > 700 && page.Height > 500);
             Assert.True(Find<Control>(panel, "lblSettingTitle").Bottom <= tabs.Top);
-            // Closing would check the unfinished setting; the window is dropped without it.
+            // Closing would check the unfinished setting; the window is dropped without it, and the
+            // unfinished setting is rolled back so later windows start as the program does.
             UnsubscribeWindows();
+            DataManager dm = DataManager.GetInstance();
+            while (dm.Status == DataManagerStatusType.Editing)
+            {
+                dm.Rollback();
+            }
+            Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
+            AppManager.GetInstance().ActiveFormTypeData = formBefore;
         }
     }
 
