@@ -1,8 +1,8 @@
 // Stand-in for the label auto-complete library of the engineering tool's label entry boxes: while a
 // label is typed, a small list below the box offers the label names of the connected project that
 // start with the text after the last '/', the arrow keys move through it, and Enter or Tab hands the
-// chosen name back to the caller. The names of a project are registered with SetProjectNames by
-// whatever opens the project (the engineering-tool project stand-in).
+// chosen name back to the caller. The names of a project are registered with SetProjectNames; no part
+// of the program loads an engineering-tool project yet, so nothing registers any and the list is empty.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,8 +1,9 @@
 // Stand-in for the motion label input-assist library of the data page: a small window lists the
 // motion labels of the connected project (name, data type, unit and display labels/devices), the
 // user picks one with a double click or Enter, and the choice goes back to the caller. The labels of
-// a project are registered with SetProjectItems by whatever opens the project (the engineering-tool
-// project stand-in); there is no controller to ask, so the connection arguments are not used.
+// a project are registered with SetProjectItems; no part of the program loads an engineering-tool
+// project yet, so nothing registers any. There is no controller to ask, so the connection arguments
+// are not used.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
