@@ -131,7 +131,7 @@ namespace Tests
             SystemSettingData back = CSettingBinary2.BINtoSystemSettingData(CSettingBinary2.SystemSettingDatatoBINForProject(src));
             Assert.True(back.AutoStartData.BAutoStart && back.AutoStartData.BTimerStop);
             Assert.Equal(15, back.AutoStartData.ITime);
-            Assert.Null(back.BufferCapacityDataArray[1]);
+            Assert.Equal(128, back.BufferCapacityDataArray[1].iBufferCapacity);
             Assert.Equal(64, back.BufferCapacityDataArray[2].iBufferCapacity);
 
             byte[] unit = CSettingBinary2.SystemSettingDatatoBINForUnit(src, null, 0);
@@ -141,7 +141,7 @@ namespace Tests
             byte[] buffering = CSettingBinary2.SystemSettingDatatoBINForUnit(new SystemSettingData(), unit, 1);
             back = CSettingBinary2.BINtoSystemSettingDataForUnit(buffering);
             Assert.Equal(15, back.AutoStartData.ITime);
-            Assert.Null(back.BufferCapacityDataArray[2]);
+            Assert.Equal(128, back.BufferCapacityDataArray[2].iBufferCapacity);
         }
     }
 }

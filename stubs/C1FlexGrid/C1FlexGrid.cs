@@ -275,7 +275,7 @@ namespace C1.Win.C1FlexGrid
         private IDictionary GetDataMap(int row, int col)
         {
             CellStyle s = GetCellStyle(row, col);
-            return s != null && s.DataMap != null ? s.DataMap : Cols[col].DataMap;
+            return s != null && s.DataMap != null ? s.DataMap : Cols[col].DataMap ?? (Cols[col].Style != null ? Cols[col].Style.DataMap : null);
         }
 
         #endregion

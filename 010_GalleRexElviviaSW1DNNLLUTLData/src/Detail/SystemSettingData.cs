@@ -12,8 +12,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <summary>オートスタートの設定</summary>
         public AutoStartData AutoStartData { get; set; } = new AutoStartData();
 
-        /// <summary>ロギング設定ごとのバッファ容量</summary>
-        public BufferCapacityData[] BufferCapacityDataArray { get; set; } = new BufferCapacityData[LoggingSettingData.SETTING_MAX];
+        /// <summary>ロギング設定ごとのバッファ容量(画面は各設定の容量を読むので、新しいデータは各128Kバイト)</summary>
+        public BufferCapacityData[] BufferCapacityDataArray { get; set; } = Array.ConvertAll(new int[LoggingSettingData.SETTING_MAX], i => new BufferCapacityData { iBufferCapacity = 128 });
 
         /// <summary>
         /// クローン作成

@@ -34,6 +34,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
         /// <summary>編集メニューでコピー・切り取りした行（ページをまたいで貼り付け可能）</summary>
         private static List<DeviceData> copyRows = null;
 
+        /// <summary>copyRowsが切り取りで得た行ならtrue（切り取りの挿入だけを使用可能にします）</summary>
+        private static bool isCutRows = false;
+
         /// <summary>各行のデバイスデータ（未使用行はnull）</summary>
         private DeviceData[] rowData = new DeviceData[LoggingSettingData.DEVICE_MAX];
 
@@ -189,6 +192,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
         public override bool IsMenuCutSettingEnabled() { return SelectedDataRows().Count > 0; }
         public override bool IsMenuDeleteSettingEnabled() { return SelectedDataRows().Count > 0; }
         public override bool IsMenuPasteSettingEnabled() { return copyRows != null && SelectedDataRows().Count > 0; }
+        public override bool IsMenuCopyInsertSettingEnabled() { return IsMenuPasteSettingEnabled() && !isCutRows; }
+        public override bool IsMenuCutInsertSettingEnabled() { return IsMenuPasteSettingEnabled() && isCutRows; }
         public override bool IsMenuUpSettingEnabled() { return SelectedDataRows().Count > 0 && SelectedDataRows()[0] > 0; }
         public override bool IsMenuDownSettingEnabled()
         {
@@ -204,6 +209,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
             {
                 copyRows.Add(rowData[i] == null ? null : (DeviceData)rowData[i].Clone());
             }
+            isCutRows = false;
         }
 
         /// <summary>選択行を切り取ります。</summary>
@@ -211,6 +217,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
         {
             MenuCopySetting();
             MenuDeleteSetting();
+            isCutRows = true;
         }
 
         /// <summary>コピーした行を選択行から上書きで貼り付けます（最終行を超える分は捨てます）。</summary>
@@ -222,6 +229,33 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
                 rowData[top + i] = copyRows[i] == null ? null : (DeviceData)copyRows[i].Clone();
             }
             DataChanged();
+        }
+
+        /// <summary>コピーした行を選択行の前に挿入します（下の行は押し下げます）。</summary>
+        public override void MenuCopyInsertSetting()
+        {
+            int top = SelectedDataRows()[0];
+            for (int i = rowData.Length - copyRows.Count; i < rowData.Length; i++)
+            {
+                // 押し出される行にデータがあれば挿入できません
+                if (i < top || rowData[i] != null)
+                {
+                    new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, Resources.DataInsertOverError).ShowMessageBox();
+                    return;
+                }
+            }
+            Array.Copy(rowData, top, rowData, top + copyRows.Count, rowData.Length - top - copyRows.Count);
+            for (int i = 0; i < copyRows.Count; i++)
+            {
+                rowData[top + i] = copyRows[i] == null ? null : (DeviceData)copyRows[i].Clone();
+            }
+            DataChanged();
+        }
+
+        /// <summary>切り取った行を選択行の前に挿入します（切り取った行は切り取りで空になっています）。</summary>
+        public override void MenuCutInsertSetting()
+        {
+            MenuCopyInsertSetting();
         }
 
         /// <summary>選択行を空にします。</summary>
