@@ -3623,6 +3623,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
         /// <returns>整合かどうか</returns>
         private bool CheckLabelName(DeviceData deviceData)
         {
+            // A row read from a file or the CPU has its device and no label: only the device is checked.
+            DeviceInfo deviceInfo;
+            if (!deviceData.IsLabel())
+            {
+                return !DataManager.GetDeviceInfo(deviceData.StrDeviceStart, out deviceInfo).IsError;
+            }
+
             CustomLabelLevelMidTextBox textBox = new CustomLabelLevelMidTextBox();
             textBox.MaxLength = 256;
             textBox.ItemName = Resources.LoggingDataControlGrdLoggingDataLabelEditorItemName;
