@@ -16,13 +16,15 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.ProjectFileVer9;
 internal unsafe partial class Module1
 {
     //=====================================================
-    // Fixed text fields: text in the unit code page, ended by a zero byte, the rest zero filled
+    // Fixed text fields: text in the unit code page, ended by a zero character, the rest zero filled
     //=====================================================
 
     internal static void SetText(sbyte* dst, int size, string src)
     {
+        // A two-byte code page (Unicode) ends its text with a zero unit of two bytes.
+        int unit = UnitEncoding().GetByteCount("\0");
         byte[] bytes = UnitEncoding().GetBytes(src ?? "");
-        int count = Math.Min(bytes.Length, size - 1);
+        int count = Math.Min(bytes.Length, (size - unit) / unit * unit);
         for (int i = 0; i < size; i++)
         {
             dst[i] = (sbyte)(i < count ? bytes[i] : 0);
@@ -31,10 +33,11 @@ internal unsafe partial class Module1
 
     internal static string GetText(sbyte* src, int size)
     {
+        int unit = UnitEncoding().GetByteCount("\0");
         int count = 0;
-        while (count < size && src[count] != 0)
+        while (count + unit <= size && (src[count] != 0 || src[count + unit - 1] != 0))
         {
-            count++;
+            count += unit;
         }
         return UnitEncoding().GetString((byte*)src, count);
     }
