@@ -72,7 +72,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         public static AppCheckResult CheckAddDeviceDataCount(SettingType settingType, int settingIndex, ref int index)
         {
             DeviceData[] array = GetDeviceDataArray(settingType, settingIndex);
-            index = Array.IndexOf(array, null);
+            int[] ids = GetInstance().SettingData.LoggingSettingDataArray[settingIndex].IDeviceDataIndexArray;
+            // Free: nothing stored, or the empty row a new or read setting holds where no row refers to it.
+            index = -1;
+            for (int i = 0; i < array.Length && index < 0; i++)
+            {
+                if (array[i] == null || (!array[i].IsLabel() && string.IsNullOrEmpty(array[i].StrDeviceStart) && Array.IndexOf(ids, i) < 0))
+                {
+                    index = i;
+                }
+            }
             if (index < 0)
             {
                 return new DataManagerCheckResult(new SettingMaxCheckError(new DataManagerErrorCode(0, 0), array.Length));
