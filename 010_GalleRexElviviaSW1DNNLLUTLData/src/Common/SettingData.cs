@@ -38,7 +38,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             get
             {
                 LoggingSettingData[] array = this.LoggingSettingDataArray ?? new LoggingSettingData[0];
-                return string.Format("{0}/{1}", Array.FindAll(array, d => d != null).Length, array.Length);
+                // The count of settings the project's series holds (four for FX5CPU).
+                return string.Format("{0}/{1}", Array.FindAll(array, d => d != null).Length, DataManager.GetInstance().ProjectData.ProjectFileData.GetLogginSettingMaxCount());
             }
         }
     }
