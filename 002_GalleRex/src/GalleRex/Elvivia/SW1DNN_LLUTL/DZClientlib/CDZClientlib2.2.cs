@@ -439,7 +439,7 @@ public unsafe partial class CDZClientlib2
 
 	/// <summary>
 	/// Logging information (number 85): the drive of the loggings and, per setting, its state
-	/// (0 no setting file, 1 recording stopped, 2 recording, 18 paused) and setting file.
+	/// (0 no setting file, 1 recording stopped, 32 recording, 18 paused) and setting file.
 	/// </summary>
 	public uint WorkDevice085Read( string plcSerieString, ref STWORKDEVICE_NO85 stWorkDevice85 )
 	{
@@ -459,7 +459,7 @@ public unsafe partial class CDZClientlib2
 			}
 			stInfo.strFilePath = stStatus.strFilePath;
 			stInfo.strFileTitle = stStatus.strFileTitle;
-			stInfo.wLoggingStatus = (ushort)( ( lState < 0 ) ? 0 : ( 1 == lState ) ? 2 : ( 2 == lState ) ? 18 : 1 );
+			stInfo.wLoggingStatus = (ushort)( ( lState < 0 ) ? 0 : ( 1 == lState ) ? 32 : ( 2 == lState ) ? 18 : 1 );
 		}
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
