@@ -88,7 +88,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             this.gridLoggingResult.ReadOnly = true;
             this.gridLoggingResult.RowHeadersVisible = false;
             this.gridLoggingResult.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            this.gridLoggingResult.RowTemplate.Height = 18;
+            this.gridLoggingResult.RowTemplate.Height = 21;
             this.gridLoggingResult.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.gridLoggingResult.ShowCellErrors = false;
             this.gridLoggingResult.ShowCellToolTips = false;

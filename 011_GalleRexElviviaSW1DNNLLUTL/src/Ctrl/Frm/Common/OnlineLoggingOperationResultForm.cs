@@ -171,6 +171,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         {
             if (m_topErrRow != -1)
             {
+                // Under Mono selecting a row keeps the first row selected too, so the selection is cleared first.
+                gridLoggingResult.ClearSelection();
                 gridLoggingResult.Rows[m_topErrRow].Selected = true;       // 先頭の異常データがあるRowを選択
             }
         }
