@@ -389,7 +389,13 @@ namespace C1.Win.C1FlexGrid
             get { return fixedCount; }
             set
             {
+                bool fewer = value < fixedCount;
                 fixedCount = value;
+                if (fewer && grid != null)
+                {
+                    // The first scrollable row or column moves up: show it (no scroll).
+                    grid.ScrollPosition = Point.Empty;
+                }
                 if (Count < value)
                 {
                     Count = value;
