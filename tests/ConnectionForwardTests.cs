@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Microsoft.Win32;
+using GalleRex.Elvivia.SW1DNN_LLUTL;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Communication;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Connection settings (job 9) and the forward error history (job 13), through the classes the
+    /// forms call, against the simulated CPU in a temporary folder (run under xvfb-run).
+    /// </summary>
+    public class ConnectionForwardTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "ConnForward" + Guid.NewGuid().ToString("N"));
+
+        public ConnectionForwardTests()
+        {
+            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
+        }
+
+        public void Dispose()
+        {
+            DataManager.GetInstance().Initilize();
+            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
+            if (Directory.Exists(m_dir))
+            {
+                Directory.Delete(m_dir, true);
+            }
+        }
+
+        private static DataManager Project(ProjectPLCSeriesNo series, string model)
+        {
+            DataManager dm = DataManager.GetInstance();
+            dm.ProjectData.ProjectFileData.PCSeriesData = series;
+            dm.ProjectData.ProjectFileData.PCTypeData = model;
+            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
+            dm.Initilize();
+            return dm;
+        }
+
+        [Fact]
+        public void Fx5ConnectionIsTestedAndComesBackFromTheRegistry()
+        {
+            const string key = @"Software\MELVIRIX\SWnDN-LLUTL\PC\FX5CPUCnctInfo";
+            RegistryKey old = Registry.CurrentUser.OpenSubKey(key);
+            Dictionary<string, object> before = old == null ? null : old.GetValueNames().ToDictionary(n => n, n => old.GetValue(n));
+            try
+            {
+                DataManager dm = Project(ProjectPLCSeriesNo.FX5CPU, "FX5U");
+                // As the FX5CPU form's Test and OK do (Ethernet through a hub, this machine), then the main window.
+                Assert.Equal(0u, dm.SetCnctInfo(0x2001, 0, "127.0.0.1", 1023, 10000, 2, 0, 0, 115200));
+                string model = string.Empty;
+                Assert.Equal(0u, DataManager.GetCnctCPU(ref model));
+                Assert.Equal("FX5U", model);
+                dm.SaveRegistryStartupData(ProjectPLCSeriesNo.FX5CPU);
+
+                // The next start reads them back.
+                dm.SetCnctInfo(0x2000, 0, "", 0, 0, 0, 0, 0, 0);
+                Assert.Equal(0u, dm.LoadRegistryStartupData(ProjectPLCSeriesNo.FX5CPU));
+                int unit = 0, protocol = 0, io = 0, timeout = 0, multi = 0, port = 0, baud = 0;
+                ushort retry = 0;
+                string host = null;
+                Assert.Equal(0u, dm.GetCnctInfo(ref unit, ref protocol, ref host, ref io, ref timeout, ref retry, ref multi, ref port, ref baud));
+                Assert.Equal(new object[] { 0x2001, "127.0.0.1", 10000, (ushort)2 }, new object[] { unit, host, timeout, retry });
+            }
+            finally
+            {
+                old?.Dispose();
+                Registry.CurrentUser.DeleteSubKeyTree(key, false);
+                if (before != null)
+                {
+                    using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
+                    {
+                        foreach (var v in before)
+                        {
+                            k.SetValue(v.Key, v.Value);
+                        }
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ForwardErrorHistoryFormShowsTheEntries()
+        {
+            Project(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
+            Directory.CreateDirectory(Path.Combine(m_dir, "FtpServers"));
+            File.WriteAllText(Path.Combine(m_dir, "FtpServers", "down"), "");
+            FtpData ftp = new FtpData { StrFtpServerName = "down", StrDirectry = "log", PLCSeries = ProjectPLCSeriesNo.ePLCSeries_RCPU };
+            Assert.NotEqual(0u, DZClientlibCommunication.ExecForwardTest(2, ftp));
+
+            using (Form owner = new Form())
+            using (OnlineLoggingForwardHistoryForm form = new OnlineLoggingForwardHistoryForm())
+            {
+                owner.Show();
+                Assert.True(form.InitForm(owner));
+                form.Show(owner);
+                Application.DoEvents();
+                C1FlexGrid grid = (C1FlexGrid)typeof(OnlineLoggingForwardHistoryForm).GetField("grdForwardHistory", Any).GetValue(form);
+                Assert.Equal(new object[] { "02", "LOG02_TEST.TXT", "4290H" }, new[] { grid[1, 2], grid[1, 3], grid[1, 5] });
+                // All rows and columns in sight (the first column too), the buttons below the grid.
+                Assert.Equal(System.Drawing.Point.Empty, grid.ScrollPosition);
+                Assert.True(grid.Height >= grid.Rows.Count * grid.Rows.DefaultSize);
+                Button close = (Button)typeof(OnlineLoggingForwardHistoryForm).GetField("btnClose", Any).GetValue(form);
+                Assert.True(close.Top >= grid.Bottom && close.Bottom <= form.ClientSize.Height);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Project > Export unit file (job 14), from the main window (its own process, see tests/run.sh).
+    /// </summary>
+    public class UnitFileExportRefusalTests
+    {
+        [Fact]
+        public void ExportIsRefusedWhileASettingIsInError()
+        {
+            string card = Path.Combine(Path.GetTempPath(), "Card" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(card);
+            Environment.SetEnvironmentVariable("MEMORYCARD_DIR", card);
+            List<string> messages = new List<string>();
+            AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
+            try
+            {
+                using (BaseForm form = new BaseForm(new string[0]))
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    timer.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f is UnitFileExpoertForm).ToList())
+                        {
+                            messages.Add(open is UnitFileExpoertForm ? open.Name : (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
+                            open.Close();
+                        }
+                    };
+                    timer.Start();
+                    // Two settings, one with a device the CPU does not have: the tree marks it in error.
+                    for (int i = 0; i < 2; i++)
+                    {
+                        LoggingSettingData s = new LoggingSettingData { StrLoggingName = "LINE" + i };
+                        s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = i == 0 ? "D100" : "QQ9999999", DataType = DataType.Word };
+                        s.IDeviceDataIndexArray[0] = 0;
+                        DataManager.GetInstance().SettingData.LoggingSettingDataArray[i] = s;
+                    }
+                    form.ShowUnitFileExpoertForm(UnitFileExpoertForm.UnitFileExpoertFormFunc.Writre);
+                    form.Close();
+                }
+                string refusal = (string)typeof(BaseForm).Assembly.GetType("GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources")
+                    .GetProperty("CheckLoggingSettingExportErrMsg", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(null);
+                Assert.Equal(new[] { refusal }, messages);
+                Assert.Empty(Directory.GetFileSystemEntries(card));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MEMORYCARD_DIR", null);
+                Directory.Delete(card, true);
+            }
+        }
+    }
+}
