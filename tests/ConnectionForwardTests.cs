@@ -20,25 +20,9 @@ namespace Tests
     /// Connection settings (job 9) and the forward error history (job 13), through the classes the
     /// forms call, against the simulated CPU in a temporary folder (run under xvfb-run).
     /// </summary>
-    public class ConnectionForwardTests : IDisposable
+    public class ConnectionForwardTests : CpuFolderTests
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "ConnForward" + Guid.NewGuid().ToString("N"));
-
-        public ConnectionForwardTests()
-        {
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
-        }
-
-        public void Dispose()
-        {
-            DataManager.GetInstance().Initilize();
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
-            if (Directory.Exists(m_dir))
-            {
-                Directory.Delete(m_dir, true);
-            }
-        }
 
         private static DataManager Project(ProjectPLCSeriesNo series, string model)
         {

@@ -19,7 +19,7 @@ public class EditJobsTests
 {
     private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-    private static T Find<T>(Control parent, string name) where T : Control
+    internal static T Find<T>(Control parent, string name) where T : Control
     {
         foreach (Control c in parent.Controls)
         {

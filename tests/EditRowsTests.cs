@@ -21,19 +21,6 @@ public class EditRowsTests
 {
     private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-    private static T Find<T>(Control parent, string name) where T : Control
-    {
-        foreach (Control c in parent.Controls)
-        {
-            T found = c.Name == name ? c as T : Find<T>(c, name);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
-    }
-
     private static void Call(BaseForm form, string handler)
     {
         typeof(BaseForm).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
@@ -104,7 +91,7 @@ public class EditRowsTests
         {
             bool isCanceled = false;
             AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 2), ref isCanceled);
-            C1FlexGrid grid = Find<C1FlexGrid>(form, "grdLoggingData");
+            C1FlexGrid grid = EditJobsTests.Find<C1FlexGrid>(form, "grdLoggingData");
             Func<string> rows = () => string.Join(",", Enumerable.Range(grid.Rows.Fixed, 4).Select(r => Convert.ToString(grid[r, 1])));
             Assert.Equal("D100,M10,,", rows());
 
@@ -135,7 +122,7 @@ public class EditRowsTests
         List<string> messages = WithLcpuProject("D99999999", form =>
         {
             form.ShowTreePanel();
-            TreeNode logNode = Find<TreeView>(form, "treeView").Nodes[0].Nodes[0];
+            TreeNode logNode = EditJobsTests.Find<TreeView>(form, "treeView").Nodes[0].Nodes[0];
             Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0), logNode.Nodes[0].ForeColor);
             Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0), logNode.Nodes[0].Nodes[2].ForeColor);
             Assert.NotEqual(System.Drawing.Color.FromArgb(255, 0, 0), logNode.Nodes[1].ForeColor);

@@ -16,31 +16,16 @@ namespace Tests
     /// Browsing the CPU's files and the forward (FTP) state, through the classes the forms call,
     /// against the simulated CPU in a temporary folder (run under xvfb-run: progress dialogs show).
     /// </summary>
-    public class OnlineFilesForwardTests : IDisposable
+    public class OnlineFilesForwardTests : CpuFolderTests
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "OnlineFiles" + Guid.NewGuid().ToString("N"));
-        private readonly Form m_owner = new Form();
-
         public OnlineFilesForwardTests()
         {
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
             m_owner.Show();
             DataManager dm = DataManager.GetInstance();
             dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_RCPU;
             dm.ProjectData.ProjectFileData.PCTypeData = "R04CPU";
             dm.InitilizeDZ(IntPtr.Zero, 932, "test");
             dm.Initilize();
-        }
-
-        public void Dispose()
-        {
-            m_owner.Dispose();
-            DataManager.GetInstance().Initilize();
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
-            if (Directory.Exists(m_dir))
-            {
-                Directory.Delete(m_dir, true);
-            }
         }
 
         private static string[] List(string dir)

@@ -18,27 +18,8 @@ namespace Tests
     /// the communication classes the forms call, against the simulated CPU in a temporary folder.
     /// Message boxes they show are answered by a timer and their texts kept (run under xvfb-run).
     /// </summary>
-    public class OnlineJobsTests : IDisposable
+    public class OnlineJobsTests : CpuFolderTests
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "OnlineJobs" + Guid.NewGuid().ToString("N"));
-        private readonly Form m_owner = new Form();
-
-        public OnlineJobsTests()
-        {
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
-        }
-
-        public void Dispose()
-        {
-            m_owner.Dispose();
-            DataManager.GetInstance().Initilize();
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
-            if (Directory.Exists(m_dir))
-            {
-                Directory.Delete(m_dir, true);
-            }
-        }
-
         /// <summary>A project of the series with two logging settings, connected to the CPU.</summary>
         private static DataManager Project(ProjectPLCSeriesNo series, string model)
         {

@@ -19,26 +19,11 @@ namespace Tests
     /// Logging operation, its result form with the CPU error help, and the online forms' refusals,
     /// against the simulated CPU in a temporary folder (run under xvfb-run).
     /// </summary>
-    public class OnlineOperationTests : IDisposable
+    public class OnlineOperationTests : CpuFolderTests
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "OnlineOperation" + Guid.NewGuid().ToString("N"));
-        private readonly Form m_owner = new Form();
-
         public OnlineOperationTests()
         {
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
             m_owner.Show();
-        }
-
-        public void Dispose()
-        {
-            m_owner.Dispose();
-            DataManager.GetInstance().Initilize();
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
-            if (Directory.Exists(m_dir))
-            {
-                Directory.Delete(m_dir, true);
-            }
         }
 
         /// <summary>A project of the series with two logging settings, both selected, written to the CPU.</summary>
@@ -162,25 +147,8 @@ namespace Tests
     }
 
     /// <summary>Write to the CPU from the main window (own process: it opens the main window).</summary>
-    public class OnlineOperationWindowTests : IDisposable
+    public class OnlineOperationWindowTests : CpuFolderTests
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "OnlineOperation" + Guid.NewGuid().ToString("N"));
-
-        public OnlineOperationWindowTests()
-        {
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
-        }
-
-        public void Dispose()
-        {
-            DataManager.GetInstance().Initilize();
-            Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", null);
-            if (Directory.Exists(m_dir))
-            {
-                Directory.Delete(m_dir, true);
-            }
-        }
-
         [Fact]
         public void WriteIsRefusedWhileASettingIsInError()
         {
