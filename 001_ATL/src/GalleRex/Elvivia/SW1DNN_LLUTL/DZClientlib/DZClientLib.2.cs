@@ -297,6 +297,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 return CDZClientlibErr.DZCLILIB_UNINITIALIZE;
             }
             using (Form form = new Form())
+            using (Label label = new Label())
             using (TextBox text = new TextBox())
             using (Button ok = new Button())
             using (Button cancel = new Button())
@@ -304,7 +305,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 form.Text = "Connection Destination";
                 form.FormBorderStyle = FormBorderStyle.FixedDialog;
                 form.ClientSize = new System.Drawing.Size(320, 72);
-                text.SetBounds(12, 12, 296, 20);
+                label.SetBounds(12, 15, 90, 20);
+                label.Text = "Host address";
+                text.SetBounds(108, 12, 200, 20);
                 text.Text = GetRoute();
                 ok.SetBounds(152, 40, 75, 23);
                 ok.Text = "OK";
@@ -312,7 +315,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 cancel.SetBounds(233, 40, 75, 23);
                 cancel.Text = "Cancel";
                 cancel.DialogResult = DialogResult.Cancel;
-                form.Controls.AddRange(new Control[] { text, ok, cancel });
+                form.Controls.AddRange(new Control[] { label, text, ok, cancel });
                 form.AcceptButton = ok;
                 form.CancelButton = cancel;
                 if (form.ShowDialog() != DialogResult.OK)
