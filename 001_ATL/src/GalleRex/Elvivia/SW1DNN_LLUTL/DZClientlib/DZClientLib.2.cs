@@ -13,7 +13,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
 {
     public partial class CDZClientlib
     {
-        private const string REGISTRY_PATH = @"Software\MELVIRIX\SWnDN-LLUTL\PC\";
+        internal const string REGISTRY_PATH = @"Software\MELVIRIX\SWnDN-LLUTL\PC\";
         private const string CNCT_KEY = "LQCPUCnctInfo";
         private const string PROJECT_KEY = "LQCPUProject";
         private const int LOGGING_ID_MAX = 10;
@@ -185,7 +185,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
 
         #region Registry
 
-        private static object ReadRegistry(string strKey, string strName)
+        internal static object ReadRegistry(string strKey, string strName)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(REGISTRY_PATH + strKey))
             {
@@ -193,7 +193,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             }
         }
 
-        private static void WriteRegistry(string strKey, string strName, object value)
+        internal static void WriteRegistry(string strKey, string strName, object value)
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(REGISTRY_PATH + strKey))
             {

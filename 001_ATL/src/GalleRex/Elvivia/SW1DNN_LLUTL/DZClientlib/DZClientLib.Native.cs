@@ -19,18 +19,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.GetProject
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib.DZStruct
 {
     /// <summary>
-    /// Connection data of the current route: the interface, protocol and address values the
-    /// connection settings hold.
+    /// Connection data of the current route: its host address.
     /// </summary>
     public class STCNCTDATA
     {
-        public int lUnitType;
-        public int lProtocolType;
         public string strHostAddress;
-        public int lIONumber;
-        public int lTimeOut;
-        public int lPortNumber;
-        public int lBaudRate;
 
         public STCNCTDATA()
         {
@@ -78,13 +71,12 @@ internal static unsafe class Module1
 }
 
 /// <summary>
-/// Native object ID: a GUID and a serial number in a 48-byte block.
+/// Native object ID: a GUID at the start of a 48-byte block.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 48)]
 internal struct stObjID
 {
     public Guid idObject;
-    public long lSerial;
 }
 
 /// <summary>

@@ -11,7 +11,6 @@ using ESAdapter = GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter.ESAdapter;
 
 public unsafe partial class CDZClientlib2
 {
-	private const string REGISTRY_PATH = @"Software\MELVIRIX\SWnDN-LLUTL\PC\";
 	private const string SETTING_FOLDER = @"\$MELPRJ$\";
 	private const int LOGGING_ID_MAX = 10;
 
@@ -54,27 +53,13 @@ public unsafe partial class CDZClientlib2
 
 	#region Registry
 
-	private static object ReadRegistry( string strKey, string strName )
-	{
-		using ( RegistryKey key = Registry.CurrentUser.OpenSubKey( REGISTRY_PATH + strKey ) ) {
-			return ( key == null ) ? null : key.GetValue( strName );
-		}
-	}
-
-	private static void WriteRegistry( string strKey, string strName, object value )
-	{
-		using ( RegistryKey key = Registry.CurrentUser.CreateSubKey( REGISTRY_PATH + strKey ) ) {
-			key.SetValue( strName, value );
-		}
-	}
-
 	/// <summary>
 	/// Keeps the project's series, also as the last series used, which the next start reads.
 	/// </summary>
 	public uint SetStrPLCSeriesParameterReg( string stProjectPLCSeriesData )
 	{
-		WriteRegistry( SeriesName + "Project", "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
-		using ( RegistryKey key = Registry.CurrentUser.CreateSubKey( REGISTRY_PATH.TrimEnd( '\\' ) ) ) {
+		CDZClientlib.WriteRegistry( SeriesName + "Project", "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
+		using ( RegistryKey key = Registry.CurrentUser.CreateSubKey( CDZClientlib.REGISTRY_PATH.TrimEnd( '\\' ) ) ) {
 			key.SetValue( "PLCSeries", stProjectPLCSeriesData ?? string.Empty );
 		}
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
@@ -89,7 +74,7 @@ public unsafe partial class CDZClientlib2
 		if ( !string.IsNullOrEmpty( stProjectPLCTypeData ) ) {
 			GetStrProjectPLCSeriesFromPLCType( stProjectPLCTypeData, ref strSeries );
 		}
-		WriteRegistry( strSeries + "Project", "PLCType", stProjectPLCTypeData ?? string.Empty );
+		CDZClientlib.WriteRegistry( strSeries + "Project", "PLCType", stProjectPLCTypeData ?? string.Empty );
 		return CDZClientlibErr.DZCLILIB_SUCCESS;
 	}
 
@@ -99,7 +84,7 @@ public unsafe partial class CDZClientlib2
 	/// </summary>
 	public uint GetStrProjectPLCType( string szProjectPLCSeries, ref string szProjectPLCType )
 	{
-		string value = ReadRegistry( szProjectPLCSeries + "Project", "PLCType" ) as string;
+		string value = CDZClientlib.ReadRegistry( szProjectPLCSeries + "Project", "PLCType" ) as string;
 		if ( null == value ) {
 			value = ( "FX5CPU" == szProjectPLCSeries ) ? "FX5U" : "R120";
 		}

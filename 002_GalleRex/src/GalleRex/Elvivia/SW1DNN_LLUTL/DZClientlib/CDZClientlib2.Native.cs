@@ -23,29 +23,19 @@ internal static unsafe class Module1
 }
 
 /// <summary>
-/// Native update time (a SYSTEMTIME).
+/// Native update time (a SYSTEMTIME); only its address passes.
 /// </summary>
-[StructLayout(LayoutKind.Sequential)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct stUpdateTime
 {
-    public ushort wYear;
-    public ushort wMonth;
-    public ushort wDayOfWeek;
-    public ushort wDay;
-    public ushort wHour;
-    public ushort wMinute;
-    public ushort wSecond;
-    public ushort wMilliseconds;
 }
 
 /// <summary>
-/// Native list of CPU files: a count and the address of its entries.
+/// Native list of CPU files (a count and the address of its entries); only its address passes.
 /// </summary>
-[StructLayout(LayoutKind.Sequential)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 public struct _STCPUFILELIST_WRAP
 {
-    public int lCount;
-    public IntPtr lpFileList;
 }
 
 /// <summary>
