@@ -823,8 +823,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
                 cpu.GetForward(id, out state.strSrvName, out state.dwCompNum, out state.dwErrNum, out state.wErrCode);
                 state.strLogName = string.Format("LOG{0:D2}", id);
                 state.strHostName = state.strSrvName;
-                // A logging with a forward server transfers (EXEC) while it runs.
-                state.wState = (ushort)(state.strSrvName.Length > 0 && cpu.GetState(id, out int drive, out string path) == LoggingState.Running ? 3 : 0);
+                // A logging with a forward server transfers while it runs.
+                state.wState = (ushort)(state.strSrvName.Length > 0 && cpu.GetState(id, out int drive, out string path) == LoggingState.Running ? STFORDSTATE_LLUTIL.Types.STATUS.EXEC : STFORDSTATE_LLUTIL.Types.STATUS.NONE);
                 stFordStateDataAry[id - 1] = state;
             }
             return CDZClientlibErr.DZCLILIB_SUCCESS;
