@@ -117,17 +117,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// </summary>
         public static AppCheckResult CheckDeviceDataPoints(SettingType settingType, int settingIndex)
         {
-            foreach (DeviceData data in GetDeviceDataArray(settingType, settingIndex))
-            {
-                string deviceEnd;
-                AppCheckResult result;
-                if (data != null && !string.IsNullOrEmpty(data.StrDeviceStart)
-                    && (result = CheckDeviceEnd(data.StrDeviceStart, data.DataType, data.ISize, out deviceEnd)).IsError)
-                {
-                    return result;
-                }
-            }
-            return new DataManagerCheckResult();
+            return CheckDeviceSettingInfo(GetInstance().SettingData.LoggingSettingDataArray[settingIndex]);
         }
 
         /// <summary>
@@ -518,21 +508,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         #region 設定内容の確認
 
         /// <summary>
-        /// 1つのデバイスの確認(空は正常)
-        /// </summary>
-        private static DataManagerCheckResult CheckOneDevice(string device)
-        {
-            DeviceInfo deviceInfo;
-            string deviceEnd;
-            return CheckDevice(device, 1, DeviceCheckMode.NO_FLAG, out deviceEnd, out deviceInfo);
-        }
-
-        /// <summary>
         /// 収集条件(周期)の確認: 条件式のデバイスが正しいか
         /// </summary>
         public static DataManagerCheckResult CheckIntervalSettingInfo(LoggingSettingData data)
         {
-            return CheckOneDevice(data.LoggingIntervalData.StrExpressionDevice);
+            return CheckDevice(data.LoggingIntervalData.StrExpressionDevice, DeviceCheckMode.NO_FLAG);
         }
 
         /// <summary>
@@ -540,7 +520,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// </summary>
         public static DataManagerCheckResult CheckTriggerDeviceSettingInfo(LoggingSettingData data)
         {
-            return CheckOneDevice(data.LoggingTriggerData.StrDeviceName);
+            return CheckDevice(data.LoggingTriggerData.StrDeviceName, DeviceCheckMode.NO_FLAG);
         }
 
         /// <summary>
@@ -585,7 +565,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     return result;
                 }
             }
-            return CheckOneDevice(save.StrDeviceName);
+            return CheckDevice(save.StrDeviceName, DeviceCheckMode.NO_FLAG);
         }
 
         /// <summary>
@@ -622,7 +602,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// </summary>
         public static bool CheckSpecifiedPeriodDeviceSettingInfoForProject(LoggingSettingData data)
         {
-            return data == null || data.LoggingSpecifiedPeriodData == null || !CheckOneDevice(data.LoggingSpecifiedPeriodData.StrDeviceName).IsError;
+            return data == null || data.LoggingSpecifiedPeriodData == null || !CheckDevice(data.LoggingSpecifiedPeriodData.StrDeviceName, DeviceCheckMode.NO_FLAG).IsError;
         }
 
         /// <summary>
