@@ -11,19 +11,9 @@ namespace Tests
     /// </summary>
     public class AppTests
     {
-        private static DataManager LProject()
-        {
-            DataManager dm = DataManager.GetInstance();
-            dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_LCPU;
-            dm.ProjectData.ProjectFileData.PCTypeData = "L26-BT";
-            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
-            dm.Initilize();
-            return dm;
-        }
-
         private static string SavedProject(string comment)
         {
-            LProject().SettingData.StrComment = comment;
+            CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_LCPU, "L26-BT").SettingData.StrComment = comment;
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".LMD");
             SettingFileBinOut.GetInstance().ProjectFileSave(path);
             return path;
@@ -83,7 +73,7 @@ namespace Tests
         [InlineData(@"C:\con\plant.LMD", true)]
         public void ReservedFileNamesAreRefused(string path, bool allowed)
         {
-            LProject();
+            CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_LCPU, "L26-BT");
             Assert.Equal(allowed, SettingFileBinOut.ChkReservWord(path));
         }
     }

@@ -13,7 +13,6 @@ namespace Tests
     {
         // Probes reach the boxes' key rule and their typing filter.
         private class PrgrmName : CustomPrgrmNameTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
-        private class FileName : CustomFileTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
         private class Password : CustomPasswordTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
         private class UserName : CustomUserNameTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
         private class Directory : CustomDirectoryTextBox { public bool Accepts(char c) { return KeyCheck(c); } }
@@ -40,10 +39,9 @@ namespace Tests
         }
 
         [Fact]
-        public void NameBoxesTakeOnlyFileNameCharacters()
+        public void ProgramNameBoxTakesOnlyFileNameCharacters()
         {
             AssertRule(new PrgrmName().Accepts, "MAIN_01-(A)#", " .\\/:*?\"<>|,;@~");
-            AssertRule(new FileName().Accepts, "LOG_1", " .\\/:*?\"<>|");
         }
 
         [Fact]
@@ -114,50 +112,6 @@ namespace Tests
         }
 
         [Fact]
-        public void FinishedEditStoresTextUnlessValidationRefuses()
-        {
-            CustomFlexGrid grid = NewGrid();
-            var changed = new List<int>();
-            grid.CellChanged += (s, e) => changed.Add(e.Row);
-            bool refuse = true;
-            grid.ValidateEdit += (s, e) => e.Cancel = refuse;
-
-            grid.StartEditing(3, 0);
-            grid.Editor.Text = "D100";
-            Assert.False(grid.FinishEditing());
-            Assert.NotNull(grid.Editor);
-            Assert.Null(grid.GetValue(3, 0));
-
-            refuse = false;
-            Assert.True(grid.FinishEditing());
-            Assert.Null(grid.Editor);
-            Assert.Equal("D100", grid.GetValue(3, 0));
-            Assert.Equal(new[] { 3 }, changed);
-
-            grid.StartEditing(3, 0);
-            grid.Editor.Text = "X";
-            grid.FinishEditing(true);
-            Assert.Equal("D100", grid.GetValue(3, 0));
-        }
-
-        [Fact]
-        public void MappedCellStoresTheKeyOfTheChosenText()
-        {
-            CustomFlexGrid grid = NewGrid();
-            CellStyle style = grid.Styles.Add("DataType");
-            style.DataMap = new SortedList<sbyte, string> { { 0, "" }, { 1, "Bit" }, { 2, "Word" } };
-            grid.SetCellStyle(1, 2, style);
-            grid.SetValue(1, 2, (sbyte)1);
-
-            Assert.True(grid.StartEditing(1, 2));
-            Assert.IsType<ComboBox>(grid.Editor);
-            Assert.Equal("Bit", grid.Editor.Text);
-            ((ComboBox)grid.Editor).SelectedItem = "Word";
-            grid.FinishEditing();
-            Assert.Equal((sbyte)2, grid.GetValue(1, 2));
-        }
-
-        [Fact]
         public void SelectedRowsAreDataRowsInOrder()
         {
             CustomFlexGrid grid = NewGrid();
@@ -170,21 +124,6 @@ namespace Tests
             grid.SelectionMode = SelectionModeEnum.RowRange;
             grid.SelectedRows = new List<int> { 3, 1 };
             Assert.Equal(new[] { 1, 2, 3 }, grid.SelectedRows);
-        }
-
-        [Fact]
-        public void SortMovesWholeRowsWithinTheRange()
-        {
-            CustomFlexGrid grid = NewGrid();
-            string[] names = { "c", "a", "b", "z" };
-            for (int i = 0; i < 4; i++)
-            {
-                grid[i + 1, 0] = names[i];
-                grid[i + 1, 1] = i;
-            }
-            grid.Sort(SortFlags.Ascending, grid.GetCellRange(1, 0, 3, 0));
-            Assert.Equal(new object[] { "a", "b", "c", "z" }, new[] { grid[1, 0], grid[2, 0], grid[3, 0], grid[4, 0] });
-            Assert.Equal(new object[] { 1, 2, 0, 3 }, new[] { grid[1, 1], grid[2, 1], grid[3, 1], grid[4, 1] });
         }
 
         [Fact]

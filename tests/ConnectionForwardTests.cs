@@ -24,16 +24,6 @@ namespace Tests
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-        private static DataManager Project(ProjectPLCSeriesNo series, string model)
-        {
-            DataManager dm = DataManager.GetInstance();
-            dm.ProjectData.ProjectFileData.PCSeriesData = series;
-            dm.ProjectData.ProjectFileData.PCTypeData = model;
-            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
-            dm.Initilize();
-            return dm;
-        }
-
         [Fact]
         public void Fx5ConnectionIsTestedAndComesBackFromTheRegistry()
         {
@@ -42,7 +32,7 @@ namespace Tests
             Dictionary<string, object> before = old == null ? null : old.GetValueNames().ToDictionary(n => n, n => old.GetValue(n));
             try
             {
-                DataManager dm = Project(ProjectPLCSeriesNo.FX5CPU, "FX5U");
+                DataManager dm = NewProject(ProjectPLCSeriesNo.FX5CPU, "FX5U");
                 // As the FX5CPU form's Test and OK do (Ethernet through a hub, this machine), then the main window.
                 Assert.Equal(0u, dm.SetCnctInfo(0x2001, 0, "127.0.0.1", 1023, 10000, 2, 0, 0, 115200));
                 string model = string.Empty;
@@ -79,7 +69,7 @@ namespace Tests
         [Fact]
         public void ForwardErrorHistoryFormShowsTheEntries()
         {
-            Project(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
+            NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
             Directory.CreateDirectory(Path.Combine(m_dir, "FtpServers"));
             File.WriteAllText(Path.Combine(m_dir, "FtpServers", "down"), "");
             FtpData ftp = new FtpData { StrFtpServerName = "down", StrDirectry = "log", PLCSeries = ProjectPLCSeriesNo.ePLCSeries_RCPU };
@@ -143,9 +133,7 @@ namespace Tests
                     form.ShowUnitFileExpoertForm(UnitFileExpoertForm.UnitFileExpoertFormFunc.Writre);
                     form.Close();
                 }
-                string refusal = (string)typeof(BaseForm).Assembly.GetType("GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources")
-                    .GetProperty("CheckLoggingSettingExportErrMsg", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(null);
-                Assert.Equal(new[] { refusal }, messages);
+                Assert.Equal(new[] { GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.CheckLoggingSettingExportErrMsg }, messages);
                 Assert.Empty(Directory.GetFileSystemEntries(card));
             }
             finally

@@ -19,6 +19,17 @@ namespace Tests
             Environment.SetEnvironmentVariable("CPUPLATFORM_DIR", m_dir);
         }
 
+        /// <summary>An empty project of the series and model, connected to the CPU client.</summary>
+        internal static DataManager NewProject(ProjectPLCSeriesNo series, string model)
+        {
+            DataManager dm = DataManager.GetInstance();
+            dm.ProjectData.ProjectFileData.PCSeriesData = series;
+            dm.ProjectData.ProjectFileData.PCTypeData = model;
+            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
+            dm.Initilize();
+            return dm;
+        }
+
         public void Dispose()
         {
             m_owner.Dispose();

@@ -14,11 +14,7 @@ namespace Tests
     {
         private static DataManager Project(ProjectPLCSeriesNo series)
         {
-            DataManager dm = DataManager.GetInstance();
-            dm.ProjectData.ProjectFileData.PCSeriesData = series;
-            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
-            dm.Initilize();
-            return dm;
+            return CpuFolderTests.NewProject(series, "");
         }
 
         [Theory]

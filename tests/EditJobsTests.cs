@@ -19,29 +19,6 @@ public class EditJobsTests
 {
     private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-    internal static T Find<T>(Control parent, string name) where T : Control
-    {
-        foreach (Control c in parent.Controls)
-        {
-            T found = c.Name == name ? c as T : Find<T>(c, name);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
-    }
-
-    private static DataManager Project(ProjectPLCSeriesNo series)
-    {
-        DataManager dm = DataManager.GetInstance();
-        dm.ProjectData.ProjectFileData.PCSeriesData = series;
-        dm.InitilizeDZ(IntPtr.Zero, 932, "test");
-        dm.Initilize();
-        dm.ProjectData.ProjectFileData.PCSeriesData = series;
-        return dm;
-    }
-
     private static LoggingSettingData Setting(string name, string device)
     {
         LoggingSettingData data = new LoggingSettingData();
@@ -51,20 +28,11 @@ public class EditJobsTests
         return data;
     }
 
-    /// <summary>Windows stay subscribed to the application's events; only the window under test may answer them.</summary>
-    private static void UnsubscribeWindows()
-    {
-        foreach (FieldInfo field in typeof(AppManager).GetFields(Any).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-        {
-            field.SetValue(AppManager.GetInstance(), null);
-        }
-    }
-
     [Fact]
     public void NewLoggingSettingShowsItsPagesInsideTheTabsUnderTheTitle()
     {
         AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
-        UnsubscribeWindows();
+        MainWindowTests.DropWindowHandlers();
         FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
         using (BaseForm form = new BaseForm(new string[0]))
         {
@@ -73,17 +41,17 @@ public class EditJobsTests
             typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_LCPU });
             bool isCanceled = false;
             AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
-            Control panel = Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
-            Find<Button>(panel, "btnNext").PerformClick();
+            Control panel = MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
+            MainWindowTests.Find<Button>(panel, "btnNext").PerformClick();
 
-            TabControl tabs = Find<TabControl>(panel, "tabPages");
+            TabControl tabs = MainWindowTests.Find<TabControl>(panel, "tabPages");
             Assert.Equal("tabPageLoggingInterval", tabs.SelectedTab.Name);
             Control page = tabs.SelectedTab.Controls[0];
             Assert.True(page.Width > 700 && page.Height > 500);
-            Assert.True(Find<Control>(panel, "lblSettingTitle").Bottom <= tabs.Top);
+            Assert.True(MainWindowTests.Find<Control>(panel, "lblSettingTitle").Bottom <= tabs.Top);
             // Closing would check the unfinished setting; the window is dropped without it, and the
             // unfinished setting is rolled back so later windows start as the program does.
-            UnsubscribeWindows();
+            MainWindowTests.DropWindowHandlers();
             DataManager dm = DataManager.GetInstance();
             while (dm.Status == DataManagerStatusType.Editing)
             {
@@ -97,7 +65,7 @@ public class EditJobsTests
     [Fact]
     public void DuplicatedSettingGetsANameNoOtherSettingHas()
     {
-        DataManager dm = Project(ProjectPLCSeriesNo.ePLCSeries_RCPU);
+        DataManager dm = Tests.CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
         dm.SettingData.LoggingSettingDataArray[0] = Setting("LOG01", "D100");
         dm.SettingData.LoggingSettingDataArray[1] = Setting("LOG01(1)", "D100");
         string name = DataManager.GetSettingNameNotDuplicate(SettingType.Logging, "LOG01");
@@ -108,15 +76,15 @@ public class EditJobsTests
     [Fact]
     public void DeviceReplaceChangesTheDeviceInEverySetting()
     {
-        DataManager dm = Project(ProjectPLCSeriesNo.ePLCSeries_QCPU);
+        DataManager dm = Tests.CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_QCPU, "Q03UDV");
         dm.SettingData.LoggingSettingDataArray[0] = Setting("LOG01", "D100");
         dm.SettingData.LoggingSettingDataArray[2] = Setting("LOG03", "d100");
         dm.SettingData.LoggingSettingDataArray[2].DeviceDataArray[1] = new DeviceData { StrDeviceStart = "D101", DataType = DataType.Word };
         using (DeviceDataReplaceForm_LQCPU form = new DeviceDataReplaceForm_LQCPU(null))
         {
             form.Show();
-            Find<TextBox>(form, "txtDeviceOld").Text = "D100";
-            Find<TextBox>(form, "txtDeviceNew").Text = "W1F";
+            MainWindowTests.Find<TextBox>(form, "txtDeviceOld").Text = "D100";
+            MainWindowTests.Find<TextBox>(form, "txtDeviceNew").Text = "W1F";
             typeof(DeviceDataReplaceForm_LQCPU).GetMethod("btnReplace_Click", Any).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.True(form.IsReplaced);
         }

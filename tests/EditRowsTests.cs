@@ -26,20 +26,12 @@ public class EditRowsTests
         typeof(BaseForm).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
     }
 
-    private static void UnsubscribeWindows()
-    {
-        foreach (FieldInfo field in typeof(AppManager).GetFields(Any).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-        {
-            field.SetValue(AppManager.GetInstance(), null);
-        }
-    }
-
     /// <summary>Runs the action in a main window holding a new LCPU project with two settings; message boxes are closed and kept.</summary>
     private static List<string> WithLcpuProject(string firstDevice, Action<BaseForm> action)
     {
         List<string> messages = new List<string>();
         AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
-        UnsubscribeWindows();
+        MainWindowTests.DropWindowHandlers();
         FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
         using (BaseForm form = new BaseForm(new string[0]))
         using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -71,7 +63,7 @@ public class EditRowsTests
             }
             finally
             {
-                UnsubscribeWindows();
+                MainWindowTests.DropWindowHandlers();
                 while (dm.Status == DataManagerStatusType.Editing)
                 {
                     dm.Rollback();
@@ -91,7 +83,7 @@ public class EditRowsTests
         {
             bool isCanceled = false;
             AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 2), ref isCanceled);
-            C1FlexGrid grid = EditJobsTests.Find<C1FlexGrid>(form, "grdLoggingData");
+            C1FlexGrid grid = MainWindowTests.Find<C1FlexGrid>(form, "grdLoggingData");
             Func<string> rows = () => string.Join(",", Enumerable.Range(grid.Rows.Fixed, 4).Select(r => Convert.ToString(grid[r, 1])));
             Assert.Equal("D100,M10,,", rows());
 
@@ -122,7 +114,7 @@ public class EditRowsTests
         List<string> messages = WithLcpuProject("D99999999", form =>
         {
             form.ShowTreePanel();
-            TreeNode logNode = EditJobsTests.Find<TreeView>(form, "treeView").Nodes[0].Nodes[0];
+            TreeNode logNode = MainWindowTests.Find<TreeView>(form, "treeView").Nodes[0].Nodes[0];
             Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0), logNode.Nodes[0].ForeColor);
             Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0), logNode.Nodes[0].Nodes[2].ForeColor);
             Assert.NotEqual(System.Drawing.Color.FromArgb(255, 0, 0), logNode.Nodes[1].ForeColor);
@@ -131,8 +123,6 @@ public class EditRowsTests
             Call(form, "menuSaveProject_Click");
             Assert.False(File.Exists(path));
         });
-        string saveRefused = (string)typeof(BaseForm).Assembly.GetType("GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources")
-            .GetProperty("CheckLoggingSettingSaveErrMsg", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        Assert.Equal(new[] { saveRefused }, messages);
+        Assert.Equal(new[] { GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.CheckLoggingSettingSaveErrMsg }, messages);
     }
 }

@@ -14,7 +14,7 @@ using Xunit;
 /// </summary>
 public class MainWindowTests
 {
-    private static T Find<T>(Control parent, string name = null) where T : Control
+    internal static T Find<T>(Control parent, string name = null) where T : Control
     {
         foreach (Control c in parent.Controls)
         {
@@ -29,6 +29,18 @@ public class MainWindowTests
             }
         }
         return null;
+    }
+
+    /// <summary>
+    /// The program has one main window per run: the handlers earlier windows of the test process left on
+    /// AppManager are dropped, so only the window under test answers its events.
+    /// </summary>
+    internal static void DropWindowHandlers()
+    {
+        foreach (FieldInfo field in typeof(AppManager).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+        {
+            field.SetValue(AppManager.GetInstance(), null);
+        }
     }
 
     [Fact]

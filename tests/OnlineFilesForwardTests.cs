@@ -21,11 +21,7 @@ namespace Tests
         public OnlineFilesForwardTests()
         {
             m_owner.Show();
-            DataManager dm = DataManager.GetInstance();
-            dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_RCPU;
-            dm.ProjectData.ProjectFileData.PCTypeData = "R04CPU";
-            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
-            dm.Initilize();
+            NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
         }
 
         private static string[] List(string dir)

@@ -29,16 +29,12 @@ namespace Tests
         /// <summary>A project of the series with two logging settings, both selected, written to the CPU.</summary>
         internal static DZClientlibCommunicationData Written(ProjectPLCSeriesNo series, string model, Form owner)
         {
-            DataManager dm = DataManager.GetInstance();
-            dm.ProjectData.ProjectFileData.PCSeriesData = series;
-            dm.ProjectData.ProjectFileData.PCTypeData = model;
-            dm.InitilizeDZ(IntPtr.Zero, 932, "test");
-            dm.Initilize();
+            DataManager dm = NewProject(series, model);
             DZClientlibCommunicationData data = new DZClientlibCommunicationData { DriveNo = PLCDriveNo.PLCDRIVE_NO_ROM };
             for (int i = 0; i < 2; i++)
             {
                 LoggingSettingData s = new LoggingSettingData { ICodePage = Encoding.Default.CodePage, StrLoggingName = "LINE" + (i + 1) };
-                s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "D100", DataType = DataType.Word };
+                s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "D" + 100 * (i + 1), DataType = DataType.Word };
                 s.IDeviceDataIndexArray[0] = 0;
                 s.LoggingSaveData.StrFileName = s.StrLoggingName;
                 dm.SettingData.LoggingSettingDataArray[i] = s;

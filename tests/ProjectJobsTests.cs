@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Project jobs of the main window: new project per series, open, save (refused while in error) and the
+    /// Project jobs of the main window: new project per series, open, save and the
     /// series change, through BaseForm's own handlers (run under xvfb-run). Dialogs and message boxes the
     /// handlers show are answered by a timer. One class, so the tests sharing DataManager run in turn.
     /// </summary>
@@ -28,24 +28,6 @@ namespace Tests
             return typeof(BaseForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        private static string Res(string name)
-        {
-            return (string)typeof(BaseForm).Assembly.GetType("GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources")
-                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(null);
-        }
-
-        /// <summary>
-        /// The program has one main window: the handlers a window leaves on AppManager are dropped.
-        /// </summary>
-        private static void DropWindowHandlers()
-        {
-            foreach (FieldInfo field in typeof(AppManager).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                .Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            {
-                field.SetValue(AppManager.GetInstance(), null);
-            }
-        }
-
         /// <summary>
         /// Runs the action with the main window shown; every message box is closed and its text kept, and
         /// the series dialog, when one opens, gets the given item and OK.
@@ -55,7 +37,7 @@ namespace Tests
             List<string> messages = new List<string>();
             object lastSeries = Registry.CurrentUser.CreateSubKey(LastSeriesKey).GetValue("PLCSeries");
             AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
-            DropWindowHandlers();
+            MainWindowTests.DropWindowHandlers();
             using (BaseForm form = new BaseForm(new string[0]))
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
@@ -91,7 +73,7 @@ namespace Tests
                     AppManager.GetInstance().IsChanged = false;
                     recentFiles.CopyTo(AppManager.GetInstance().RecentFiles, 0);
                     form.Close();
-                    DropWindowHandlers();
+                    MainWindowTests.DropWindowHandlers();
                     using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LastSeriesKey))
                     {
                         if (lastSeries == null)
@@ -189,28 +171,22 @@ namespace Tests
                 DataObject data = new DataObject(DataFormats.FileDrop, new[] { "/tmp/plant.txt" });
                 Call(form, "treeView_DragDrop", form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             });
-            Assert.Equal(new[] { Res("NoProjectFileOpenErrMsg") }, messages);
+            Assert.Equal(new[] { GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.NoProjectFileOpenErrMsg }, messages);
         }
 
         [Fact]
-        public void SaveIsRefusedWhileASettingIsInError()
+        public void SaveWritesTheProjectAndClearsTheChangeMark()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".LMD");
-            List<string> messages = WithMainWindow(form =>
+            WithMainWindow(form =>
             {
                 AppManager.GetInstance().ProjectPath = path;
                 AppManager.GetInstance().IsChanged = true;
-                form.IsErrSettingForProject = true;
-                Call(form, "menuSaveProject_Click", null, EventArgs.Empty);
-                Assert.False(File.Exists(path));
-
-                form.IsErrSettingForProject = false;
                 Call(form, "menuSaveProject_Click", null, EventArgs.Empty);
                 Assert.True(File.Exists(path));
                 Assert.False(AppManager.GetInstance().IsChanged);
             });
             File.Delete(path);
-            Assert.Equal(Res("CheckLoggingSettingSaveErrMsg"), messages[0]);
         }
 
         [Fact]

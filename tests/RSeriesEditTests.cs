@@ -16,10 +16,7 @@ namespace Tests
     {
         private static DataManager RProject()
         {
-            DataManager dm = DataManager.GetInstance();
-            dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_RCPU;
-            dm.InitilizeDZ(System.IntPtr.Zero, 932, "test");
-            return dm;
+            return CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
         }
 
         private static LoggingSettingData Setting(params string[] devices)
