@@ -606,12 +606,7 @@ namespace C1.Win.C1FlexGrid
             {
                 return;
             }
-            var e = new RangeEventArgs(VisibleRange(topRow, leftCol), VisibleRange(top, left));
-            OnBeforeScroll(e);
-            if (e.Cancel)
-            {
-                return;
-            }
+            OnBeforeScroll(new RangeEventArgs());
             topRow = top;
             leftCol = left;
             PlaceEditor();

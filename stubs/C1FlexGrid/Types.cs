@@ -70,13 +70,9 @@ namespace C1.Win.C1FlexGrid
 
     public delegate void ValidateEditEventHandler(object sender, ValidateEditEventArgs e);
 
-    /// <summary>Arguments of BeforeScroll: the visible range before and after.</summary>
+    /// <summary>Arguments of BeforeScroll (its handlers only learn that the grid scrolls).</summary>
     public class RangeEventArgs : EventArgs
     {
-        public RangeEventArgs(CellRange oldRange, CellRange newRange) { OldRange = oldRange; NewRange = newRange; }
-        public CellRange OldRange { get; }
-        public CellRange NewRange { get; }
-        public bool Cancel { get; set; }
     }
 
     public delegate void RangeEventHandler(object sender, RangeEventArgs e);
@@ -122,7 +118,6 @@ namespace C1.Win.C1FlexGrid
         public int BottomRow { get { return Math.Max(r1, r2); } }
         public int LeftCol { get { return Math.Min(c1, c2); } }
         public int RightCol { get { return Math.Max(c1, c2); } }
-        public bool IsValid { get { return grid != null && r1 >= 0 && c1 >= 0; } }
         public bool ContainsRow(int row) { return row >= TopRow && row <= BottomRow; }
         public bool ContainsCol(int col) { return col >= LeftCol && col <= RightCol; }
         public bool Contains(int row, int col) { return ContainsRow(row) && ContainsCol(col); }

@@ -51,15 +51,15 @@ namespace CpuPlatform
     public sealed class SimulatedCpu
     {
         /// <summary>Environment variable naming the CPU's directory.</summary>
-        public const string DirectoryVariable = "CPUPLATFORM_DIR";
+        private const string DirectoryVariable = "CPUPLATFORM_DIR";
 
-        public const uint ErrFileNotFound = 0x010A41C7;
-        public const uint ErrDriveNotFound = 0x010A41EF;
+        private const uint ErrFileNotFound = 0x010A41C7;
+        private const uint ErrDriveNotFound = 0x010A41EF;
         public const uint ErrLoggingExecute = 0x010A4060;
-        public const uint ErrAlreadyRunning = 0x010A4271;
+        private const uint ErrAlreadyRunning = 0x010A4271;
         public const uint ErrDeviceName = 0x010A4031;
-        public const uint ErrForward = 0x010A4290;
-        public const uint ErrDifferentCpu = 0x15061101;
+        private const uint ErrForward = 0x010A4290;
+        private const uint ErrDifferentCpu = 0x15061101;
 
         private static readonly Dictionary<uint, string> s_errorTexts = new Dictionary<uint, string>
         {
@@ -279,7 +279,7 @@ namespace CpuPlatform
         /// <summary>
         /// Free bytes of the disk that holds the memory's folder.
         /// </summary>
-        public long FreeBytes(int drive)
+        private long FreeBytes(int drive)
         {
             string folder = Path.GetFullPath(MemoryFolder(drive));
             DriveInfo disk = DriveInfo.GetDrives().Where(d => d.IsReady && folder.StartsWith(d.RootDirectory.FullName)).OrderByDescending(d => d.RootDirectory.FullName.Length).FirstOrDefault();

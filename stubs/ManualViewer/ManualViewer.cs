@@ -16,12 +16,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.ManualViewer
         /// <summary>
         /// Key under HKEY_CURRENT_USER that names the installed viewer program.
         /// </summary>
-        public const string RegistryKeyName = @"Software\EManualViewer";
+        private const string RegistryKeyName = @"Software\EManualViewer";
 
         /// <summary>
         /// Value of that key holding the viewer program's path.
         /// </summary>
-        public const string RegistryValueName = "ExePath";
+        private const string RegistryValueName = "ExePath";
 
         /// <summary>
         /// Gets the viewer program's path.
