@@ -7,7 +7,9 @@
 //   type=4097                        PLC model code (decimal)
 //   user=NAME:PASSWORD               optional: opening needs this user name and password
 //   projectpassword=TEXT             optional: opening needs this project password
-//   label=TEXT                       a global label (any text); repeated
+//   label=NAME[,TYPE,UNIT[,POSLABEL,VELLABEL,POSDEVICE,VELDEVICE]]  a global label; repeated. With a
+//                                    unit (POSITION, VELOCITY, ...) it is a motion label: its data type,
+//                                    unit and the labels/devices holding the position and velocity display units
 //   program=NAME,TYPE[,notcompiled] a program file and its type; "notcompiled" blocks its export
 //   block=BLOCK,PROGRAM              a program block placed in program file PROGRAM; repeated
 // The CRC of the global labels is taken over the label lines, that of a program over its program
@@ -19,6 +21,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LoggingToolAutoComplete")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MotionLabelInputAssist")]
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 {
@@ -211,6 +216,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The label lines of an open project, for the label auto-complete and the motion label
+        /// input assist; null when no project is open with that call ID.
+        /// </summary>
+        internal static List<string> GetLabels(byte[] callID)
+        {
+            Project project = instance.Find(callID);
+            return project == null ? null : project.Labels;
         }
 
         // Reads the project file and checks the user and project passwords

@@ -1,13 +1,14 @@
 // Stand-in for the label auto-complete library of the engineering tool's label entry boxes: while a
 // label is typed, a small list below the box offers the label names of the connected project that
 // start with the text after the last '/', the arrow keys move through it, and Enter or Tab hands the
-// chosen name back to the caller. The names of a project are registered with SetProjectNames; no part
-// of the program loads an engineering-tool project yet, so nothing registers any and the list is empty.
+// chosen name back to the caller. The names are those of the label lines of the project that the
+// project accessor stand-in (stubs/GXW3ProjectAccessor) holds open under the caller's project ID.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Communication;
 
 namespace GalleRex.Elvivia.LoggingToolAutoComplete
 {
@@ -85,8 +86,6 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete
     /// </summary>
     public class AutoCompleteController : IAutoCompleteController
     {
-        private static readonly Dictionary<string, List<string>> projectNames = new Dictionary<string, List<string>>();
-
         private readonly IAutoCompleteCallback callback;
         private Form popup;
         private ListBox list;
@@ -101,19 +100,6 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete
         }
 
         /// <summary>
-        /// Registers the label names of an opened project.
-        /// </summary>
-        /// <param name="projectId">the project's id</param>
-        /// <param name="names">its label names</param>
-        public static void SetProjectNames(byte[] projectId, IEnumerable<string> names)
-        {
-            lock (projectNames)
-            {
-                projectNames[Key(projectId)] = names.Distinct().OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToList();
-            }
-        }
-
-        /// <summary>
         /// Names of the project that start with the text after the last '/', at most maxCount.
         /// </summary>
         private static List<string> GetCandidates(byte[] projectId, string text, uint maxCount)
@@ -124,14 +110,12 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete
             {
                 typed = typed.Substring(slash + 1);
             }
-            List<string> names;
-            lock (projectNames)
+            List<string> labels = (projectId == null) ? null : GXW3ProjectAccessor.GetLabels(projectId);
+            if (labels == null)
             {
-                if (projectId == null || !projectNames.TryGetValue(Key(projectId), out names))
-                {
-                    return new List<string>();
-                }
+                return new List<string>();
             }
+            IEnumerable<string> names = labels.Select(l => l.Split(',')[0].Trim()).Distinct().OrderBy(n => n, StringComparer.OrdinalIgnoreCase);
             return names.Where(n => n.StartsWith(typed, StringComparison.OrdinalIgnoreCase)).Take((int)Math.Min(maxCount, int.MaxValue)).ToList();
         }
 
@@ -241,11 +225,6 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete
             string name = (string)this.list.SelectedItem;
             HideAutoComplete();
             this.callback.AutoCompleteDecided(new AutoCompleteDecidedEventArgs(name));
-        }
-
-        private static string Key(byte[] projectId)
-        {
-            return Convert.ToBase64String(projectId ?? new byte[0]);
         }
     }
 }

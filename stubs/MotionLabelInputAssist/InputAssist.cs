@@ -1,14 +1,15 @@
 // Stand-in for the motion label input-assist library of the data page: a small window lists the
 // motion labels of the connected project (name, data type, unit and display labels/devices), the
-// user picks one with a double click or Enter, and the choice goes back to the caller. The labels of
-// a project are registered with SetProjectItems; no part of the program loads an engineering-tool
-// project yet, so nothing registers any. There is no controller to ask, so the connection arguments
-// are not used.
+// user picks one with a double click or Enter, and the choice goes back to the caller. The motion
+// labels are the label lines with a unit of the project that the project accessor stand-in
+// (stubs/GXW3ProjectAccessor) holds open under the caller's project ID. There is no controller to
+// ask, so the connection arguments are not used.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Communication;
 
 namespace GalleRex.Elvivia.MotionLabelInputAssist
 {
@@ -82,8 +83,6 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
         /// <summary>Code for a failure inside the library.</summary>
         public const int INPUTASSIST_E_PVD_DLL = -1;
 
-        private static readonly Dictionary<string, List<InputAssistData>> projectItems = new Dictionary<string, List<InputAssistData>>();
-
         private readonly IInputAssistCallback callback;
         private readonly ListView list = new ListView();
 
@@ -126,33 +125,25 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
         }
 
         /// <summary>
-        /// Registers the motion labels of an opened project.
-        /// </summary>
-        public static void SetProjectItems(byte[] projectId, IEnumerable<InputAssistData> items)
-        {
-            lock (projectItems)
-            {
-                projectItems[Convert.ToBase64String(projectId ?? new byte[0])] = items.ToList();
-            }
-        }
-
-        /// <summary>
         /// Shows the labels of the project, those starting with the given text first selected.
         /// </summary>
         /// <returns>an InputAssistErrorStatus value</returns>
         public int ShowInputAssist(byte[] projectId, int cpuType, int unitType, string ipAddress, int port, int timeout,
             ushort networkNo, int stationNo, int moduleIONo, int moduleStationNo, int destinationIONo, string text, Rectangle area)
         {
-            if (projectId == null)
+            List<string> labels = (projectId == null) ? null : GXW3ProjectAccessor.GetLabels(projectId);
+            if (labels == null)
             {
                 return (int)InputAssistErrorStatus.NoProject;
             }
-            List<InputAssistData> items;
-            lock (projectItems)
-            {
-                projectItems.TryGetValue(Convert.ToBase64String(projectId), out items);
-            }
-            if (items == null || items.Count == 0)
+            // NAME,TYPE,UNIT[,POSLABEL,VELLABEL,POSDEVICE,VELDEVICE]: a label with a unit is a motion label.
+            List<InputAssistData> items = labels.Select(l => l.Split(',').Select(f => f.Trim()).Concat(Enumerable.Repeat(string.Empty, 7)).ToArray())
+                .Where(f => f[2].Length > 0).Select(f => new InputAssistData
+                {
+                    DataName = f[0], Type = f[1], MotionUnit = f[2],
+                    UnitPositionDisplayLabel = f[3], UnitVelocityDisplayLabel = f[4], UnitPositionDisplayDevice = f[5], UnitVelocityDisplayDevice = f[6],
+                }).ToList();
+            if (items.Count == 0)
             {
                 return (int)InputAssistErrorStatus.NoData;
             }
