@@ -165,7 +165,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
         }
 
         /// <summary>
-        /// GX Works2のバージョンをレジストリから読む。
+        /// GXW2のバージョンをレジストリから読む。
         /// </summary>
         public static bool GetRegistryGXW2Version(out int majorVersion, out string minorVersion)
         {

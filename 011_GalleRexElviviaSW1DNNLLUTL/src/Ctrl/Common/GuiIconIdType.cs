@@ -8,8 +8,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
     {
         /// <summary>アイコンなし</summary>
         None = 0,
-        NONE = None, NoIcon = None, IconNone = None, IconNo = None, NO_ICON_ID = None, NullIcon = None,
-        GI_ID_NONE = None, ICON_HIDE = None, DefaultMask = None, Undefined = None, NORMAL = None,
+        NONE = None, NoIcon = None, IconNone = None, NO_ICON_ID = None, NullIcon = None,
+        GI_ID_NONE = None, ICON_HIDE = None, DefaultMask = None, NORMAL = None,
 
         /// <summary>情報</summary>
         Information = 1,
