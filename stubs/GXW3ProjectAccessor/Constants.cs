@@ -37,7 +37,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
         /// </summary>
         public enum CommunicationGXW3PlcSeries : uint
         {
-            /// <summary>MELSEC Q/L/R/FX5 programmable controllers.</summary>
+            /// <summary>Q/L/R/FX5 series programmable controllers.</summary>
             MELSEC_Q_PLC = 1,
             /// <summary>LH series.</summary>
             GET_PLC_SERIES_LH = 2,

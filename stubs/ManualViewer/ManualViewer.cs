@@ -1,4 +1,4 @@
-// Stand-in for the e-Manual viewer library that the main window's Help menu calls to open the
+// Stand-in for the manual viewer library that the main window's Help menu calls to open the
 // user's manual: it finds the viewer program that the registry names and starts it on the manual
 // of the project's series, in the display language.
 using System;
@@ -9,14 +9,14 @@ using Microsoft.Win32;
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.ManualViewer
 {
     /// <summary>
-    /// Finds and starts the e-Manual viewer.
+    /// Finds and starts the manual viewer.
     /// </summary>
     public class ManualViewer
     {
         /// <summary>
         /// Key under HKEY_CURRENT_USER that names the installed viewer program.
         /// </summary>
-        private const string RegistryKeyName = @"Software\EManualViewer";
+        private const string RegistryKeyName = @"Software\ManualViewer";
 
         /// <summary>
         /// Value of that key holding the viewer program's path.
