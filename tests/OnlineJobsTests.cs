@@ -73,5 +73,15 @@ namespace Tests
             Assert.Equal(0u, ret);
             Assert.Empty(Names(OnCpu(drive)));
         }
+
+        /// <summary>Logging operation's "SD memory card Free (K bytes)" on R: the card's free space in kilobytes.</summary>
+        [Fact]
+        public void RSeriesShowsTheSdCardFreeSpaceInKilobytes()
+        {
+            OnlineOperationTests.Written(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU", m_owner);
+            long kb = DriveInfo.GetDrives().Where(d => Path.GetFullPath(m_dir).StartsWith(d.RootDirectory.FullName))
+                .OrderByDescending(d => d.RootDirectory.FullName.Length).First().AvailableFreeSpace / 1024;
+            Assert.InRange(DZClientlibCommunication.GetPLCSDEmpty(), kb * 99 / 100, kb * 101 / 100);
+        }
     }
 }

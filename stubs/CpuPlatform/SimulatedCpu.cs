@@ -440,14 +440,15 @@ namespace CpuPlatform
             {
                 return 0;
             }
-            // SD606/SD607: free space of the SD card in kilobytes; SD638: result of the last folder
-            // deletion; SD1216 (R/FX5) or SD1946 (L/Q) plus 10 per setting: a logging's error code.
-            long freeKb = Directory.Exists(MemoryFolder(2)) ? FreeBytes(2) / 1024 : 0;
+            // SD606/SD607: free space of the SD card in kilobytes (L/Q), SD606 to SD609 in bytes
+            // (R/FX5); SD638: result of the last folder deletion; SD1216 (R/FX5) or SD1946 (L/Q)
+            // plus 10 per setting: a logging's error code.
             uint errorBase = Family(Model) == "R" || Family(Model) == "FX5" ? 1216u : 1946u;
+            long free = Directory.Exists(MemoryFolder(2)) ? FreeBytes(2) / (errorBase == 1216u ? 1 : 1024) : 0;
             string value;
-            if (number == 606 || number == 607)
+            if (number >= 606 && number <= (errorBase == 1216u ? 609 : 607))
             {
-                return (uint)((number == 606 ? freeKb : freeKb >> 16) & 0xFFFF);
+                return (uint)((free >> (int)(16 * (number - 606))) & 0xFFFF);
             }
             if (number == 638)
             {

@@ -1966,10 +1966,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                         {
                             try
                             {
-                                // Words 1 to 3 are each shifted by 16 and added, and the sum is
-                                // divided by 1024. For example, words {0, 2, 0, 0} give 131072 /
-                                // 1024 = 128.
-                                iRet = (Int32)(dataAry[0] + (dataAry[1] << 16) + (dataAry[2] << 16) + (dataAry[3] << 16)) / 1024 ;
+                                // The four words are the free bytes, lowest word first, divided
+                                // by 1024. For example, words {0, 2, 0, 0} give 131072 / 1024 = 128.
+                                iRet = (Int32)((dataAry[0] + ((long)dataAry[1] << 16) + ((long)dataAry[2] << 32) + ((long)dataAry[3] << 48)) / 1024);
                             }
                             catch
                             {
