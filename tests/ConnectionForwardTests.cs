@@ -24,13 +24,37 @@ namespace Tests
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
+        /// <summary>Runs the action without the registry key (as on first use), then puts the key back as it was.</summary>
+        private static void WithoutKey(string key, Action action)
+        {
+            RegistryKey old = Registry.CurrentUser.OpenSubKey(key);
+            Dictionary<string, object> before = old == null ? null : old.GetValueNames().ToDictionary(n => n, n => old.GetValue(n));
+            old?.Dispose();
+            Registry.CurrentUser.DeleteSubKeyTree(key, false);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(key, false);
+                if (before != null)
+                {
+                    using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
+                    {
+                        foreach (var v in before)
+                        {
+                            k.SetValue(v.Key, v.Value);
+                        }
+                    }
+                }
+            }
+        }
+
         [Fact]
         public void Fx5ConnectionIsTestedAndComesBackFromTheRegistry()
         {
-            const string key = @"Software\MELVIRIX\SWnDN-LLUTL\PC\FX5CPUCnctInfo";
-            RegistryKey old = Registry.CurrentUser.OpenSubKey(key);
-            Dictionary<string, object> before = old == null ? null : old.GetValueNames().ToDictionary(n => n, n => old.GetValue(n));
-            try
+            WithoutKey(@"Software\MELVIRIX\SWnDN-LLUTL\PC\FX5CPUCnctInfo", () =>
             {
                 DataManager dm = NewProject(ProjectPLCSeriesNo.FX5CPU, "FX5U");
                 // As the FX5CPU form's Test and OK do (Ethernet through a hub, this machine), then the main window.
@@ -48,22 +72,28 @@ namespace Tests
                 string host = null;
                 Assert.Equal(0u, dm.GetCnctInfo(ref unit, ref protocol, ref host, ref io, ref timeout, ref retry, ref multi, ref port, ref baud));
                 Assert.Equal(new object[] { 0x2001, "127.0.0.1", 10000, (ushort)2 }, new object[] { unit, host, timeout, retry });
-            }
-            finally
+            });
+        }
+
+        /// <summary>Online > Connection settings on an R project with no settings saved yet: its values pass its own checks.</summary>
+        [Fact]
+        public void FirstUseRConnectionDialogPassesItsChecks()
+        {
+            WithoutKey(@"Software\MELVIRIX\SWnDN-LLUTL\PC\RCPUCnctInfo", () =>
             {
-                old?.Dispose();
-                Registry.CurrentUser.DeleteSubKeyTree(key, false);
-                if (before != null)
+                DataManager dm = NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
+                int unit = 0, protocol = 0, io = 0, timeout = 0, multi = 0, port = 0, baud = 0;
+                ushort retry = 0;
+                string host = string.Empty;
+                Assert.Equal(0u, dm.GetCnctInfo(ref unit, ref protocol, ref host, ref io, ref timeout, ref retry, ref multi, ref port, ref baud));
+                using (var form = new GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU.ConnectionSettingForm_RCPU(unit, protocol, host, io, timeout, retry, multi))
                 {
-                    using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-                    {
-                        foreach (var v in before)
-                        {
-                            k.SetValue(v.Key, v.Value);
-                        }
-                    }
+                    form.Show(m_owner);
+                    bool valid = false;
+                    Assert.Empty(OnlineOperationTests.Answering(() => valid = form.ValidateChildren()));
+                    Assert.True(valid);
                 }
-            }
+            });
         }
 
         [Fact]

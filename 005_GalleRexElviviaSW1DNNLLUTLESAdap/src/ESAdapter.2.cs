@@ -29,8 +29,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter
                 this.SetRegistryPathInformation(lpszPath);
             }
             this.Connect();
-            // A series never connected before has no stored settings yet; that is no failure here.
-            this.LoadRegistryStartupData(lpszCnctKey);
+            // A series never connected before has no stored settings yet; that is no failure here:
+            // it starts from the connection dialogs' timeout of 30 seconds.
+            if (this.LoadRegistryStartupData(lpszCnctKey) != ESIFRESULT_OK)
+            {
+                this.m_lpstEcmOpen->lTimeOut = 30000;
+            }
             this.m_dwLastError = 0;
             return ESIFRESULT_OK;
         }
