@@ -931,11 +931,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             try
             {
                 // The page is launched through iexplore explicitly (off Windows, where there is
-                // none, through the shell's browser). If it cannot start, a Win32Exception shows
-                // the invalid address message.
+                // none, through xdg-open, the desktop's browser opener). If it cannot start, a
+                // Win32Exception shows the invalid address message.
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
                 {
-                    System.Diagnostics.Process.Start(strURL);
+                    System.Diagnostics.Process.Start("xdg-open", strURL);
                 }
                 else
                 {
