@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
@@ -147,7 +149,7 @@ namespace Tests
         }
 
         [Fact]
-        public void EntryPointsWriteLVersion8AndQVersion7()
+        public void EntryPointsWriteProjectsInVersion8AndQUnitsInVersion7()
         {
             LoggingSettingData src = Sample();
             string expected = Describe(src, false, true, false);
@@ -184,6 +186,37 @@ namespace Tests
             Assert.Equal(64, merged.BufferCapacityDataArray[2].iBufferCapacity);
             Assert.False(merged.AutoStartData.BAutoStart);
             Assert.Equal(0, CSettingBinary.GetUnitFileType(unit));
+        }
+
+        [Theory]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_LCPU, "L26-BT")]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_QCPU, "Q26UDV")]
+        public void SavedProjectKeepsEachRowsSizeAndTheUserFormat(ProjectPLCSeriesNo series, string model)
+        {
+            DataManager dm = CpuFolderTests.NewProject(series, model);
+            LoggingSettingData s = Sample();
+            s.DeviceDataArray[5] = new DeviceData { StrDeviceStart = "D200", DataType = DataType.String, ISize = 8 };
+            // Each row shows the device record of its own slot, as the data page leaves them.
+            s.IDeviceDataIndexArray[0] = 0;
+            s.IDeviceDataIndexArray[3] = 3;
+            s.IDeviceDataIndexArray[5] = 5;
+            dm.SettingData.LoggingSettingDataArray[0] = s;
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".LMD");
+            try
+            {
+                SettingFileBinOut.GetInstance().ProjectFileSave(path);
+                dm.Initilize();
+                SettingFileBinOut.GetInstance().ProjectFileOpen(path);
+                LoggingSettingData back = dm.SettingData.LoggingSettingDataArray[0];
+                Assert.Equal(new[] { 1, 1, 8 }, new[] { back.DeviceDataArray[0].ISize, back.DeviceDataArray[3].ISize, back.DeviceDataArray[5].ISize });
+                Assert.Equal(SaveFileSettingType.UserSetting, back.LoggingSaveData.BFormatSettingEnable);
+                Assert.Equal(s.LoggingSaveData.strSaveFileFormat, back.LoggingSaveData.strSaveFileFormat);
+            }
+            finally
+            {
+                File.Delete(path);
+                dm.Initilize();
+            }
         }
 
         [Fact]

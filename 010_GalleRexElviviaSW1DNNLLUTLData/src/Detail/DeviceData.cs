@@ -20,7 +20,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         public DataType DataType { get; set; } = DataType.None;
 
         /// <summary>サイズ(点数)</summary>
-        public int ISize { get; set; }
+        public int ISize { get; set; } = 1;
 
         /// <summary>出力形式</summary>
         public OutputTypeData OutputTypeData { get; set; } = new OutputTypeData();

@@ -16,7 +16,7 @@ using UnitVer8 = GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine.UnitFileVer8;
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
 {
     /// <summary>
-    /// L/Q series entry points: the setting blocks of project files (L version 8, Q version 7;
+    /// L/Q series entry points: the setting blocks of project files (L and Q version 8;
     /// versions 1 to 8 are read) and the unit setting files (L version 8, Q version 7; versions
     /// 1 to 8 are read).
     /// </summary>
@@ -35,10 +35,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
             return LoggingSettingDataToProjectBinary(src, 8);
         }
 
-        /// <summary>Logging setting of a Q series project as a project file block (version 7).</summary>
+        /// <summary>Logging setting of a Q series project as a project file block (version 8, which holds the save file format).</summary>
         public static byte[] LoggingSettingDatatoBINForProject_QCPU(LoggingSettingData src)
         {
-            return LoggingSettingDataToProjectBinary(src, 7);
+            return LoggingSettingDataToProjectBinary(src, 8);
         }
 
         /// <summary>
@@ -50,9 +50,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
             return ProjectBinaryToLoggingSettingData(src, usPCInfo != 0 ? usPCInfo : usSettingVersion);
         }
 
+        /// <summary>Reads a Q series block; Q files carry setting version 7, so a version 8 block is known by its size.</summary>
         public static LoggingSettingData BINtoLoggingSettingData_QCPU(byte[] src, ushort usSettingVersion)
         {
-            return ProjectBinaryToLoggingSettingData(src, usSettingVersion);
+            return ProjectBinaryToLoggingSettingData(src, src.Length == GetProjectBlockSize(8) ? (ushort)8 : usSettingVersion);
         }
 
         /// <summary>Byte size of the project file block of a version; 0 for a version with no layout.</summary>
