@@ -10,6 +10,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.PCSeriesCheck;
 using Xunit;
 
 namespace Tests
@@ -206,6 +207,37 @@ namespace Tests
                 Assert.Equal(new[] { "first", "second" }, SettingNames());
                 Assert.True(AppManager.GetInstance().IsChanged);
             }, 3);
+        }
+
+        [Fact]
+        public void SeriesChangeToRcpuGivesAMemoryAndFileTypeThatPassTheRChecks()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".LMD");
+            WithMainWindow(form =>
+            {
+                DataManager dm = DataManager.GetInstance();
+                Call(form, "FormInitialize", ProjectPLCSeriesNo.QCPU);
+                Call(form, "CreateNewProjectForSettingPLCParameter", ProjectPLCSeriesNo.QCPU);
+                AddSettings("first");
+                dm.SettingData.LoggingSettingDataArray[0].DeviceDataArray[0] = new DeviceData { StrDeviceStart = "W10", DataType = DataType.Int };
+                dm.SettingData.LoggingSettingDataArray[0].IDeviceDataIndexArray[0] = 0;
+
+                Call(form, "menuChagePLCSeries_Click", null, EventArgs.Empty);
+                Assert.True(dm.ProjectData.ProjectFileData.IsRCPU());
+                SettingFileBinOut.GetInstance().ProjectFileSave(path);
+                Assert.Equal("SUCCESS", Call(form, "openProjectProcedure", path).ToString());
+
+                LoggingSettingData setting = dm.SettingData.LoggingSettingDataArray[0];
+                Assert.Equal(FileType.Binary, setting.LoggingTypeData.FileType);
+                Assert.Equal(MemoryType.SDCard, setting.LoggingTypeData.MemoryType);
+                PLCSeriesCheckBase check = PLCSeriesCheckBase.GetPLCSeriesCheckObj();
+                Assert.IsType<PLCSeriesCheckToRCPU>(check);
+                Assert.False(check.CheckLoggingTypeData(setting).IsError || check.CheckLoggingIntervalData(setting).IsError
+                    || check.CheckLogginSettingDataArray(setting).IsError || check.CheckLoggingTriggerData(setting).IsError
+                    || check.CheckLoggingOutputData(setting).IsError || check.CheckLoggingSaveData(setting).IsError
+                    || check.CheckLoggingExtendLoggingForwardSettingData(setting).IsError);
+            }, 0);
+            File.Delete(path);
         }
     }
 }
