@@ -159,6 +159,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
                 LoggingTriggerData t = this.LoggingTriggerData;
                 if (t == null || this.LoggingTypeData == null || this.LoggingTypeData.LoggingType != LoggingType.Trigger) return "";
                 if (t.BDeviceCondition) return t.StrDeviceName;
+                if (t.BTriggerOperation) return "Operation";
                 return t.BDeviceStepNo ? "Step No. " + t.IStepNumber : "";
             }
         }
