@@ -102,6 +102,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
                 switch (this.LoggingTypeData.FileType)
                 {
                     case FileType.Csv: return "CSV";
+                    case FileType.Binary: return "Binary";
                     case FileType.Unicode: return "Unicode text";
                     default: return this.LoggingTypeData.FileType.ToString();
                 }
