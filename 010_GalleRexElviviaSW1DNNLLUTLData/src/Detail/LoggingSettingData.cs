@@ -102,6 +102,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
                 switch (this.LoggingTypeData.FileType)
                 {
                     case FileType.Csv: return "CSV";
+                    case FileType.Binary: return "Binary";
                     case FileType.Unicode: return "Unicode text";
                     default: return this.LoggingTypeData.FileType.ToString();
                 }
@@ -159,6 +160,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
                 LoggingTriggerData t = this.LoggingTriggerData;
                 if (t == null || this.LoggingTypeData == null || this.LoggingTypeData.LoggingType != LoggingType.Trigger) return "";
                 if (t.BDeviceCondition) return t.StrDeviceName;
+                if (t.BTriggerOperation) return "Operation";
                 return t.BDeviceStepNo ? "Step No. " + t.IStepNumber : "";
             }
         }
