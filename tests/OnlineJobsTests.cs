@@ -67,7 +67,9 @@ namespace Tests
             dm.SettingData.LoggingSettingDataArray[0] = dm.SettingData.LoggingSettingDataArray[1] = null;
             OnlineOperationTests.Answering(() => ret = new PLCCommunicationRead(m_owner, read).Execute(false));
             Assert.Equal(0u, ret);
-            Assert.Equal("D200", dm.SettingData.LoggingSettingDataArray[1].DeviceDataArray[0].StrDeviceStart);
+            // The data page lists row i as DeviceDataArray[IDeviceDataIndexArray[i]].
+            LoggingSettingData back = dm.SettingData.LoggingSettingDataArray[1];
+            Assert.Equal("D200", back.DeviceDataArray[back.IDeviceDataIndexArray[0]].StrDeviceStart);
 
             OnlineOperationTests.Answering(() => ret = new PLCCommunicationDelete(m_owner, Selection(drive)).Execute(false));
             Assert.Equal(0u, ret);

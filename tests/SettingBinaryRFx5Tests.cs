@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
@@ -142,6 +143,34 @@ namespace Tests
             back = CSettingBinary2.BINtoSystemSettingDataForUnit(buffering);
             Assert.Equal(15, back.AutoStartData.ITime);
             Assert.Equal(128, back.BufferCapacityDataArray[2].iBufferCapacity);
+        }
+
+        [Fact]
+        public void SettingReadFromACardFolderIsWrittenAgainWithOnlyItsOwnRows()
+        {
+            string card = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(card);
+            DataManager dm = CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
+            try
+            {
+                dm.SettingData.LoggingSettingDataArray[0] = Sample();
+                bool[] chosen = new bool[dm.ProjectData.ProjectFileData.GetLogginSettingMaxCount()];
+                chosen[0] = true;
+                SettingDataCreateInstraction write = new SettingDataCreateInstraction { strFilePath = card + "/", isLoggingSetting = chosen };
+                SettingFileBinOut.GetInstance().UnitSettingFileSave(write);
+
+                dm.SettingData.LoggingSettingDataArray[0] = null;
+                Assert.True(SettingFileBinOut.UnitSettingFileOpen(new SettingDataCreateInstraction { strFilePath = card + "/LOGSETTING", isLoggingSetting = chosen }));
+                SettingFileBinOut.GetInstance().UnitSettingFileSave(write);
+                string file = Directory.GetFiles(card, "LOG01*", SearchOption.AllDirectories)[0];
+                LoggingSettingData again = CSettingBinary2.BINtoLoggingSettingDataForUnit(File.ReadAllBytes(file));
+                Assert.Equal(2, System.Array.FindAll(again.DeviceDataArray, d => d != null).Length);
+            }
+            finally
+            {
+                dm.Initilize();
+                Directory.Delete(card, true);
+            }
         }
     }
 }

@@ -85,7 +85,7 @@ namespace TestCommonDLL69CS_Converter
             return t;
         }
 
-        /// <summary>Reads the version 1 part of a logging setting file; the devices come from UDGetDataAddr.</summary>
+        /// <summary>Reads the version 1 part of a logging setting file; the devices come from UDGetDataAddr, one row each in stored order.</summary>
         internal unsafe static LoggingSettingData ee(Ver1.tagLoggingSettingDataStruct* t)
         {
             LoggingSettingData ret = new LoggingSettingData();
@@ -112,6 +112,7 @@ namespace TestCommonDLL69CS_Converter
                 device.StrDeviceStart = new string(name, 0, len, Encoding.GetEncoding(CSettingBinary.m_iUnitCodePage));
                 name += len + 1;
                 ret.DeviceDataArray[rec->wSlotNo] = device;
+                ret.IDeviceDataIndexArray[j] = rec->wSlotNo;
             }
             return ret;
         }

@@ -15,8 +15,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <summary>文字列のコードページ(0：未設定)</summary>
         public int ICodePage { get; set; }
 
-        /// <summary>ロギング対象デバイス</summary>
-        public DeviceData[] DeviceDataArray { get; set; } = NewDeviceDataArray();
+        /// <summary>ロギング対象デバイス(null：空き)</summary>
+        public DeviceData[] DeviceDataArray { get; set; } = new DeviceData[DEVICE_MAX];
 
         /// <summary>各行のデバイスデータ番号(-1：空行)</summary>
         public int[] IDeviceDataIndexArray { get; set; } = NewIndexArray();
@@ -248,19 +248,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         public string StrSaveFileExample
         {
             get { return this.LoggingSaveData == null ? "" : this.LoggingSaveData.StrFileName; }
-        }
-
-        /// <summary>
-        /// 空のデバイスデータ行を作る
-        /// </summary>
-        private static DeviceData[] NewDeviceDataArray()
-        {
-            DeviceData[] array = new DeviceData[DEVICE_MAX];
-            for (int i = 0; i < array.Length; i++)
-            {
-                array[i] = new DeviceData();
-            }
-            return array;
         }
 
         /// <summary>
