@@ -18,7 +18,7 @@ namespace Tests
             Assert.True(setting.IsUsableProgramBlock("SUB"));
             Assert.Equal("", setting.StrTargetProgram);
 
-            setting.DeviceDataArray[0].StrDeviceStart = "MAIN/#D0";
+            setting.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "MAIN/#D0" };
             Assert.Equal("MAIN", setting.StrTargetProgram);
             Assert.True(setting.DeviceDataArray[0].IsUsedProgramFileName("main"));
             Assert.True(setting.IsUsableProgramBlock("BLKA"));

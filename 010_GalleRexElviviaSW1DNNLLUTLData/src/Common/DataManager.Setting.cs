@@ -73,7 +73,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         {
             DeviceData[] array = GetDeviceDataArray(settingType, settingIndex);
             int[] ids = GetInstance().SettingData.LoggingSettingDataArray[settingIndex].IDeviceDataIndexArray;
-            // Free: nothing stored, or the empty row a new or read setting holds where no row refers to it.
+            // Free: nothing stored, or an empty row no row refers to.
             index = -1;
             for (int i = 0; i < array.Length && index < 0; i++)
             {
