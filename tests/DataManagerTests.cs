@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// DataManager: device name checks per series, the setting-count limit, changes rolled back and committed.
+    /// DataManager: device name checks per series, the setting-count limit, changes rolled back and committed, the save file name format.
     /// One class, so the tests that share the DataManager instance run one after another.
     /// </summary>
     public class DataManagerTests
@@ -87,6 +87,16 @@ namespace Tests
             {
                 Assert.IsType<GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail.Error.LabelCheckError>(DataManager.CheckLabel(bad, DeviceCheckMode.General).ErrorList[0]);
             }
+        }
+
+        [Fact]
+        public void SaveFileNameFormatTakesThePageDefaultsAndRefusesWhatItsMessagesName()
+        {
+            Assert.False(DataManager.CheckSaveFileNameFormat("YYYYMMDD_ddd_hhmmss").IsError);
+            Assert.False(DataManager.CheckSaveFileNameFormat("").IsError);
+            Assert.IsType<GalleRex.Elvivia.SW1DNN_LLUTL.Data.Error.SaveFileNameFormatCheckQuotationConsistencyError>(DataManager.CheckSaveFileNameFormat("\"PUMP_YYYYMMDD").ErrorList[0]);
+            Assert.IsType<GalleRex.Elvivia.SW1DNN_LLUTL.Data.Error.SaveFileNameFormatCheckError>(DataManager.CheckSaveFileNameFormat("\"PUMP\"/YYYYMMDD").ErrorList[0]);
+            Assert.IsType<GalleRex.Elvivia.SW1DNN_LLUTL.Data.Error.SaveFileNameFormatCheckQuotationError>(DataManager.CheckSaveFileNameFormat("PUMP_YYYYMMDD").ErrorList[0]);
         }
     }
 }

@@ -478,13 +478,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         }
 
         /// <summary>
-        /// 保存ファイル名の書式チェック: 日時の記号以外は"..."で囲む、"は対にする、ファイル名に使えない文字なし
+        /// 保存ファイル名の書式チェック: 日時の記号以外の英数字は"..."で囲む、"は対にする、ファイル名に使えない文字なし(空は簡易設定)
         /// </summary>
         public static DataManagerCheckResult CheckSaveFileNameFormat(string format)
         {
             if (string.IsNullOrEmpty(format))
             {
-                return new DataManagerCheckResult(new SaveFileNameFormatCheckQuotationRequiredError(new DataManagerErrorCode(0, 0)));
+                return new DataManagerCheckResult();
             }
             if (format.Split('"').Length % 2 == 0)
             {
@@ -496,7 +496,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             }
             string rest = Regex.Replace(format, "\"[^\"]*\"", "");
             rest = Regex.Replace(rest, "YYYY|YY|MM|DD|ddd|hh|mm|ss", "");
-            if (rest.Length > 0)
+            if (Regex.IsMatch(rest, @"[\p{L}\p{N}]"))
             {
                 return new DataManagerCheckResult(new SaveFileNameFormatCheckQuotationError(new DataManagerErrorCode(0, 0)));
             }

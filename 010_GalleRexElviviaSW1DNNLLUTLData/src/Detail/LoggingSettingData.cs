@@ -235,11 +235,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         }
 
         /// <summary>
-        /// 設定ファイル名(ロギング設定名)
+        /// 保存ファイル名(保存ページのファイル名)
         /// </summary>
         public string StrFileName
         {
-            get { return this.StrLoggingName; }
+            get { return this.LoggingSaveData == null ? "" : this.LoggingSaveData.StrFileName; }
         }
 
         /// <summary>
