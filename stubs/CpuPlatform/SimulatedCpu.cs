@@ -98,14 +98,16 @@ namespace CpuPlatform
         }
 
         /// <summary>
-        /// Connects to the CPU. A new CPU directory gets its three memories.
+        /// Connects to the CPU. At its first start in a directory (none of its memories, Model.txt or
+        /// State.txt there yet, the directory new or existing) the CPU gets its three memories.
         /// </summary>
         public SimulatedCpu()
         {
             m_root = RootDirectory;
-            if (!Directory.Exists(m_root))
+            string[] memories = { "StandardROM", "SDCard", "DataMemory" };
+            if (!memories.Any(memory => Directory.Exists(Path.Combine(m_root, memory))) && !File.Exists(ModelFile) && !File.Exists(StateFile))
             {
-                foreach (string memory in new[] { "StandardROM", "SDCard", "DataMemory" })
+                foreach (string memory in memories)
                 {
                     Directory.CreateDirectory(Path.Combine(m_root, memory));
                 }
