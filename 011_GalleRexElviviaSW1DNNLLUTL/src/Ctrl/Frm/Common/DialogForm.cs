@@ -181,6 +181,20 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		}
 
 		/// <summary>
+		/// The program never disables a form itself. Mono's ShowDialog (and so every message box) turns
+		/// each open form off and on again around the modal dialog, which Windows does not; the form is
+		/// put back at once and its controls are not told, so their EnabledChanged handlers keep their
+		/// texts, checks and tabs. The modal loop still blocks the form's input.
+		/// </summary>
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			if(this.Enabled == false)
+			{
+				this.Enabled = true;
+			}
+		}
+
+		/// <summary>
 		/// Walks the Owner chain recursively. It returns the form itself when it has no owner, and
 		/// null for null.
 		/// </summary>
