@@ -23,7 +23,7 @@ namespace Tests
     {
         private static readonly string LastSeriesKey = @"Software\MELVIRIX\SWnDN-LLUTL\PC";
 
-        private static object Call(BaseForm form, string name, params object[] args)
+        internal static object Call(BaseForm form, string name, params object[] args)
         {
             return typeof(BaseForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
@@ -32,7 +32,7 @@ namespace Tests
         /// Runs the action with the main window shown; every message box is closed and its text kept, and
         /// the series dialog, when one opens, gets the given item and OK.
         /// </summary>
-        private static List<string> WithMainWindow(Action<BaseForm> action, int seriesItem = -1)
+        internal static List<string> WithMainWindow(Action<BaseForm> action, int seriesItem = -1)
         {
             List<string> messages = new List<string>();
             object lastSeries = Registry.CurrentUser.CreateSubKey(LastSeriesKey).GetValue("PLCSeries");

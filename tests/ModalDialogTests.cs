@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GalleRex.Elvivia.SW1DNN_LLUTL;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A modal dialog over the main window (a page's message, Help > Version) leaves the window's pages and
+    /// texts as they were (run under xvfb-run; the dialogs are answered by ProjectJobsTests' timer).
+    /// </summary>
+    public class ModalDialogTests
+    {
+        [Fact]
+        public void SettingPageStaysShownAfterItsMessageAndNextGoesOnOnceTheValueIsRight()
+        {
+            var messages = ProjectJobsTests.WithMainWindow(form =>
+            {
+                ProjectJobsTests.Call(form, "FormInitialize", ProjectPLCSeriesNo.RCPU);
+                bool isCanceled = false;
+                AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
+                Control panel = MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
+                TabControl tabs = MainWindowTests.Find<TabControl>(panel, "tabPages");
+                Button next = MainWindowTests.Find<Button>(panel, "btnNext");
+                next.PerformClick();
+                MainWindowTests.Find<RadioButton>(tabs.SelectedTab, "rdoLoggingIntervalTypeTime").PerformClick();
+                TextBox interval = MainWindowTests.Find<CustomIntegerTextBox>(tabs.SelectedTab, "txtLoggingIntervalTypeTime");
+
+                interval.Text = "0";
+                next.PerformClick();
+                Assert.Equal("tabPageLoggingInterval", tabs.SelectedTab.Name);
+                Assert.True(MainWindowTests.Find<Button>(panel, "btnBack").Enabled);
+
+                interval.Text = "100";
+                next.PerformClick();
+                Assert.Equal("tabPageLoggingData", tabs.SelectedTab.Name);
+
+                MainWindowTests.DropWindowHandlers();
+                DataManager dm = DataManager.GetInstance();
+                while (dm.Status == DataManagerStatusType.Editing)
+                {
+                    dm.Rollback();
+                }
+                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
+                AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+            });
+            Assert.NotEmpty(messages);
+        }
+
+        [Fact]
+        public void OpenedProjectStaysUnchangedAfterHelpVersion()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".LMD");
+            ProjectJobsTests.WithMainWindow(form =>
+            {
+                DataManager dm = DataManager.GetInstance();
+                ProjectJobsTests.Call(form, "FormInitialize", ProjectPLCSeriesNo.RCPU);
+                ProjectJobsTests.Call(form, "CreateNewProjectForSettingPLCParameter", ProjectPLCSeriesNo.RCPU);
+                dm.SettingData.StrComment = "line 1";
+                SettingFileBinOut.GetInstance().ProjectFileSave(path);
+                Assert.Equal("SUCCESS", ProjectJobsTests.Call(form, "openProjectProcedure", path).ToString());
+                Assert.False(AppManager.GetInstance().IsChanged);
+
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (VersionForm version in Application.OpenForms.OfType<VersionForm>().ToList())
+                        {
+                            version.Close();
+                        }
+                    };
+                    timer.Start();
+                    ProjectJobsTests.Call(form, "menuVersion_Click", null, EventArgs.Empty);
+                }
+
+                Assert.False(AppManager.GetInstance().IsChanged);
+                Assert.Equal("line 1", dm.SettingData.StrComment);
+            });
+            File.Delete(path);
+        }
+    }
+}
