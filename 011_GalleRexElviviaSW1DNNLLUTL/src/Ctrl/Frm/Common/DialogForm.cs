@@ -11,6 +11,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		const int	WM_QUERYENDSESSION = 0x0011;
 		const int WM_SYSCOMMAND	= 0x0112;
 		const int SC_CLOSE			= 0xF060;
+		const int WM_LBUTTONDOWN = 0x0201;
+		const int WM_MBUTTONDBLCLK = 0x0209;
 
 		/// <summary>
 		/// Derived forms set this to false so Enter and Escape skip validating the focused
@@ -145,6 +147,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
 		protected override void WndProc(ref Message m)
 		{
+			// Under a modal dialog Mono hands the clicks on this (still enabled) form to the form
+			// itself, which would move its focus; they are dropped, as the disabled window drops them on Windows.
+			if(m.Msg >= WM_LBUTTONDOWN && m.Msg <= WM_MBUTTONDBLCLK && Form.ActiveForm != null && Form.ActiveForm != this && Form.ActiveForm.Modal)
+			{
+				return;
+			}
 			if( m.Msg == WM_SYSCOMMAND )
 			{
 				if(m.WParam.ToInt32()		== SC_CLOSE)
@@ -184,7 +192,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		/// The program never disables a form itself. Mono's ShowDialog (and so every message box) turns
 		/// each open form off and on again around the modal dialog, which Windows does not; the form is
 		/// put back at once and its controls are not told, so their EnabledChanged handlers keep their
-		/// texts, checks and tabs. The modal loop still blocks the form's input.
+		/// texts, checks and tabs. The modal loop still blocks the form's input (see WndProc).
 		/// </summary>
 		protected override void OnEnabledChanged(EventArgs e)
 		{
