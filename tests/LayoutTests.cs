@@ -2,6 +2,10 @@ using System.Windows.Forms;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LCPU_QCPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU;
+using System.Collections.Generic;
+using System.Drawing;
 using Xunit;
 
 namespace Tests
@@ -29,6 +33,73 @@ namespace Tests
         {
             Control o = Find(form, option), g = Find(form, group);
             Assert.True(o.Bottom <= g.Top && g.Top - o.Bottom < 10, option + " / " + group);
+        }
+
+        private static bool Input(Control c)
+        {
+            return c is TextBoxBase || c is ComboBox || c is ButtonBase || c is ListBox || c is UpDownBase;
+        }
+
+        // Each control lies inside its parent and no two input controls of the page overlap; what does not is told.
+        private static void Inside(Control parent, Point at, List<Control> inputs, List<Rectangle> bounds, List<string> faults)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (!parent.ClientRectangle.Contains(c.Bounds))
+                {
+                    faults.Add(c.Name + " outside " + parent.Name);
+                }
+                Rectangle r = new Rectangle(at.X + c.Left, at.Y + c.Top, c.Width, c.Height);
+                if (Input(c))
+                {
+                    for (int i = 0; i < inputs.Count; i++)
+                    {
+                        if (bounds[i].IntersectsWith(r))
+                        {
+                            faults.Add(c.Name + " over " + inputs[i].Name);
+                        }
+                    }
+                    inputs.Add(c);
+                    bounds.Add(r);
+                }
+                else
+                {
+                    Inside(c, r.Location, inputs, bounds, faults);
+                }
+            }
+        }
+
+        // The setting editor of each series (L and Q share one) at its start size: every page inside its tab,
+        // each control of a page inside its parent, no two input controls of a page overlapping.
+        [Fact]
+        public void SettingPagesHoldTheirControls()
+        {
+            List<string> faults = new List<string>();
+            foreach (Control editor in new Control[] { new LoggingControl_RCPU(), new LoggingControl_FX5CPU(), new LoggingControl_LQCPU() })
+            {
+                using (editor)
+                {
+                    TabControl tabs = (TabControl)Find(editor, "tabPages");
+                    tabs.CreateControl();
+                    foreach (TabPage tab in tabs.TabPages)
+                    {
+                        foreach (Control page in tab.Controls)
+                        {
+                            List<string> found = new List<string>();
+                            if (!new Rectangle(Point.Empty, tabs.DisplayRectangle.Size).Contains(page.Bounds))
+                            {
+                                found.Add("the page outside its tab");
+                            }
+                            Inside(page, Point.Empty, new List<Control>(), new List<Rectangle>(), found);
+                            if (found.Count > 0)
+                            {
+                                faults.Add(page.GetType().Name + ": " + string.Join(", ", found));
+                            }
+                        }
+                    }
+                }
+            }
+            Assert.True(faults.Count == 0, string.Join("\n", faults));
         }
 
         [Fact]
