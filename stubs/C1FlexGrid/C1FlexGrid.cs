@@ -1247,7 +1247,8 @@ namespace C1.Win.C1FlexGrid
                 if (!cancel)
                 {
                     object value = ToCellValue(r, c, text);
-                    if (!Equals(value, GetData(r, c)))
+                    // An editor left empty over an empty cell changes nothing.
+                    if (!Equals(value, GetData(r, c)) && (text.Length > 0 || GetData(r, c) != null))
                     {
                         SetData(r, c, value);
                     }

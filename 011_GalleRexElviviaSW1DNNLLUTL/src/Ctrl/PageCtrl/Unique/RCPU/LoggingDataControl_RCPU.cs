@@ -1414,6 +1414,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
 
             // コピー処理
             this.CopySetting();
+            // The copied rows are marked as cut, so the next paste or insert moves them.
+            isCutSetting = true;
 
             // 削除処理
             // コピー処理でメッセージが表示されるので、ここではメッセージなしで削除処理を行う。
@@ -1678,9 +1680,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
         /// </summary>
         public override void MenuCutInsertSetting()
         {
-            // ツール側のコピー情報を格納。
-            CopyDataInfo copyDataInfo = AppManager.GetInstance().CopyDataInfo;
-            // This path uses the in-app CopyDataInfo, not the system clipboard, and relies on
+            // クリップボードからペースト用情報を取得
+            CopyDataInfo copyDataInfo = this.GetCopyDataInfoFromClipboardData();
+            // The cut rows are on the clipboard, as MenuCutSetting put them; this relies on
             // IsMenuCutInsertSettingEnabled having passed.
             List<DeviceData> pasteDeviceData = (List<DeviceData>)copyDataInfo.CopyData;
             if (pasteDeviceData.Count == 0)
@@ -2612,7 +2614,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                                 this._isChanged = true;
                                 outputTypeData = formOutputTypeData;
                                 FileType fileType = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingTypeData.FileType;
+                                this.isGridLocked = true;
                                 grdLoggingData[row, (int)ColumnIndex.OutputType] = DataManager.GetOutputTypeData2(dataType, outputTypeData, fileType);
+                                this.isGridLocked = false;
                                 dataManager.SettingData.LoggingSettingDataArray[this._settingControl.SettingIndex].DeviceDataArray[id].OutputTypeData = outputTypeData;
                             }
                         }
