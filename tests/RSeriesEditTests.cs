@@ -1,4 +1,12 @@
+using System;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using GalleRex.Elvivia.SW1DNN_LLUTL;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
@@ -9,8 +17,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// R/FX5 data page rows (read from files, no labels), their copy/paste and new rows, device replace,
-    /// and settings kept through the project block (run under xvfb-run: the data page is a control).
+    /// R/FX5 data page rows (read from files, no labels), their copy/paste, cut/insert, output format and new rows,
+    /// device replace, and settings kept through the project block (run under xvfb-run, in a process of its own: one test
+    /// opens the main window).
     /// </summary>
     public class RSeriesEditTests
     {
@@ -39,6 +48,68 @@ namespace Tests
                 MethodInfo check = typeof(LoggingDataControl_RCPU).GetMethod("CheckLabelName", BindingFlags.NonPublic | BindingFlags.Instance);
                 Assert.True((bool)check.Invoke(page, new object[] { new DeviceData { StrDeviceStart = "D100", DataType = DataType.Word } }));
                 Assert.False((bool)check.Invoke(page, new object[] { new DeviceData { StrDeviceStart = "QQ1", DataType = DataType.Word } }));
+            }
+        }
+
+        [Fact]
+        public void CutRowsInsertElsewhereAndTheRowKeepsTheFormatChosenInTheDialog()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            AppManager.GetInstance().UICulture = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
+            MainWindowTests.DropWindowHandlers();
+            FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
+            DataManager dm = DataManager.GetInstance();
+            using (BaseForm form = new BaseForm(new string[0]) { Width = 1250, Height = 860 })
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_RCPU });
+                dm.SettingData.LoggingSettingDataArray[0] = Setting("D300", "D301", "D302");
+                Action<string> menu = name => typeof(BaseForm).GetMethod(name, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                try
+                {
+                    bool isCanceled = false;
+                    AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 2), ref isCanceled);
+                    LoggingDataControl_RCPU page = MainWindowTests.Find<LoggingDataControl_RCPU>(form);
+                    C1FlexGrid grid = MainWindowTests.Find<C1FlexGrid>(page, "grdLoggingData");
+                    page.ActiveControl = grid;
+                    grid.Select(grid.Rows.Fixed, 2);
+                    menu("menuCutSetting_Click");
+                    Assert.True(((ToolStripMenuItem)typeof(BaseForm).GetField("menuCutInsertSetting", Any).GetValue(form)).Enabled);
+                    grid.Select(grid.Rows.Fixed + 2, 2);
+                    menu("menuCutInsertSetting_Click");
+                    Assert.Equal("D301,D300,D302", string.Join(",", Enumerable.Range(grid.Rows.Fixed, 3).Select(r => Convert.ToString(grid[r, 2]))));
+
+                    // A click on the moved row's button cell, and Hexadecimal then OK in the dialog.
+                    timer.Tick += delegate
+                    {
+                        OutputTypeNumberForm_RCPU dialog = Application.OpenForms.OfType<OutputTypeNumberForm_RCPU>().FirstOrDefault();
+                        if (dialog != null)
+                        {
+                            MainWindowTests.Find<RadioButton>(dialog, "rdoNumberCsvOutputTypeHex").Checked = true;
+                            MainWindowTests.Find<Button>(dialog, "btnOk").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    System.Drawing.Rectangle cell = grid.GetCellRect(grid.Rows.Fixed + 1, grid.Cols.Count - 1);
+                    Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                    typeof(LoggingDataControl_RCPU).GetMethod("grdLoggingData_MouseClick", Any).Invoke(page, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    LoggingSettingData s = dm.SettingData.LoggingSettingDataArray[0];
+                    DeviceData moved = s.DeviceDataArray[s.IDeviceDataIndexArray[1]];
+                    Assert.Equal("D300", moved.StrDeviceStart);
+                    Assert.Equal(NumberCsvOutputType.NumberCsvOutputTypeHex, moved.OutputTypeData.NumberCsvOutputType);
+                }
+                finally
+                {
+                    MainWindowTests.DropWindowHandlers();
+                    while (dm.Status == DataManagerStatusType.Editing)
+                    {
+                        dm.Rollback();
+                    }
+                    dm.SettingData.LoggingSettingDataArray[0] = null;
+                    AppManager.GetInstance().ActiveFormTypeData = formBefore;
+                    AppManager.GetInstance().IsChanged = false;
+                }
             }
         }
 

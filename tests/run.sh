@@ -8,7 +8,7 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build DataLoggingSettings.sln -c Debug -nologo -v q
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
-windows=(MainWindowTests Tests.ProjectJobsTests Tests.ToolJobsTests EditJobsTests EditRowsTests Tests.OnlineOperationWindowTests Tests.UnitFileExportRefusalTests)
+windows=(MainWindowTests Tests.ProjectJobsTests Tests.ToolJobsTests EditJobsTests EditRowsTests Tests.RSeriesEditTests Tests.OnlineOperationWindowTests Tests.UnitFileExportRefusalTests)
 rest=()
 for c in "${windows[@]}"; do rest+=(-noclass "$c"); done
 total=0; failed=0; skipped=0; rc=0
