@@ -19,11 +19,12 @@ namespace Tests
     /// </summary>
     public class OnlineJobsTests : CpuFolderTests
     {
-        /// <summary>The selection the settings form makes: both logging settings on the memory.</summary>
+        /// <summary>The selection the settings form makes: both logging settings on the memory (L/Q: and the common settings).</summary>
         private static DZClientlibCommunicationData Selection(PLCDriveNo drive)
         {
             DZClientlibCommunicationData data = new DZClientlibCommunicationData();
             data.DriveNo = drive;
+            data.isBuffer = !DataManager.GetInstance().ProjectData.ProjectFileData.IsRCPU_FX5CPU();
             for (int i = 0; i < 2; i++)
             {
                 LoggingSettingData s = DataManager.GetInstance().SettingData.LoggingSettingDataArray[i];

@@ -30,7 +30,8 @@ namespace Tests
         internal static DZClientlibCommunicationData Written(ProjectPLCSeriesNo series, string model, Form owner)
         {
             DataManager dm = NewProject(series, model);
-            DZClientlibCommunicationData data = new DZClientlibCommunicationData { DriveNo = PLCDriveNo.PLCDRIVE_NO_ROM };
+            // L/Q: with the common settings, without which an L/Q CPU takes no logging setting.
+            DZClientlibCommunicationData data = new DZClientlibCommunicationData { DriveNo = PLCDriveNo.PLCDRIVE_NO_ROM, isBuffer = !dm.ProjectData.ProjectFileData.IsRCPU_FX5CPU() };
             for (int i = 0; i < 2; i++)
             {
                 LoggingSettingData s = new LoggingSettingData { ICodePage = Encoding.Default.CodePage, StrLoggingName = "LINE" + (i + 1) };

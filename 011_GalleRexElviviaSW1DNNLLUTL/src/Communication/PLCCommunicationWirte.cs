@@ -387,9 +387,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                     break;
             }
 
-            // This overwrites any earlier result, including a user cancel from the checks above;
-            // later steps see only the outcome of this call.
-            iRet = DZClientlibCommunication.GetUnitFunc(out iFunc);
+            // Asked only when the checks above refused nothing, so a refusal or error stands.
+            if (iRet == CDZClientlibErr.DZCLILIB_SUCCESS)
+            {
+                iRet = DZClientlibCommunication.GetUnitFunc(out iFunc);
+            }
             if ((iRet == CDZClientlibErr.DZCLILIB_SUCCESS) &&
                 (((uint)iFunc) >= (uint)UnitFunc.File) &&
                 (m_cDZdata.DriveNo == PLCDriveNo.MemoryCard) )

@@ -792,7 +792,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
         }
 
         /// <summary>
-        /// Functions of the unit: file browse and transfer (FTP) with an SD card in the CPU.
+        /// Functions of the unit: the extended save format (2) always; file browse and transfer (FTP, 1)
+        /// and the SD card buffer (4) with an SD card in the CPU (SM600).
         /// </summary>
         public uint GetUnitFunc(ref uint uiFuncNo)
         {
@@ -800,7 +801,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.DZClientlib
             uint dwReturn = DeviceAllRead(38, "SM0", ref words);
             if (dwReturn == CDZClientlibErr.DZCLILIB_SUCCESS)
             {
-                uiFuncNo = (words[37] & 0x0100) != 0 ? 1u : 0u;
+                uiFuncNo = (words[37] & 0x0100) != 0 ? 7u : 2u;
             }
             return dwReturn;
         }

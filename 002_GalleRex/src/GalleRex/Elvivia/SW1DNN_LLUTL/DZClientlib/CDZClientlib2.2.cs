@@ -543,14 +543,15 @@ public unsafe partial class CDZClientlib2
 	}
 
 	/// <summary>
-	/// Functions of the unit: file browse and transfer (FTP) with an SD card in the CPU (SM600).
+	/// Functions of the unit: the extended save format (2) always; file browse and transfer (FTP, 1)
+	/// and the SD card buffer (4) with an SD card in the CPU (SM600).
 	/// </summary>
 	public uint GetUnitFunc( ref uint uiFuncNo )
 	{
 		uint[] words = new uint[38];
 		uint dwReturn = DeviceAllRead( 38, "SM0", ref words );
 		if ( CDZClientlibErr.DZCLILIB_SUCCESS == dwReturn ) {
-			uiFuncNo = ( 0 != ( words[37] & 0x0100 ) ) ? 1u : 0u;
+			uiFuncNo = ( 0 != ( words[37] & 0x0100 ) ) ? 7u : 2u;
 		}
 		return dwReturn;
 	}
