@@ -77,6 +77,38 @@ namespace Tests
             Assert.Empty(Names(OnCpu(drive)));
         }
 
+        /// <summary>The CPU has what its series offers: an L setting in the user file name format and an R setting kept on the SD card are written.</summary>
+        [Theory]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_LCPU, "L26-BT")]
+        [InlineData(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU")]
+        public void SettingsUsingTheCpuFunctionsAreWritten(ProjectPLCSeriesNo series, string model)
+        {
+            DZClientlibCommunicationData data = OnlineOperationTests.Written(series, model, null);
+            LoggingSettingData s = DataManager.GetInstance().SettingData.LoggingSettingDataArray[0];
+            s.LoggingSaveData.BFormatSettingEnable = SaveFileSettingType.On;
+            if (series == ProjectPLCSeriesNo.ePLCSeries_RCPU)
+            {
+                s.LoggingTypeData.MemoryType = MemoryType.SecureDigital;
+            }
+            uint ret = 1;
+            Assert.Single(OnlineOperationTests.Answering(() => ret = new PLCCommunicationWirte(m_owner, data).Execute(false)));
+            Assert.Equal(0u, ret);
+            Assert.Equal(2, Directory.GetFiles(m_dir, "LOG0?.*", SearchOption.AllDirectories).Length);
+        }
+
+        /// <summary>A write refused before it starts (file transfer on a CPU without an SD card) leaves nothing on the CPU.</summary>
+        [Fact]
+        public void RefusedWriteWritesNothing()
+        {
+            DZClientlibCommunicationData data = OnlineOperationTests.Written(ProjectPLCSeriesNo.ePLCSeries_QCPU, "Q03UDV", null);
+            data.isLoggingFtpSettingEnable[0] = true;
+            Directory.Delete(Path.Combine(m_dir, "SDCard"), true);
+            uint ret = 0;
+            Assert.Single(OnlineOperationTests.Answering(() => ret = new PLCCommunicationWirte(m_owner, data).Execute(false)));
+            Assert.Equal(CDZClientlibErr.DNaviZERO_USERCANCEL, ret);
+            Assert.Empty(Directory.GetFiles(m_dir, "LOG0?.*", SearchOption.AllDirectories));
+        }
+
         /// <summary>Logging operation's "SD memory card Free (K bytes)" on R: the card's free space in kilobytes.</summary>
         [Fact]
         public void RSeriesShowsTheSdCardFreeSpaceInKilobytes()
