@@ -1,7 +1,9 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Data.PCSeriesCheck;
 using GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine;
 using Xunit;
 
@@ -165,6 +167,33 @@ namespace Tests
                 string file = Directory.GetFiles(card, "LOG01*", SearchOption.AllDirectories)[0];
                 LoggingSettingData again = CSettingBinary2.BINtoLoggingSettingDataForUnit(File.ReadAllBytes(file));
                 Assert.Equal(2, System.Array.FindAll(again.DeviceDataArray, d => d != null).Length);
+            }
+            finally
+            {
+                dm.Initilize();
+                Directory.Delete(card, true);
+            }
+        }
+
+        [Fact]
+        public void LProjectChangedToRcpuWritesEverySettingToTheCard()
+        {
+            string card = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(card);
+            DataManager dm = CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_LCPU, "L26-BT");
+            try
+            {
+                dm.SettingData.LoggingSettingDataArray[0] = Sample();
+                // A setting that holds no data rows yet, as an L/Q file or CPU can hand one over.
+                dm.SettingData.LoggingSettingDataArray[1] = new LoggingSettingData { StrLoggingName = "VALVE" };
+                // As Project > Change PLC series does: a new R project gets the settings back, set to the R defaults.
+                SettingData settings = dm.SettingData;
+                CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU").SettingData = settings;
+                PLCSeriesCheckBase.GetPLCSeriesCheckObj().SetAllSettingDataDefault(settings, ProjectPLCSeriesNo.ePLCSeries_LCPU);
+                bool[] chosen = new bool[dm.ProjectData.ProjectFileData.GetLogginSettingMaxCount()];
+                chosen[0] = chosen[1] = true;
+                SettingFileBinOut.GetInstance().UnitSettingFileSave(new SettingDataCreateInstraction { strFilePath = card + "/", isAutoLogging = true, isLoggingSetting = chosen });
+                Assert.Equal(new[] { "LOG01.LIS", "LOG02.LIS", "LOGCOM.LCS" }, Directory.GetFiles(Path.Combine(card, "LOGSETTING")).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
             }
             finally
             {

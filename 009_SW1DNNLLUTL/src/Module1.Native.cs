@@ -136,7 +136,8 @@ internal unsafe partial class Module1
     {
         lock (s_blocks)
         {
-            ulong length = (size + 0xFFFFUL) & ~0xFFFFUL;
+            // A request for no bytes (a setting without data rows) still gets a block of its own, as from operator new.
+            ulong length = (Math.Max(size, 1u) + 0xFFFFUL) & ~0xFFFFUL;
             IntPtr block;
             if (s_nextAddress + length > 0xF0000000UL)
             {
