@@ -13,6 +13,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		const int SC_CLOSE			= 0xF060;
 		const int WM_LBUTTONDOWN = 0x0201;
 		const int WM_MBUTTONDBLCLK = 0x0209;
+		const int WM_ACTIVATE = 0x0006;
 
 		/// <summary>
 		/// Derived forms set this to false so Enter and Escape skip validating the focused
@@ -152,6 +153,21 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 			if(m.Msg >= WM_LBUTTONDOWN && m.Msg <= WM_MBUTTONDBLCLK && Form.ActiveForm != null && Form.ActiveForm != this && Form.ActiveForm.Modal)
 			{
 				return;
+			}
+			// On activation (as after every modal dialog) Mono selects the form's own child, which makes the
+			// focused control nested in it leave and validate again; Windows leaves it focused. The focused
+			// control is made the form's active control first, so Mono finds it selected already.
+			if(m.Msg == WM_ACTIVATE && m.WParam != IntPtr.Zero)
+			{
+				Control active = this.ActiveControl;
+				while(active is ContainerControl && ((ContainerControl)active).ActiveControl != null)
+				{
+					active = ((ContainerControl)active).ActiveControl;
+				}
+				if(active != null && active.Focused)
+				{
+					this.ActiveControl = active;
+				}
 			}
 			if( m.Msg == WM_SYSCOMMAND )
 			{
