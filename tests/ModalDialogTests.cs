@@ -7,6 +7,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LCPU_QCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using Xunit;
@@ -53,6 +54,42 @@ namespace Tests
                 AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
             });
             Assert.NotEmpty(messages);
+        }
+
+        [Fact]
+        public void ActivatingTheWindowLeavesItsFocusedBoxUnvalidated()
+        {
+            var messages = ProjectJobsTests.WithMainWindow(form =>
+            {
+                ProjectJobsTests.Call(form, "FormInitialize", ProjectPLCSeriesNo.LCPU);
+                DataManager.GetInstance().SettingData.LoggingSettingDataArray[0] = new LoggingSettingData { StrLoggingName = "LOG01" };
+                bool isCanceled = false;
+                AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
+                LoggingControl_LQCPU control = (LoggingControl_LQCPU)MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
+                TabControl tabs = MainWindowTests.Find<TabControl>(control, "tabPages");
+                Assert.True(control.SetTabPage(tabs.TabPages.IndexOfKey("tabPageLoggingSave")));
+                Control lineSize = MainWindowTests.Find<Control>(tabs.SelectedTab, "txtLineSize");
+                lineSize.Text = "";
+                lineSize.Focus();
+                Application.DoEvents();
+                Assert.True(lineSize.Focused);
+
+                // The activation Mono's ShowDialog hands the window when a message box over it closes.
+                Message activate = Message.Create(form.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
+                typeof(Form).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { activate });
+                Assert.True(lineSize.Focused);
+
+                MainWindowTests.DropWindowHandlers();
+                DataManager dm = DataManager.GetInstance();
+                while (dm.Status == DataManagerStatusType.Editing)
+                {
+                    dm.Rollback();
+                }
+                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
+                AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+            });
+            // Only the message the window's close gives may be there, not the Save page's again and again.
+            Assert.True(messages.Count <= 1, string.Join(" | ", messages));
         }
 
         [Fact]
