@@ -647,7 +647,7 @@ namespace C1.Win.C1FlexGrid
             leftCol = Math.Max(Cols.Fixed, Math.Min(leftCol, Math.Max(Cols.Fixed, Cols.Count - 1)));
             bool always = (ScrollOptions & ScrollFlags.AlwaysVisible) != 0;
             bool needV = RowTop(Rows.Count) > ClientSize.Height;
-            bool needH = ColLeft(Cols.Count) > ClientSize.Width && !ExtendLastCol;
+            bool needH = ColLeft(Cols.Count) > ClientSize.Width;
             vScroll.Visible = (ScrollBars & ScrollBars.Vertical) != 0 && (needV || always);
             hScroll.Visible = (ScrollBars & ScrollBars.Horizontal) != 0 && (needH || always);
             vScroll.Maximum = Math.Max(0, Rows.Count - Rows.Fixed - 1);
