@@ -952,9 +952,9 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnDoubleClick(EventArgs e)
         {
-            base.OnDoubleClick(e);
             Point hit = HitTest(PointToClient(MousePosition));
-            if (hit.Y >= Rows.Fixed && hit.X >= Cols.Fixed && Editor == null)
+            base.OnDoubleClick(e);
+            if (!IsDisposed && hit.Y >= Rows.Fixed && hit.X >= Cols.Fixed && Editor == null)
             {
                 StartEditing(hit.Y, hit.X);
             }
