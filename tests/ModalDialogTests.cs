@@ -8,6 +8,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LCPU_QCPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using Xunit;
@@ -90,6 +91,44 @@ namespace Tests
             });
             // Only the message the window's close gives may be there, not the Save page's again and again.
             Assert.True(messages.Count <= 1, string.Join(" | ", messages));
+        }
+
+        [Fact]
+        public void ClickingTheTreeFromAnEmptySaveBoxGivesOneMessageAndKeepsThePage()
+        {
+            var messages = ProjectJobsTests.WithMainWindow(form =>
+            {
+                ProjectJobsTests.Call(form, "FormInitialize", ProjectPLCSeriesNo.RCPU);
+                LoggingSettingData data = new LoggingSettingData { StrLoggingName = "LOG01" };
+                data.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "D0", DataType = DataType.Word };
+                data.IDeviceDataIndexArray[0] = 0;
+                DataManager.GetInstance().SettingData.LoggingSettingDataArray[0] = data;
+                bool isCanceled = false;
+                AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
+                LoggingControl_RCPU control = (LoggingControl_RCPU)MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
+                TabControl tabs = MainWindowTests.Find<TabControl>(control, "tabPages");
+                Assert.True(control.SetTabPage(tabs.TabPages.IndexOfKey("tabPageLoggingSave")));
+                Control files = MainWindowTests.Find<Control>(tabs.SelectedTab, "txtFileCount");
+                files.Text = "";
+                files.Focus();
+                Application.DoEvents();
+                Assert.True(files.Focused);
+
+                // A click on the tree selects it first (Mono's WM_LBUTTONDOWN), which validates the box.
+                MainWindowTests.Find<TreeView>(form).Select();
+                Application.DoEvents();
+                Assert.Equal("tabPageLoggingSave", tabs.SelectedTab.Name);
+
+                MainWindowTests.DropWindowHandlers();
+                DataManager dm = DataManager.GetInstance();
+                while (dm.Status == DataManagerStatusType.Editing)
+                {
+                    dm.Rollback();
+                }
+                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
+                AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+            });
+            Assert.True(messages.Count(m => m == "Set the Save settings.") == 1, string.Join(" | ", messages));
         }
 
         [Fact]

@@ -231,7 +231,28 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
             this.SelectionLength = this.Text.Length;
         }
 
-       
+        /// <summary>
+        /// Mono validates the box again while it puts the focus back after a failed check (Enter on its
+        /// containers, the form's activation when the message closes); Windows does not. Until the box has
+        /// the focus again such a check is failed at once, without a second message.
+        /// </summary>
+        protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+        {
+            if (this.validatingCanceled && !this.Focused)
+            {
+                e.Cancel = true;
+                return;
+            }
+            this.validatingCanceled = true;
+            base.OnValidating(e);
+            this.validatingCanceled = e.Cancel;
+        }
+
+        /// <summary>
+        /// The last check of the box failed (or is showing its message)
+        /// </summary>
+        private bool validatingCanceled;
+
 
 
         #region
