@@ -18,8 +18,8 @@ namespace Tests
 {
     /// <summary>
     /// R/FX5 data page rows (read from files, no labels), their copy/paste, cut/insert, output format and new rows,
-    /// device replace, and settings kept through the project block (run under xvfb-run, in a process of its own: one test
-    /// opens the main window).
+    /// device replace, settings kept through the project block, and the output page's trigger output (run under xvfb-run,
+    /// in a process of its own: some tests open the main window).
     /// </summary>
     public class RSeriesEditTests
     {
@@ -98,6 +98,41 @@ namespace Tests
                     DeviceData moved = s.DeviceDataArray[s.IDeviceDataIndexArray[1]];
                     Assert.Equal("D300", moved.StrDeviceStart);
                     Assert.Equal(NumberCsvOutputType.NumberCsvOutputTypeHex, moved.OutputTypeData.NumberCsvOutputType);
+                }
+                finally
+                {
+                    MainWindowTests.DropWindowHandlers();
+                    while (dm.Status == DataManagerStatusType.Editing)
+                    {
+                        dm.Rollback();
+                    }
+                    dm.SettingData.LoggingSettingDataArray[0] = null;
+                    AppManager.GetInstance().ActiveFormTypeData = formBefore;
+                    AppManager.GetInstance().IsChanged = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void OutputPageOffersTheTriggerOutputForTriggerLogging()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            AppManager.GetInstance().UICulture = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
+            MainWindowTests.DropWindowHandlers();
+            FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
+            DataManager dm = DataManager.GetInstance();
+            using (BaseForm form = new BaseForm(new string[0]) { Width = 1250, Height = 860 })
+            {
+                form.Show();
+                typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_RCPU });
+                dm.SettingData.LoggingSettingDataArray[0] = Setting("D300");
+                dm.SettingData.LoggingSettingDataArray[0].LoggingTypeData.LoggingType = LoggingType.Trigger;
+                try
+                {
+                    bool isCanceled = false;
+                    AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 5), ref isCanceled);
+                    LoggingOutputControl_RCPU page = MainWindowTests.Find<LoggingOutputControl_RCPU>(form);
+                    Assert.True(MainWindowTests.Find<GroupBox>(page, "grpTrigger").Enabled);
                 }
                 finally
                 {

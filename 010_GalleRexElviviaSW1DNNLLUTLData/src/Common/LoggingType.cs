@@ -15,9 +15,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         Trigger, // トリガー記録(指定数)
         LoggingFileTransportMode = 3,
         ALWAYS = Always,
-        CONSTANT_CYCLE_LOGGING_SETTING = Always,
+        CONSTANT_CYCLE_LOGGING_SETTING = Trigger,
         ConstantCollect = Always,
-        Continuous = Always,
+        Continuous = Trigger,
         Cyclic = Always,
         FULLTIME_MEASTYPE = Always,
         LoggingNormal = Always,
