@@ -530,16 +530,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
                 }
             }
 
-            // The detail buttons are enabled only when their item is checked and the file type
-            // is not CSV.
+            // The detail buttons are enabled only when their item is checked (FX5 files are CSV
+            // only).
             if (sender == this.chkDateOutput)
             {
-                this.btnDate.Enabled = this.chkDateOutput.Checked && loggingTypeData.FileType != FileType.CSV;
+                this.btnDate.Enabled = this.chkDateOutput.Checked;
                 return;
             }
             else if (sender == this.chkTriggerOutput)
             {
-                this.btnTrigger.Enabled = this.chkTriggerOutput.Checked && loggingTypeData.FileType != FileType.CSV;
+                this.btnTrigger.Enabled = this.chkTriggerOutput.Checked;
                 return;
             }
             else if (sender == this.chkFileComment)
