@@ -21,6 +21,19 @@ namespace Tests
     /// </summary>
     public class ModalDialogTests
     {
+        /// <summary>Leaves the open setting unsaved and the project empty, as the window is closed.</summary>
+        private static void CloseSetting()
+        {
+            MainWindowTests.DropWindowHandlers();
+            DataManager dm = DataManager.GetInstance();
+            while (dm.Status == DataManagerStatusType.Editing)
+            {
+                dm.Rollback();
+            }
+            Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
+            AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+        }
+
         [Fact]
         public void SettingPageStaysShownAfterItsMessageAndNextGoesOnOnceTheValueIsRight()
         {
@@ -45,14 +58,7 @@ namespace Tests
                 next.PerformClick();
                 Assert.Equal("tabPageLoggingData", tabs.SelectedTab.Name);
 
-                MainWindowTests.DropWindowHandlers();
-                DataManager dm = DataManager.GetInstance();
-                while (dm.Status == DataManagerStatusType.Editing)
-                {
-                    dm.Rollback();
-                }
-                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
-                AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+                CloseSetting();
             });
             Assert.NotEmpty(messages);
         }
@@ -80,14 +86,7 @@ namespace Tests
                 typeof(Form).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { activate });
                 Assert.True(lineSize.Focused);
 
-                MainWindowTests.DropWindowHandlers();
-                DataManager dm = DataManager.GetInstance();
-                while (dm.Status == DataManagerStatusType.Editing)
-                {
-                    dm.Rollback();
-                }
-                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
-                AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+                CloseSetting();
             });
             // Only the message the window's close gives may be there, not the Save page's again and again.
             Assert.True(messages.Count <= 1, string.Join(" | ", messages));
@@ -119,14 +118,7 @@ namespace Tests
                 Application.DoEvents();
                 Assert.Equal("tabPageLoggingSave", tabs.SelectedTab.Name);
 
-                MainWindowTests.DropWindowHandlers();
-                DataManager dm = DataManager.GetInstance();
-                while (dm.Status == DataManagerStatusType.Editing)
-                {
-                    dm.Rollback();
-                }
-                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
-                AppManager.GetInstance().ActiveFormTypeData = new FormTypeData(FormType.Project);
+                CloseSetting();
             });
             Assert.True(messages.Count(m => m == "Set the Save settings.") == 1, string.Join(" | ", messages));
         }
