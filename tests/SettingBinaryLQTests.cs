@@ -87,7 +87,7 @@ namespace Tests
                 }
                 if (v != null)
                 {
-                    b.AppendFormat("|{0}:{1}:{2}:{3}:{4}:{5}", i, v.StrDeviceStart, v.DataType, unit ? 0 : v.ISize, v.OutputTypeData.NumberCsvOutputType, v.OutputTypeData.IDigit);
+                    b.AppendFormat("|{0}:{1}:{2}:{3}:{4}:{5}", i, v.StrDeviceStart, v.DataType, v.ISize, v.OutputTypeData.NumberCsvOutputType, v.OutputTypeData.IDigit);
                 }
             }
             LoggingIntervalData iv = d.LoggingIntervalData;

@@ -375,7 +375,8 @@ internal unsafe partial class Module1
     {
         DeviceData ret = new DeviceData();
         ret.DataType = (DataType)(t->wDataType + 1);
-        ret.ISize = t->wSize;
+        // The writer stores the byte length of the fixed-length types 0 to 6 there, not a size.
+        ret.ISize = t->wDataType <= 6 ? 1 : t->wSize;
         if (0 < t->wDataType && t->wDataType < 7)
         {
             OutputTypeData output = new OutputTypeData();
