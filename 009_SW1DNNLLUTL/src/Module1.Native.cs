@@ -150,8 +150,15 @@ internal unsafe partial class Module1
             }
             else if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
-                // PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, with a low address as the hint.
+                // PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, with a low address as the hint;
+                // where that address is taken the block lands elsewhere, and further ones are tried.
                 block = Mmap((IntPtr)(long)s_nextAddress, (UIntPtr)length, 3, 0x22, -1, IntPtr.Zero);
+                for (int retry = 0; retry < 64 && block != (IntPtr)(-1) && (ulong)(long)block > uint.MaxValue; retry++)
+                {
+                    Munmap(block, (UIntPtr)length);
+                    s_nextAddress = s_nextAddress + 0x1000000UL + length > 0xF0000000UL ? 0x10000000UL : s_nextAddress + 0x1000000UL;
+                    block = Mmap((IntPtr)(long)s_nextAddress, (UIntPtr)length, 3, 0x22, -1, IntPtr.Zero);
+                }
             }
             else
             {
