@@ -51,53 +51,28 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void CutRowsInsertElsewhereAndTheRowKeepsTheFormatChosenInTheDialog()
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        /// <summary>
+        /// Runs the action with the main window of an RCPU project holding the setting, opened on the given
+        /// page as the tree opens it; the setting is rolled back and dropped afterwards.
+        /// </summary>
+        private static void WithRSettingPage(LoggingSettingData setting, int tab, Action<BaseForm> action)
         {
-            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
             AppManager.GetInstance().UICulture = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
             MainWindowTests.DropWindowHandlers();
             FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
             DataManager dm = DataManager.GetInstance();
             using (BaseForm form = new BaseForm(new string[0]) { Width = 1250, Height = 860 })
-            using (Timer timer = new Timer { Interval = 100 })
             {
                 form.Show();
                 typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_RCPU });
-                dm.SettingData.LoggingSettingDataArray[0] = Setting("D300", "D301", "D302");
-                Action<string> menu = name => typeof(BaseForm).GetMethod(name, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                dm.SettingData.LoggingSettingDataArray[0] = setting;
                 try
                 {
                     bool isCanceled = false;
-                    AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 2), ref isCanceled);
-                    LoggingDataControl_RCPU page = MainWindowTests.Find<LoggingDataControl_RCPU>(form);
-                    C1FlexGrid grid = MainWindowTests.Find<C1FlexGrid>(page, "grdLoggingData");
-                    page.ActiveControl = grid;
-                    grid.Select(grid.Rows.Fixed, 2);
-                    menu("menuCutSetting_Click");
-                    Assert.True(((ToolStripMenuItem)typeof(BaseForm).GetField("menuCutInsertSetting", Any).GetValue(form)).Enabled);
-                    grid.Select(grid.Rows.Fixed + 2, 2);
-                    menu("menuCutInsertSetting_Click");
-                    Assert.Equal("D301,D300,D302", string.Join(",", Enumerable.Range(grid.Rows.Fixed, 3).Select(r => Convert.ToString(grid[r, 2]))));
-
-                    // A click on the moved row's button cell, and Hexadecimal then OK in the dialog.
-                    timer.Tick += delegate
-                    {
-                        OutputTypeNumberForm_RCPU dialog = Application.OpenForms.OfType<OutputTypeNumberForm_RCPU>().FirstOrDefault();
-                        if (dialog != null)
-                        {
-                            MainWindowTests.Find<RadioButton>(dialog, "rdoNumberCsvOutputTypeHex").Checked = true;
-                            MainWindowTests.Find<Button>(dialog, "btnOk").PerformClick();
-                        }
-                    };
-                    timer.Start();
-                    System.Drawing.Rectangle cell = grid.GetCellRect(grid.Rows.Fixed + 1, grid.Cols.Count - 1);
-                    Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
-                    typeof(LoggingDataControl_RCPU).GetMethod("grdLoggingData_MouseClick", Any).Invoke(page, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                    LoggingSettingData s = dm.SettingData.LoggingSettingDataArray[0];
-                    DeviceData moved = s.DeviceDataArray[s.IDeviceDataIndexArray[1]];
-                    Assert.Equal("D300", moved.StrDeviceStart);
-                    Assert.Equal(NumberCsvOutputType.NumberCsvOutputTypeHex, moved.OutputTypeData.NumberCsvOutputType);
+                    AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, tab), ref isCanceled);
+                    action(form);
                 }
                 finally
                 {
@@ -114,38 +89,55 @@ namespace Tests
         }
 
         [Fact]
+        public void CutRowsInsertElsewhereAndTheRowKeepsTheFormatChosenInTheDialog()
+        {
+            WithRSettingPage(Setting("D300", "D301", "D302"), 2, form =>
+            {
+                Action<string> menu = name => typeof(BaseForm).GetMethod(name, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                LoggingDataControl_RCPU page = MainWindowTests.Find<LoggingDataControl_RCPU>(form);
+                C1FlexGrid grid = MainWindowTests.Find<C1FlexGrid>(page, "grdLoggingData");
+                page.ActiveControl = grid;
+                grid.Select(grid.Rows.Fixed, 2);
+                menu("menuCutSetting_Click");
+                Assert.True(((ToolStripMenuItem)typeof(BaseForm).GetField("menuCutInsertSetting", Any).GetValue(form)).Enabled);
+                grid.Select(grid.Rows.Fixed + 2, 2);
+                menu("menuCutInsertSetting_Click");
+                Assert.Equal("D301,D300,D302", string.Join(",", Enumerable.Range(grid.Rows.Fixed, 3).Select(r => Convert.ToString(grid[r, 2]))));
+
+                // A click on the moved row's button cell, and Hexadecimal then OK in the dialog.
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        OutputTypeNumberForm_RCPU dialog = Application.OpenForms.OfType<OutputTypeNumberForm_RCPU>().FirstOrDefault();
+                        if (dialog != null)
+                        {
+                            MainWindowTests.Find<RadioButton>(dialog, "rdoNumberCsvOutputTypeHex").Checked = true;
+                            MainWindowTests.Find<Button>(dialog, "btnOk").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    System.Drawing.Rectangle cell = grid.GetCellRect(grid.Rows.Fixed + 1, grid.Cols.Count - 1);
+                    Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                    typeof(LoggingDataControl_RCPU).GetMethod("grdLoggingData_MouseClick", Any).Invoke(page, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                }
+                LoggingSettingData s = DataManager.GetInstance().SettingData.LoggingSettingDataArray[0];
+                DeviceData moved = s.DeviceDataArray[s.IDeviceDataIndexArray[1]];
+                Assert.Equal("D300", moved.StrDeviceStart);
+                Assert.Equal(NumberCsvOutputType.NumberCsvOutputTypeHex, moved.OutputTypeData.NumberCsvOutputType);
+            });
+        }
+
+        [Fact]
         public void OutputPageOffersTheTriggerOutputForTriggerLogging()
         {
-            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            AppManager.GetInstance().UICulture = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
-            MainWindowTests.DropWindowHandlers();
-            FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
-            DataManager dm = DataManager.GetInstance();
-            using (BaseForm form = new BaseForm(new string[0]) { Width = 1250, Height = 860 })
+            LoggingSettingData setting = Setting("D300");
+            setting.LoggingTypeData.LoggingType = LoggingType.Trigger;
+            WithRSettingPage(setting, 5, form =>
             {
-                form.Show();
-                typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_RCPU });
-                dm.SettingData.LoggingSettingDataArray[0] = Setting("D300");
-                dm.SettingData.LoggingSettingDataArray[0].LoggingTypeData.LoggingType = LoggingType.Trigger;
-                try
-                {
-                    bool isCanceled = false;
-                    AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 5), ref isCanceled);
-                    LoggingOutputControl_RCPU page = MainWindowTests.Find<LoggingOutputControl_RCPU>(form);
-                    Assert.True(MainWindowTests.Find<GroupBox>(page, "grpTrigger").Enabled);
-                }
-                finally
-                {
-                    MainWindowTests.DropWindowHandlers();
-                    while (dm.Status == DataManagerStatusType.Editing)
-                    {
-                        dm.Rollback();
-                    }
-                    dm.SettingData.LoggingSettingDataArray[0] = null;
-                    AppManager.GetInstance().ActiveFormTypeData = formBefore;
-                    AppManager.GetInstance().IsChanged = false;
-                }
-            }
+                LoggingOutputControl_RCPU page = MainWindowTests.Find<LoggingOutputControl_RCPU>(form);
+                Assert.True(MainWindowTests.Find<GroupBox>(page, "grpTrigger").Enabled);
+            });
         }
 
         [Fact]
