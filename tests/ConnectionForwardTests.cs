@@ -128,14 +128,17 @@ namespace Tests
     /// </summary>
     public class UnitFileExportRefusalTests
     {
-        [Fact]
-        public void ExportIsRefusedWhileASettingIsInError()
+        /// <summary>
+        /// Opens Write Setting Files from the main window with two settings on D100 and the given device, a timer
+        /// handing each open message box or dialog to answer; returns the card folder's entries.
+        /// </summary>
+        private static string[] Export(string secondDevice, Action<Form> answer)
         {
             string card = Path.Combine(Path.GetTempPath(), "Card" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(card);
             Environment.SetEnvironmentVariable("MEMORYCARD_DIR", card);
-            List<string> messages = new List<string>();
             AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
+            MainWindowTests.DropWindowHandlers();
             try
             {
                 using (BaseForm form = new BaseForm(new string[0]))
@@ -145,32 +148,84 @@ namespace Tests
                     Application.DoEvents();
                     timer.Tick += delegate
                     {
-                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f is UnitFileExpoertForm).ToList())
-                        {
-                            messages.Add(open is UnitFileExpoertForm ? open.Name : (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
-                            open.Close();
-                        }
+                        // Message boxes first: the dialog under one waits for its answer.
+                        List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+                        open.AddRange(open.Count > 0 ? new Form[0] : Application.OpenForms.OfType<UnitFileExpoertForm>().Cast<Form>());
+                        open.ForEach(answer);
                     };
                     timer.Start();
-                    // Two settings, one with a device the CPU does not have: the tree marks it in error.
                     for (int i = 0; i < 2; i++)
                     {
                         LoggingSettingData s = new LoggingSettingData { StrLoggingName = "LINE" + i };
-                        s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = i == 0 ? "D100" : "QQ9999999", DataType = DataType.Word };
+                        s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = i == 0 ? "D100" : secondDevice, DataType = DataType.Word };
                         s.IDeviceDataIndexArray[0] = 0;
                         DataManager.GetInstance().SettingData.LoggingSettingDataArray[i] = s;
                     }
                     form.ShowUnitFileExpoertForm(UnitFileExpoertForm.UnitFileExpoertFormFunc.Writre);
                     form.Close();
                 }
-                Assert.Equal(new[] { GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.CheckLoggingSettingExportErrMsg }, messages);
-                Assert.Empty(Directory.GetFileSystemEntries(card));
+                return Directory.GetFileSystemEntries(card);
             }
             finally
             {
+                MainWindowTests.DropWindowHandlers();
                 Environment.SetEnvironmentVariable("MEMORYCARD_DIR", null);
                 Directory.Delete(card, true);
             }
+        }
+
+        private static string Text(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+        }
+
+        [Fact]
+        public void ExportIsRefusedWhileASettingIsInError()
+        {
+            List<string> messages = new List<string>();
+            // The second setting has a device the CPU does not have: the tree marks it in error.
+            string[] written = Export("QQ9999999", open =>
+            {
+                messages.Add(open is UnitFileExpoertForm ? open.Name : Text(open));
+                open.Close();
+            });
+            Assert.Equal(new[] { GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.CheckLoggingSettingExportErrMsg }, messages);
+            Assert.Empty(written);
+        }
+
+        [Fact]
+        public void WriteWithNothingSelectedKeepsTheDialogOpen()
+        {
+            List<string> seen = new List<string>();
+            string[] written = Export("D200", open =>
+            {
+                if (open is UnitFileExpoertForm)
+                {
+                    TreeView tree = (TreeView)typeof(UnitFileExpoertForm).GetField("viewTargetPlace", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
+                    Button write = (Button)typeof(UnitFileExpoertForm).GetField("btnExtern", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
+                    seen.Add("dialog");
+                    if (seen.Count == 1)
+                    {
+                        // Every setting unticked (an unticked node has image 0), then Write, as a click does.
+                        foreach (TreeNode node in tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()))
+                        {
+                            node.ImageIndex = node.SelectedImageIndex = 0;
+                        }
+                        open.BeginInvoke((MethodInvoker)write.PerformClick);
+                    }
+                    else
+                    {
+                        open.Close();
+                    }
+                    return;
+                }
+                bool question = Text(open) == GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.OnlineLoggingSetting_MsgCFWrite;
+                seen.Add(Text(open));
+                open.DialogResult = question ? DialogResult.Yes : DialogResult.OK;
+            });
+            Assert.Equal(new[] { "dialog", GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.OnlineLoggingSetting_MsgCFWrite,
+                GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.UnitFileExport_NonSelectItem, "dialog" }, seen);
+            Assert.Empty(written);
         }
     }
 }

@@ -238,7 +238,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 			{
 				// Close must run on the dialog thread. The loop then waits until Run has disposed
 				// the form, so focus returns to the owner only after the dialog is gone.
-				this.form.Invoke(new MethodInvoker(this.form.Close));
+				this.form.Invoke(new MethodInvoker(this.CloseForm));
 				while (!this.form.IsDisposed)
 				{
 					Thread.Sleep(1);
@@ -257,13 +257,31 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             {
                 // Closed, not disposed, so the modal loop ends as it should and gives the other
                 // windows back (Mono leaves them disabled otherwise); Run then disposes the form.
-                this.form.Invoke(new MethodInvoker(this.form.Close));
+                this.form.Invoke(new MethodInvoker(this.CloseForm));
                 while (!this.form.IsDisposed)
                 {
                     Thread.Sleep(1);
                 }
             }
         }
+
+		/// <summary>
+		/// Closes the form. Mono may leave the close request undone (for example while an open drop-down list
+		/// holds the mouse); the form is then ended here, so that the waits in Close and Dispose end: hidden on the
+		/// dialog thread, which ends its modal loop (Run disposes it), or disposed when shown on the caller's thread.
+		/// </summary>
+		private void CloseForm()
+		{
+			this.form.Close();
+			if (this.thread != null)
+			{
+				this.form.Hide();
+			}
+			else if (!this.form.IsDisposed)
+			{
+				this.form.Dispose();
+			}
+		}
 
 		private void SetProgressValue()
 		{

@@ -146,6 +146,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 			}
 		}
 
+		/// <summary>
+		/// Gives the button's DialogResult to the form after the button's Click handlers have run, as Windows does.
+		/// Under Mono a button's DialogResult closes the form as soon as it is set, before its Click handlers run, so
+		/// a handler that turns the close down (through FormClosing) would come too late.
+		/// </summary>
+		protected void SetDialogResultAfterClick(Button button)
+		{
+			DialogResult result = button.DialogResult;
+			button.DialogResult = DialogResult.None;
+			button.Click += delegate { this.DialogResult = result; };
+		}
+
 		protected override void WndProc(ref Message m)
 		{
 			// Under a modal dialog Mono hands the clicks on this (still enabled) form to the form

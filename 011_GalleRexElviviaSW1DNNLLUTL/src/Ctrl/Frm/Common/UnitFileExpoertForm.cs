@@ -71,6 +71,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
       public UnitFileExpoertForm()
       {
          InitializeComponent();
+         SetDialogResultAfterClick(this.btnExtern);
 
          rdoBtnRead.Visible = false;
          rdoBtnWrite.Visible = false;

@@ -202,6 +202,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
             // from the current project's CPU kind, so every instance uses the names chosen by the
             // most recently constructed one.
             InitializeComponent();
+            SetDialogResultAfterClick(this.btnExtern);
 
             // RCPU/FX5CPUの場合はRCPU用のファイル名を使用する（先頭のスラッシュを削除）
             if ( DataManager.GetInstance().ProjectData.ProjectFileData.IsRCPU_FX5CPU() )
