@@ -86,6 +86,8 @@ public class EditRowsTests
             C1FlexGrid grid = MainWindowTests.Find<C1FlexGrid>(form, "grdLoggingData");
             Func<string> rows = () => string.Join(",", Enumerable.Range(grid.Rows.Fixed, 4).Select(r => Convert.ToString(grid[r, 1])));
             Assert.Equal("D100,M10,,", rows());
+            // The project files keep a size for string rows only, so a word row's size is not edited.
+            Assert.False(grid.StartEditing(grid.Rows.Fixed, 3));
 
             grid.Select(grid.Rows.Fixed, 1);
             Call(form, "menuCopySetting_Click");

@@ -385,18 +385,20 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 
         /// <summary>
         /// 出力形式は出力形式の設定画面で選ぶため、直接の編集はさせません。データ型とサイズは
-        /// デバイスを入れた行だけ編集できます。
+        /// デバイスを入れた行だけ、サイズは文字列の行だけ編集できます（ファイルは文字列のサイズだけを持ちます）。
         /// </summary>
         private void grdLoggingData_BeforeEdit(object sender, RowColEventArgs e)
         {
             int i = e.Row - grdLoggingData.Rows.Fixed;
             e.Cancel = (e.Col == (int)ColIndex.OutputType)
-                || (e.Col != (int)ColIndex.Device && (i < 0 || i >= rowData.Length || rowData[i] == null));
+                || (e.Col != (int)ColIndex.Device && (i < 0 || i >= rowData.Length || rowData[i] == null))
+                || (e.Col == (int)ColIndex.Size && rowData[i].DataType != DataType.String);
         }
 
         /// <summary>
         /// セル編集後、行のデバイスデータを更新します。デバイスを入れた行はデバイスの種類から
         /// データ型（ビットデバイスはビット、他はワード）、サイズ1、出力形式の初期値を得ます。
+        /// 文字列以外の行のサイズは1です。
         /// </summary>
         private void grdLoggingData_AfterEdit(object sender, RowColEventArgs e)
         {
@@ -437,6 +439,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
             {
                 int size;
                 device.ISize = (int.TryParse(Convert.ToString(grdLoggingData[e.Row, e.Col]), out size) && size > 0) ? size : 1;
+            }
+            if (device.DataType != DataType.String)
+            {
+                device.ISize = 1;
             }
             DataChanged();
         }
