@@ -144,6 +144,10 @@ namespace Tests
                         string type = dm.ProjectData.ProjectFileData.PCTypeData;
                         dm.SettingData.StrComment = "line " + series;
                         AddSettings("first", "second");
+                        DeviceData word = new DeviceData { StrDeviceStart = "D100", DataType = DataType.Word };
+                        word.OutputTypeData.NumberCsvOutputType = NumberCsvOutputType.Hex;
+                        dm.SettingData.LoggingSettingDataArray[0].DeviceDataArray[0] = word;
+                        dm.SettingData.LoggingSettingDataArray[0].IDeviceDataIndexArray[0] = 0;
                         string path = Path.Combine(dir, series + ".LMD");
                         SettingFileBinOut.GetInstance().ProjectFileSave(path);
 
@@ -154,6 +158,7 @@ namespace Tests
                         Assert.Equal(type, dm.ProjectData.ProjectFileData.PCTypeData);
                         Assert.Equal("line " + series, dm.SettingData.StrComment);
                         Assert.Equal(new[] { "first", "second" }, SettingNames());
+                        Assert.Equal(NumberCsvOutputType.Hex, dm.SettingData.LoggingSettingDataArray[0].DeviceDataArray[0].OutputTypeData.NumberCsvOutputType);
                         Assert.Equal(path, AppManager.GetInstance().RecentFiles[0]);
                     }
                 });
