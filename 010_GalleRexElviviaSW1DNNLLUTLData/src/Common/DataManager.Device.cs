@@ -597,6 +597,22 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             {
                 return "-";
             }
+            if (GetInstance().ProjectData.ProjectFileData.IsFX5CPU())
+            {
+                switch (outputTypeData.NumberBinOutputType)
+                {
+                    case DataType.DInt:
+                        return Properties.Resources.DataTypeDInt;
+                    case DataType.Word:
+                        return Properties.Resources.DataTypeWord;
+                    case DataType.DWord:
+                        return Properties.Resources.DataTypeDWord;
+                    case DataType.Real:
+                        return Properties.Resources.DataTypeReal;
+                    default:
+                        return Properties.Resources.DataTypeInt;
+                }
+            }
             if (fileType == FileType.Binary)
             {
                 return Properties.Resources.OutputTypeBinary;
