@@ -75,6 +75,8 @@ namespace Tests
         public void DateFormatNeedsKnownFieldsAndSeparators()
         {
             Assert.True(CustomDateFormatTextBox.DateFormatCheck("YYYY/MM/DD hh:mm:ss.sss"));
+            // The dialog's example of that format shows milliseconds.
+            Assert.Matches(@"^\d{4}/\d\d/\d\d \d\d:\d\d:\d\d\.\d{3}$", GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common.DataManager.GetDateTimeExample("YYYY/MM/DD hh:mm:ss.sss"));
             Assert.True(CustomDateFormatTextBox.DateFormatCheck("YY-MM"));
             Assert.False(CustomDateFormatTextBox.DateFormatCheck(""));
             Assert.False(CustomDateFormatTextBox.DateFormatCheck("YYY/MM"));

@@ -437,7 +437,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         }
 
         /// <summary>
-        /// 日時書式(YYYY,YY,MM,DD,ddd,hh,mm,ss と"..."の固定文字)を今の日時で展開した例
+        /// 日時書式(YYYY,YY,MM,DD,ddd,hh,mm,sss(ミリ秒),ss と"..."の固定文字)を今の日時で展開した例
         /// </summary>
         public static string GetDateTimeExample(string format)
         {
@@ -445,7 +445,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             {
                 return "";
             }
-            string[,] keys = { { "YYYY", "yyyy" }, { "YY", "yy" }, { "MM", "MM" }, { "DD", "dd" }, { "ddd", "ddd" }, { "hh", "HH" }, { "mm", "mm" }, { "ss", "ss" } };
+            string[,] keys = { { "YYYY", "yyyy" }, { "YY", "yy" }, { "MM", "MM" }, { "DD", "dd" }, { "ddd", "ddd" }, { "hh", "HH" }, { "mm", "mm" }, { "sss", "fff" }, { "ss", "ss" } };
             DateTime now = DateTime.Now;
             StringBuilder result = new StringBuilder();
             int pos = 0;
