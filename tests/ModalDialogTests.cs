@@ -7,8 +7,6 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LCPU_QCPU;
-using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using Xunit;
@@ -63,23 +61,31 @@ namespace Tests
             Assert.NotEmpty(messages);
         }
 
+        /// <summary>Opens setting 1 (the given data) of the series on its Save page and focuses the page's box, emptied.</summary>
+        private static Control FocusEmptySaveBox(BaseForm form, ProjectPLCSeriesNo series, LoggingSettingData data, string box, out TabControl tabs)
+        {
+            ProjectJobsTests.Call(form, "FormInitialize", series);
+            DataManager.GetInstance().SettingData.LoggingSettingDataArray[0] = data;
+            bool isCanceled = false;
+            AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
+            Control control = MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
+            tabs = MainWindowTests.Find<TabControl>(control, "tabPages");
+            Assert.True((bool)control.GetType().GetMethod("SetTabPage").Invoke(control, new object[] { tabs.TabPages.IndexOfKey("tabPageLoggingSave") }));
+            Control text = MainWindowTests.Find<Control>(tabs.SelectedTab, box);
+            text.Text = "";
+            text.Focus();
+            Application.DoEvents();
+            Assert.True(text.Focused);
+            return text;
+        }
+
         [Fact]
         public void ActivatingTheWindowLeavesItsFocusedBoxUnvalidated()
         {
             var messages = ProjectJobsTests.WithMainWindow(form =>
             {
-                ProjectJobsTests.Call(form, "FormInitialize", ProjectPLCSeriesNo.LCPU);
-                DataManager.GetInstance().SettingData.LoggingSettingDataArray[0] = new LoggingSettingData { StrLoggingName = "LOG01" };
-                bool isCanceled = false;
-                AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
-                LoggingControl_LQCPU control = (LoggingControl_LQCPU)MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
-                TabControl tabs = MainWindowTests.Find<TabControl>(control, "tabPages");
-                Assert.True(control.SetTabPage(tabs.TabPages.IndexOfKey("tabPageLoggingSave")));
-                Control lineSize = MainWindowTests.Find<Control>(tabs.SelectedTab, "txtLineSize");
-                lineSize.Text = "";
-                lineSize.Focus();
-                Application.DoEvents();
-                Assert.True(lineSize.Focused);
+                TabControl tabs;
+                Control lineSize = FocusEmptySaveBox(form, ProjectPLCSeriesNo.LCPU, new LoggingSettingData { StrLoggingName = "LOG01" }, "txtLineSize", out tabs);
 
                 // The activation Mono's ShowDialog hands the window when a message box over it closes.
                 Message activate = Message.Create(form.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
@@ -97,21 +103,11 @@ namespace Tests
         {
             var messages = ProjectJobsTests.WithMainWindow(form =>
             {
-                ProjectJobsTests.Call(form, "FormInitialize", ProjectPLCSeriesNo.RCPU);
                 LoggingSettingData data = new LoggingSettingData { StrLoggingName = "LOG01" };
                 data.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "D0", DataType = DataType.Word };
                 data.IDeviceDataIndexArray[0] = 0;
-                DataManager.GetInstance().SettingData.LoggingSettingDataArray[0] = data;
-                bool isCanceled = false;
-                AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0), ref isCanceled);
-                LoggingControl_RCPU control = (LoggingControl_RCPU)MainWindowTests.Find<SplitContainer>(form, "splitContainer1").Panel2.Controls[0];
-                TabControl tabs = MainWindowTests.Find<TabControl>(control, "tabPages");
-                Assert.True(control.SetTabPage(tabs.TabPages.IndexOfKey("tabPageLoggingSave")));
-                Control files = MainWindowTests.Find<Control>(tabs.SelectedTab, "txtFileCount");
-                files.Text = "";
-                files.Focus();
-                Application.DoEvents();
-                Assert.True(files.Focused);
+                TabControl tabs;
+                FocusEmptySaveBox(form, ProjectPLCSeriesNo.RCPU, data, "txtFileCount", out tabs);
 
                 // A click on the tree selects it first (Mono's WM_LBUTTONDOWN), which validates the box.
                 MainWindowTests.Find<TreeView>(form).Select();

@@ -262,7 +262,7 @@ internal partial class Module1
     if (src.DataType != DataType.Bit && src.DataType != DataType.Character && src.DataType != DataType.UnicodeCharacter)
     {
       Module1.hh((_OUTPUTTYPEDATASTRUCT_9*) s, src.OutputTypeData);
-      // For hexadecimal integers the CSV output type and digit count are reset to defaults, while
+      // For HexadecimalInteger (the error type) the CSV output type and digit count are reset to defaults, while
       // the binary output type at byte 5 keeps the source value.
       if (src.DataType == DataType.HexadecimalInteger)
       {

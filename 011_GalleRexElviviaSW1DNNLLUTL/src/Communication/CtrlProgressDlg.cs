@@ -236,8 +236,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
 		{
 			if ((this.form != null) && !this.form.IsDisposed)
 			{
-				// Close must run on the dialog thread. The loop then waits until Run has disposed
-				// the form, so focus returns to the owner only after the dialog is gone.
+				// Close must run on the form's thread. The loop then waits until the form is disposed
+				// (by Run, or by CloseForm on the caller's thread), so focus returns to the owner only
+				// after the dialog is gone.
 				this.form.Invoke(new MethodInvoker(this.CloseForm));
 				while (!this.form.IsDisposed)
 				{
@@ -255,8 +256,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
         {
             if ((this.form != null) && !this.form.IsDisposed)
             {
-                // Closed, not disposed, so the modal loop ends as it should and gives the other
-                // windows back (Mono leaves them disabled otherwise); Run then disposes the form.
+                // On the dialog thread closed, not disposed, so the modal loop ends as it should and
+                // gives the other windows back (Mono leaves them disabled otherwise); Run then
+                // disposes the form. See CloseForm.
                 this.form.Invoke(new MethodInvoker(this.CloseForm));
                 while (!this.form.IsDisposed)
                 {
