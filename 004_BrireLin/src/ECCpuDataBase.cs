@@ -316,8 +316,8 @@ namespace BrireLin
 			aryTable.Add("M_DeviceType");
 			aryTable.Add("L_Cpu_Device");
 			aryCondition.Add("L_Cpu_Device.ID=" + iCpuDeviceID.ToString());
-			// M_DeviceType is listed in FROM without a join condition, so each device row repeats
-			// once per M_DeviceType row.
+			// M_DeviceType is joined on the device's type ID, so each device row appears once.
+			aryCondition.Add("D_Device.DeviceTypeID=M_DeviceType.ID");
 			aryCondition.Add("D_Device.ID=L_Cpu_Device.DeviceID");
 
 			szSQLString = m_cAccessDataBase.MakeSQLString(aryColumn, aryTable, aryCondition, aryOrder,false);
