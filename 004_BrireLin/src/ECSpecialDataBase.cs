@@ -836,8 +836,8 @@ namespace BrireLin
 			{
 				for (i=0; i<dtSpecialUnitTable.Rows.Count;i++)
 				{
-					if (Convert.ToInt32(dtSpecialUnitTable.Rows[i].ItemArray[2]) == -1){
-						dtSpecialUnitTable.Rows[i][2] = Convert.ToInt32(InfoTable.Rows[0].ItemArray[9]);
+					if (Convert.ToInt32(dtSpecialUnitTable.Rows[i].ItemArray[3]) == -1){
+						dtSpecialUnitTable.Rows[i][3] = Convert.ToInt32(InfoTable.Rows[0].ItemArray[9]);
 					}
 				}
 			}
