@@ -508,12 +508,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.CommunicationAdapter
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Terminate runs only on the disposing == false path. A call from Dispose() passes
-            // true and does not reach it.
-            if (!disposing)
+            // Terminate runs on both paths. Managed release runs only when disposing is true.
+            if (disposing)
             {
-                this.Terminate();
+                this.ReleaseManaged();
             }
+            this.ReleaseUnmanaged();
         }
 
         public void Dispose()
