@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
 {
@@ -55,13 +56,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
         /// <returns>プレゼン上限値</returns>
         public static double GetUpperValue(String value)
         {
-            // The value is parsed with the current culture, but the decimal count always looks for
+            // The value is parsed with the invariant culture, matching the decimal count that looks for
             // '.'.
             value = value.Trim();
             double temp;
             double retVal = 0;
             // Text that cannot be parsed is recorded as assert info and gives 0, with no offset.
-            if (!double.TryParse(value, out retVal))
+            if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retVal))
             {
                 Elvivia.SW1DNN_LLUTL.Data.Detail.AssertInfo data =
                     new Elvivia.SW1DNN_LLUTL.Data.Detail.AssertInfo("CSettingBinary", "GetUpperValue", "", "try parse error");
@@ -84,7 +85,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
             value = value.Trim();
             double temp;
             double retVal = 0;
-            if (!double.TryParse(value, out retVal))
+            if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retVal))
             {
                 Elvivia.SW1DNN_LLUTL.Data.Detail.AssertInfo data =
                     new Elvivia.SW1DNN_LLUTL.Data.Detail.AssertInfo("CSettingBinary", "GetLowerValue", "", "try parse error");

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Globalization;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.ModuleDefine;
@@ -74,7 +75,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
 
 			// On a parse failure an assert entry is recorded and 0.0 is returned, which callers
 			// cannot tell from a parsed zero.
-			if (!Double.TryParse(value, out valueUpper))
+			if (!Double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out valueUpper))
 			{
 				AssertInfo stAssertInfo = new AssertInfo("CSettingBinary", "GetUpperValue", "", "try parse error");
 				DataManager.GetInstance().AddAssertInfo( stAssertInfo );
@@ -100,7 +101,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.StructureDefine
 
 			value = value.Trim();
 
-			if (!Double.TryParse(value, out valueLower))
+			if (!Double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out valueLower))
 			{
 				AssertInfo stAssertInfo = new AssertInfo("CSettingBinary", "GetLowerValue", "", "try parse error");
 				DataManager.GetInstance().AddAssertInfo( stAssertInfo );
