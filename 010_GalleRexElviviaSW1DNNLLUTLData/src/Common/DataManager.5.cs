@@ -2861,7 +2861,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
 				deviceInfo.IDeviceNo = System.Convert.ToInt32(m.Groups[7].Value, 16);
 				deviceInfo.DeviceType = DeviceType.Word;
 
-				deviceInfo.IDeviceMax = 0x7FFF;
+				deviceInfo.IDeviceMax = DataManagerCheck2Define.JB_MAX;
 				deviceInfo.IDeviceDegit = digitsfact * 4;
 
 				deviceInfo.StrDevice = ConvertToCorrectDeviceName(device);
@@ -2871,7 +2871,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
 				deviceInfo.StrDevicePartsNo = m.Groups[6].Value + m.Groups[7].Value;
 				deviceInfo.StrDevicePartsBit = "";
 					
-				if(DataManagerCheck2Define.JSB_INDEX_MIN > index || DataManagerCheck2Define.JSB_INDEX_MAX < index)
+				if(DataManagerCheck2Define.JB_INDEX_MIN > index || DataManagerCheck2Define.JB_INDEX_MAX < index)
 				{
 					return new DataManagerCheckResult(new DeviceCheckError(new DataManagerErrorCode(0, 0)));
 				}
