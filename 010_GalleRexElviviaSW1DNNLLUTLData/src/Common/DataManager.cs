@@ -200,8 +200,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             strBit = "";
             if ((device.wExtMod & 0x1000) > 0)
             {
-                // The flag is tested on wExtMod, but the bit number is taken from wDevMod.
-                strBit = string.Format(".{0:X}", device.wDevMod & 0xFF);
+                // The flag and the bit number are both taken from wExtMod.
+                strBit = string.Format(".{0:X}", device.wExtMod & 0xFF);
             }
             extDev = extDev + strBit;
         }
