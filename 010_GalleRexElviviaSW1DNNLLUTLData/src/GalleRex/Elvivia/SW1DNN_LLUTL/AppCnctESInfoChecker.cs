@@ -81,12 +81,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
             //----
             // UDP
             //----
-            UDP = 0x1392, // 5006
+            UDP = 0x138E, // 5006
 
             //----
             // TCP
             //----
-            TCP = 0x1393 // 5007
+            TCP = 0x138F // 5007
         };
 
         // EthernetIP ProtocolType
@@ -438,13 +438,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL
                                 case ConstEnumUnitType.FX5CPUEthernet:
                                     b &=
                                         IPAddressFormatCheck(
-                                            drPattern.ItemArray.GetValue(i).ToString());
+                                            strGXWorks3Args[i]);
                                     continue;
                                 case ConstEnumUnitType.EthernetIP:                             
                                 case ConstEnumUnitType.FX5CPUEthernetIP:
                                     b &=
                                         IPAddressFormatCheck(
-                                            drPattern.ItemArray.GetValue(i).ToString());
+                                            strGXWorks3Args[i]);
                                     continue;
                                 default:
                                     // A unit type that converts to an undefined enum value ends
