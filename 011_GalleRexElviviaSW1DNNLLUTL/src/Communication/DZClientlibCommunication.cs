@@ -2111,7 +2111,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
             uint iRet = GetUnitFunc(out unitFunc);
 
             if ((iRet == CDZClientlibErr.DZCLILIB_SUCCESS)
-            && ((UInt32)UnitFunc.FileBrowse != ((UInt32)unitFunc & (UInt32)UnitFunc.FileBrowse)))
+            && ((UInt32)UnitFunc.FileBrowse == ((UInt32)unitFunc & (UInt32)UnitFunc.FileBrowse)))
             {
                 DataManager dataManager = DataManager.GetInstance();
 
