@@ -336,8 +336,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                 int MultiSetting = 0;
                 int PortNumber = 0;
                 int BaudRate = 0;
-                GetConnectionInfo(ref UnitType, ref ProtcolType, ref HostAddress, ref IONumber,
-                                  ref Timeout, ref RetryCount, ref MultiSetting, ref PortNumber, ref BaudRate);
+                if (!GetConnectionInfo(ref UnitType, ref ProtcolType, ref HostAddress, ref IONumber,
+                                  ref Timeout, ref RetryCount, ref MultiSetting, ref PortNumber, ref BaudRate))
+                {
+                    return ret;
+                }
                 // The IO number is recorded before it is overwritten with 1023, so
                 // RollBackConnectSetting can restore it later. Reversing these two steps would
                 // store 1023 as the value to roll back to.
@@ -616,18 +619,21 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                 int MultiSetting = 0;
                 int PortNumber = 0;
                 int BaudRate = 0;
+                bool gotInfo = false;
                 try
                 {
-                    // Probing temporarily changes the connection's IO number; the finally block
-                    // always writes the original set back, even if the read throws, so callers are
-                    // not left on the probed route.
+                    // Probing temporarily changes the connection's IO number; once the original
+                    // set has been read, the finally block writes it back, even if the read throws,
+                    // so callers are not left on the probed route.
                     bool ret = GetConnectionInfo(ref UnitType, ref ProtcolType, ref HostAddress, ref ORGIONumber,
                                                  ref Timeout, ref RetryCount, ref MultiSetting, ref PortNumber, ref BaudRate);
                     if (!ret)
                     {
                         selectCPUIONumber = CommunicationEnum.SelectCPUIONumber.NOTHING;
+                        return selectCPUIONumber;
                     }
-                    // The set is attempted even when the get failed. The register is read only if
+                    gotInfo = true;
+                    // The set is attempted only when the get succeeded. The register is read only if
                     // the set succeeded; otherwise NOTHING is returned.
                     ret = SetConnectionInfo(UnitType, ProtcolType, HostAddress, (int)selectIONumber,
                                             Timeout, RetryCount, MultiSetting, PortNumber, BaudRate);
@@ -649,8 +655,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                 }
                 finally
                 {
-                    SetConnectionInfo(UnitType, ProtcolType, HostAddress, ORGIONumber,
-                                Timeout, RetryCount, MultiSetting, PortNumber, BaudRate);
+                    if (gotInfo)
+                    {
+                        SetConnectionInfo(UnitType, ProtcolType, HostAddress, ORGIONumber,
+                                    Timeout, RetryCount, MultiSetting, PortNumber, BaudRate);
+                    }
                 }
             }
 
