@@ -33,7 +33,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
         /// One regex character class matching a single allowed character; both the key check and
         /// the paste filter match against it one character at a time.
         /// </summary>
-        string inputablePatternStr = "[\\s!\"#$%&'()\\[\\]*+,-./0-9:;<=>?@A-Z\\\\^_`a-z{|}~]";
+        string inputablePatternStr = "[ \\t\\n\\v\\f\\r!\"#$%&'()\\[\\]*+,-./0-9:;<=>?@A-Z\\\\^_`a-z{|}~]";
 
         #endregion //プロパティ
 
