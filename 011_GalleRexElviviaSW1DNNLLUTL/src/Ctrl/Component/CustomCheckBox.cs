@@ -99,11 +99,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component{
 		/// </summary>
 		public bool BoolValue{
 			get{
-				// Reads the saved value while disabled, because Checked is then forced to false.
-				return (base.Enabled ? base.Checked : backupData);
+				// Reads the saved value while disabled outside read-only mode, because Checked is then forced to false.
+				return (base.Enabled || _readOnly ? base.Checked : backupData);
 			}
 			set{
-				if(base.Enabled){
+				if(base.Enabled || _readOnly){
 					base.Checked = value;
 				}else{
 					// Writing Checked here would be overwritten by backupData when the control is
