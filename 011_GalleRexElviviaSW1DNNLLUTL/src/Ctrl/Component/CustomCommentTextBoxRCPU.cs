@@ -73,10 +73,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     }
                 }
 
-                string pasteString = this.Text.Substring(this.SelectionStart, this.SelectionLength); //置換え予定文字
-                // The current selection is subtracted, so a selected block counts as text about to
-                // be replaced.
-                int textLen = this.Text.Length - pasteString.Length; //変更前のテキストボックスの文字数-削除予定文字
+                // The whole current text is counted; a selection does not reduce its length.
+                int textLen = this.Text.Length; //テキストボックスの文字数
                 if (textLen > this.MaxLength) {
                     return (uint)ErrCheckNum.OverLengthErr;
                 }
