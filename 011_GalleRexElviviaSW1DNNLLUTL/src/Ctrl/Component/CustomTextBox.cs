@@ -719,8 +719,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
             {
                 StringBuilder str = new StringBuilder();
 
+                int maxLength = this.MaxLength;
+                DataManager has = DataManager.GetInstance();
+                if (has != null && has.ProjectData.ProjectFileData.IsSupportEasySocketW())
+                {
+                    maxLength = this.MaxLength * 2;
+                }
                 // byte数オーバー？
-                if (AppUtil.GetTextBytesLength(text) > this.MaxLength)
+                if (AppUtil.GetTextBytesLength(text) > maxLength)
                 {
                     // バックアップした値で上書き
                     text = this.backupChanged;
