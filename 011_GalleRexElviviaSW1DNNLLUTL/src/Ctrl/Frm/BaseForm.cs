@@ -2033,6 +2033,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm
             // left to the active screen.
             if (treeView.Focused)
             {
+                if (treeNode == null)
+                {
+                    return false;
+                }
                 if (this.activeForm is LoggingSummaryControl == false && 
                     treeNode.FormTypeData.FormType == FormType.LoggingSetting)
                 {
