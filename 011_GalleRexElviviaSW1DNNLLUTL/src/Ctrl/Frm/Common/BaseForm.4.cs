@@ -236,6 +236,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             // オペレーションメニューの「デバイスデータコピー」が有効なのはユーザがツリーを操作している間だけ。
             if (treeView.Focused)
             {
+                if (null == selectedNode)
+                {
+                    return false;
+                }
                 DataManager dataManager = DataManager.GetInstance();
 
                 if (dataManager.ProjectData.ProjectFileData.IsRCPU())
