@@ -678,6 +678,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                             ExceptionCatcher ec = new ExceptionCatcher();
                             ec.DoException(e1);
                         }
+                        else
+                        {
+                            // A code without text leaves errStr empty; the default message is shown then.
+                            CtrlError ceCnct = new CtrlError(GuiIconIdType.ERROR, 0, 0, errStr.Length > 0 ? errStr : Properties.Resources.CannotExecuteMessage);
+                            ceCnct.ShowMessageBox();
+                        }
                         return;
                     }
 
