@@ -181,6 +181,14 @@ namespace Tests
         }
 
         [Fact]
+        public void DroppedFileWithoutExtensionGetsTheNoProjectFileMessage()
+        {
+            List<string> messages = WithMainWindow(form => Call(form, "treeView_DragDrop", form,
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "/tmp/plant" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+            Assert.Equal(new[] { GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.NoProjectFileOpenErrMsg }, messages);
+        }
+
+        [Fact]
         public void SaveWritesTheProjectAndClearsTheChangeMark()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".LMD");

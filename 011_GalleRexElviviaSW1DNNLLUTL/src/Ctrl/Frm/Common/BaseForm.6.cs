@@ -180,7 +180,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                 FileInfo flInfo = new FileInfo(flNames[0]);
                 // Extension includes the leading dot, so Substring(1) turns ".xyz" into "xyz"
                 // before comparing it with the default extension resource.
-                if (flInfo.Extension.Substring(1) != Resources.ProjectFileDefaultExt)
+                if (flInfo.Extension.Length == 0 || flInfo.Extension.Substring(1) != Resources.ProjectFileDefaultExt)
                 {
                     MessageBox.Show(this, Resources.NoProjectFileOpenErrMsg, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
