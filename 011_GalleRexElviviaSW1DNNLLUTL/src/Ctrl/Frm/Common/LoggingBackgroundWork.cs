@@ -130,7 +130,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
             if (null != m_thread)
             {
                 // モニタ終了を待機
-                while (false == m_EndThreadRe)
+                while ((false == m_EndThreadRe) && m_thread.IsAlive)
                 {
                     Thread.Sleep(100);
                 }
