@@ -121,6 +121,28 @@ namespace Tests
                 Assert.True(close.Top >= grid.Bottom && close.Bottom <= form.ClientSize.Height);
             }
         }
+
+        /// <summary>Eleven errors, the first one second after the others (keys of rows 1 and 11 met): all shown, in time order.</summary>
+        [Fact]
+        public void ForwardErrorHistoryKeepsRowsTenAndAbove()
+        {
+            NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
+            Directory.CreateDirectory(m_dir);
+            DateTime t = new DateTime(2024, 3, 5, 14, 7, 9);
+            File.AppendAllLines(Path.Combine(m_dir, "State.txt"), Enumerable.Range(0, 11).Select(i =>
+                "History." + i + "=" + t.AddSeconds(i == 0 ? 1 : 0).Ticks + "|" + (i + 1) + "|16528|srv|LOG" + (i + 1).ToString("D2") + "_TEST.TXT"));
+
+            using (Form owner = new Form())
+            using (OnlineLoggingForwardHistoryForm form = new OnlineLoggingForwardHistoryForm())
+            {
+                owner.Show();
+                Assert.True(form.InitForm(owner));
+                C1FlexGrid grid = (C1FlexGrid)typeof(OnlineLoggingForwardHistoryForm).GetField("grdForwardHistory", Any).GetValue(form);
+                // Newest first; within the same second the later row first.
+                Assert.Equal(new[] { 1, 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 }.Select(n => "LOG" + n.ToString("D2") + "_TEST.TXT"),
+                    Enumerable.Range(1, 11).Select(r => grid[r, 3]));
+            }
+        }
     }
 
     /// <summary>

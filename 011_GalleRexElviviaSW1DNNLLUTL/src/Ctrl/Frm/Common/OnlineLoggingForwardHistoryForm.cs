@@ -389,11 +389,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                             iVal = iVal * 100 + stDispDataAry[iDataCnt].bvteMinu;
                             iVal = iVal * 100 + stDispDataAry[iDataCnt].bvteSec;
                             // Packs the timestamp fields into decimal digits: year, then two
-                            // digits each for month, day, hour, minute and second, then the grid
-                            // row. For example, month 3, day 7, 14:05:09 on row 4 ends in
-                            // ...0307140509 and then 4. The cell holds this number and the DataMap
+                            // digits each for month, day, hour, minute and second, then two digits
+                            // for the grid row. For example, month 3, day 7, 14:05:09 on row 4 ends
+                            // in ...0307140509 and then 04. The cell holds this number and the DataMap
                             // shows the formatted text, so sorting the column orders rows by time.
-                            iVal = iVal * 10 + (ulong)iGridCnt;
+                            iVal = iVal * 100 + (ulong)iGridCnt;
                             dicDateTime.Add(iVal, DateUtil.MakeDateTimeString(dt));
                             grdForwardHistory[iGridCnt, m_iGColTime] = iVal;
 
