@@ -1431,7 +1431,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                         {
                             if (grdLoggingInfoData[2, i].Value == null)
                             {
-                                break;
+                                continue;
                             }
                             if (WDdata.loggingOperationError[i] == Resources.LoggingStateString1 ||
                                 WDdata.loggingOperationError[i] == Resources.LoggingStateString2 ||
