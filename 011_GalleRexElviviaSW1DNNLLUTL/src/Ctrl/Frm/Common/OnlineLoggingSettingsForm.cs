@@ -933,6 +933,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                     bool retResetCnct = ResValue.ChangeConnectSettingIONumber();
                     if (false == retResetCnct)
                     {
+                        ProgressDlgClose();
                         return;
                     }
                     ProgressDlgOpen();
@@ -1358,6 +1359,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                     //書込みの場合は送信設定問い合せを行なわないため、以降の動作はしない
                     if (kind != OPE_KIND.WRITE)
                     {
+                        ProgressDlgClose();
                         txtViewError.Text = Resources.OnlineLoggingSettingNoDataForErr;
                     }
                     else
