@@ -141,6 +141,15 @@ namespace Tests
             }
             Assert.Empty(Directory.GetFiles(m_dir, "*.LIS", SearchOption.AllDirectories));
         }
+
+        /// <summary>A monitor manager whose form never reached Initialize is finalized without touching a form.</summary>
+        [Fact]
+        public void UninitializedMonitorManagerIsFinalizedQuietly()
+        {
+            OnlineMonitorManager manager = new OnlineMonitorManager();
+            GC.SuppressFinalize(manager);
+            typeof(OnlineMonitorManager).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+        }
     }
 
     /// <summary>Write to the CPU from the main window (own process: it opens the main window).</summary>

@@ -31,7 +31,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         /// </summary>
         ~OnlineMonitorManager()
         {
-            Terminate();
+            // 未初期化または破棄済みの画面はファイナライザスレッドから操作しない.
+            if (m_fParentForm != null && !m_fParentForm.IsDisposed)
+            {
+                Terminate();
+            }
         }
         /// <summary>
         /// Initialize
