@@ -22,9 +22,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm
 
 		~OnlineMonitorManager()
 		{
-			// The finalizer calls StopMonitor; if Initialize was never called and the state is
-			// still Unknown, m_fParentForm is null there.
-			Terminate();
+			// The finalizer calls StopMonitor only while the parent form is set and not disposed.
+			if (m_fParentForm != null && !m_fParentForm.IsDisposed)
+			{
+				Terminate();
+			}
 		}
 
 		public uint Initialize(OnlineLoggingOperationForm fForm)
