@@ -48,6 +48,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
         // 最後に判定した先頭デバイスの種別
         private DeviceType deviceTypeBk;
 
+        // 記録設定装置データ設定配列へのインデックス登録に失敗したか
+        private bool _loggingIndexAddFailed;
+
         #endregion
 
         private int m_DevaicePointNum;     
@@ -290,7 +293,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
                     DeviceData[] devDatas = DataManager.GetDeviceDataArray(_settingType, _settingIndex);
                     devDatas[intoIndex] = devDataList[j];
 
+                    _loggingIndexAddFailed = false;
                     SetLoggingDeviceData(intoIndex);
+                    if (_loggingIndexAddFailed)
+                    {
+                        DataManager.SetDeviceDataArray(_settingType, _settingIndex, backupDevDatas);
+                        dataMng.SettingData.LoggingSettingDataArray[_settingIndex].IDeviceDataIndexArray = backupIndexArray;
+                        e.Cancel = true;
+                        return;
+                    }
                     // LastDataLoggingIndex exposes this value, so after the loop it holds the slot
                     // of the last entry added.
                     _lastDataLoggingIndex = intoIndex;
@@ -675,6 +686,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
                     if (result.IsError)
                     {
                         result.ShowMessageBox(EmbedItem.NOTHING, EmbedItem.NOTHING);
+                        _loggingIndexAddFailed = true;
                         return;
                     }
                     // indexAddress is the free position in this setting's index array that the

@@ -314,7 +314,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
 					deviceDataArray[index] = deviceDataList[i];
 
 					//（6）PLC内ロギングデバイス計測データを追加する
-					this.SetLoggingDeviceData(index);
+					if (!this.SetLoggingDeviceData(index))
+					{
+						DataManager.SetDeviceDataArray(this._settingType, this._settingIndex, deviceDataArrayBase);
+						dataManager.SettingData.LoggingSettingDataArray[this._settingIndex].IDeviceDataIndexArray = indexArrayBase;
+						e.Cancel = true;
+						return;
+					}
 
 					//（7）PLC内ロギング終了で遷移するフォームのHスクロールバー設定用
 					_lastDataLoggingIndex = index;
@@ -694,14 +700,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
 		/// PLC内ロギングのデバイスデータを設定する
 		/// </summary>
 		/// <param name="deviceDataIndex">デバイス計測データインデックス</param>
-		private void SetLoggingDeviceData(int deviceDataIndex)
+		/// <returns>インデックスを登録する空きがなかった場合はfalse</returns>
+		private bool SetLoggingDeviceData(int deviceDataIndex)
 		{
 			DataManager dataManager = DataManager.GetInstance();
 
 			// PLC内ロギング設定以外は実行しない
 			if (this._settingType != SettingType.PLCLogging)
 			{
-				return;
+				return true;
 			}
             int ArrayCount;
             AppCheckResult acr;
@@ -712,12 +719,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
             if (acr.IsError)
             {
                 acr.ShowMessageBox();
-                return;
+                return false;
             }            
 
             // The new device entry index is stored in the slot returned by the count check.
             dataManager.SettingData.LoggingSettingDataArray[this._settingIndex].IDeviceDataIndexArray[ArrayCount] = deviceDataIndex;
-                                
+            return true;
 		}
 
 		#endregion
