@@ -113,7 +113,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
 			Form fm = sender as Form;
 			if (fm.DialogResult == DialogResult.OK)
 			{
-				(_outputTypeData) = new OutputTypeData();
+				if (_outputTypeData == null) (_outputTypeData) = new OutputTypeData();
 				if (rdoNumberBinaryOutputTypeInt.BoolValue) _outputTypeData.NumberBinOutputType = DataType.I16;
 				if (rdoNumberBinaryOutputTypeDInt.BoolValue) _outputTypeData.NumberBinOutputType = DataType.I32;
 				if (rdoNumberBinaryOutputTypeWord.BoolValue) _outputTypeData.NumberBinOutputType = DataType.U16;
