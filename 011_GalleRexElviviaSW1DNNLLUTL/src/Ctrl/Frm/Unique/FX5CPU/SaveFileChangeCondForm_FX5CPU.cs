@@ -138,7 +138,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
         void SaveFileChangeConditionForm_Load(object sender, EventArgs e)
         {
             // StartChange opens an edit session on the shared settings. FormClosing ends it with
-            // Commit on OK or Rollback on a confirmed Cancel, so every way out of the dialog has
+            // Commit on OK or Rollback on Cancel, so every way out of the dialog has
             // to reach one of those two.
             DataManager manager = DataManager.GetInstance();
 
@@ -218,7 +218,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
             }
             else if (((Form)sender).DialogResult == DialogResult.Cancel)
             {
-                // Leaving without changes skips both the prompt and Rollback.
+                // Leaving without changes skips the prompt.
                 if (this._isChanged)
                 {
                     CtrlError error = new CtrlError(GuiIconIdType.Information, 0, 0, Resources.DialogCancelConfirmMessage);
@@ -256,6 +256,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
                     // Discarding confirmed, so every change since StartChange is undone, including
                     // the device name rewritten by ConvDeviceStart.
                     m_InpuCtrl = null;
+                    DataManager.GetInstance().Rollback();
+                }
+                else
+                {
                     DataManager.GetInstance().Rollback();
                 }
             }

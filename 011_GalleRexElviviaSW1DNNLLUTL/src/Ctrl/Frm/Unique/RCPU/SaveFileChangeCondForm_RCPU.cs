@@ -178,8 +178,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
             }
             else if(((Form)sender).DialogResult == DialogResult.Cancel)
             {
-                // Without changes, Cancel closes without asking. Nothing was changed, so nothing
-                // needs rolling back.
+                // Without changes, Cancel closes without asking, and the session opened on load
+                // (holding the converted device name) is still rolled back.
                 if(_isChanged)
                 {
                     // Any answer other than Yes keeps the dialog open and returns to the control
@@ -215,6 +215,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
                         // StartChange.
                         DataManager.GetInstance().Rollback();
                     }
+                }
+                else
+                {
+                    dataManager.Rollback();
                 }
             }
         }
