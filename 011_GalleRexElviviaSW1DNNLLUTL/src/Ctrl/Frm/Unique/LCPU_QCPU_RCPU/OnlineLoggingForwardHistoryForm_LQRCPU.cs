@@ -336,13 +336,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU_RCPU
                         dateKey = dateKey * 100 + stDispDataAry[nowCnt].bvteHour;
                         dateKey = dateKey * 100 + stDispDataAry[nowCnt].bvteMinu;
                         dateKey = dateKey * 100 + stDispDataAry[nowCnt].bvteSec;
-                        // The row index is appended as one extra decimal digit so two entries with
+                        // The row index is appended as two extra decimal digits so two entries with
                         // the same second still get distinct keys, and the Add below cannot throw
                         // on a duplicate; e.g. 2024-03-05 14:07:09 in grid row 3 gives
-                        // 202403051407093. With 31 designer rows the row index can reach two
-                        // digits, so the key then overlaps the seconds digit and stays unique only
-                        // by the row value.
-                        dateKey = dateKey * 10 + (UInt64)grdRow; // 並び替えを安定化
+                        // 2024030514070903. With 31 designer rows the row index stays below 100,
+                        // so it never overlaps the seconds digits.
+                        dateKey = dateKey * 100 + (UInt64)grdRow; // 並び替えを安定化
                         gridTimeMap.Add(dateKey, DateUtil.MakeDateTimeString(dt));
                         this.grdForwardHistory[grdRow, m_iGColTime] = dateKey;
 
