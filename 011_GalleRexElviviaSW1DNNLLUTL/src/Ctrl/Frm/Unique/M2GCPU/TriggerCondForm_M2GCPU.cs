@@ -1563,10 +1563,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.M2GCPU
                 DataType labelDataType = DataType.None;
                 int formatOption = 0;
 
-                // The label's declared type is looked up again. If it no longer matches the
-                // selected type, the dialog refuses to close.
+                // The label's declared type is looked up again. With a connected project, if it
+                // no longer matches the selected type, the dialog refuses to close.
                 DataManager.GetInstance().GetLabelInfo(this.txtTriggerLabelName.Text, ref tempDevice, ref labelDataType, ref formatOption);
-                if ((DataType)cmbConditionDataType.IntValue != labelDataType)
+                if (DataManager.GetInstance().GXW3ProjectConnected
+                    && (DataType)cmbConditionDataType.IntValue != labelDataType)
                 {
                     MessageBox.Show(
                         Properties.Resources.LabelNoEnableErrorMessage_RCPU,
