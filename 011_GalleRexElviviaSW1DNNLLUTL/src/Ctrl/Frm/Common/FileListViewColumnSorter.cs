@@ -92,8 +92,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 			}
 			else if (OrderOfSort == SortOrder.Descending)
 			{
-				// Descending sort is selected, return negative result of compare operation
-				return (-compareResult);
+				// Descending sort is selected, return negative result of compare operation; folders stay first
+				int attributeResult = CompareAttributes(fileInfo_x, fileInfo_y);
+				return (attributeResult != 0) ? attributeResult : (-compareResult);
 			}
 			else
 			{
@@ -103,8 +104,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 		}
 
 		/// <summary>
-		/// Folders always sort before files and stay there. The caller's descending flip also
-		/// reverses this, putting folders last.
+		/// Folders always sort before files and stay there, in either sort order.
 		/// </summary>
 		private int Compare(FileDirectoryInfo x, FileDirectoryInfo y)
 		{

@@ -78,7 +78,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
             if (this.order == SortOrder.Ascending) {
                 return compareResult;
             } else if (this.order == SortOrder.Descending) {
-                return (-compareResult);
+                int attributeResult = this.CompareAttributes(fictoryX, fictoryY);
+                return (attributeResult != 0) ? attributeResult : (-compareResult);
             } else {
                 // SortOrderが未選択の場合、ソートを行わないように戻り0を返却
                 return 0;
