@@ -267,9 +267,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
 		{
 			bool ret = true;
 
-			// The digit count is required only for index output with the box enabled; other CSV
-			// types skip this check.
-			if( this.rdoNumberCsvOutputTypeIndex.BoolValue )
+			// The digit count is required only for index or real-decimal output with the box
+			// enabled; other CSV types skip this check.
+			if( this.rdoNumberCsvOutputTypeIndex.BoolValue || this.rdoNumberCsvOutputTypeRealDecimal.BoolValue )
 			{
 				if( this.txtDigit.Enabled )		//有効精度入力部分の場合。
 				{
