@@ -69,7 +69,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Util
             // A text already within the limit is returned unchanged, without the per-character
             // loop below.
             int length = getByteSize(str);
-            if (length <= size)
+            if (stnum == 0 && length <= size)
             {
                 return str;
             }
@@ -93,7 +93,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Util
             // Grows the prefix one UTF-16 unit at a time and re-encodes it whole, so a kept prefix
             // never ends in a partial character's bytes. Example: Shift_JIS, size 3, "あい" is 2
             // then 4 bytes, so "あ" is returned.
-            for (int i = 0; i < str.Length; i++)
+            for (int i = stnum; i < str.Length; i++)
             {
                 wsb.Append(str.Substring(i, 1));
                 byte[] bword = enc.GetBytes(wsb.ToString());
