@@ -165,11 +165,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
                 }
             }
 
-            TabPage newPage = this.tabPages.TabPages[iTabIndex];
+            TabPage newPage = (tabPages.TabPages.Count > iTabIndex) ? this.tabPages.TabPages[iTabIndex] : null;
             // listTabs holds the tabs treated as visited. DrawItem colours them, and the OK checks
             // in LeaveForm require the data tab and, for trigger logging, the trigger tab to be in
             // it.
-            if (-1 == listTabs.IndexOf(newPage))
+            if (newPage != null && -1 == listTabs.IndexOf(newPage))
             {
                 // 今までに入ったことのないタブの時、一時リストに登録する
                 listTabs.Add(newPage);
@@ -422,8 +422,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
                 if (isCanceled)
 				{
                     this.leaveFormType = LeaveFormType.DefaultLeaveType;
-					// After a refused OK, a new snapshot is started so that the edits still in
-					// progress can be rolled back by a later cancel.
+					// LeavePage above committed the page's session into the form's. The page stays
+					// shown, so its session is opened again; a later cancel rolls back both.
 					manager.StartChange();
 					return;
 				}
