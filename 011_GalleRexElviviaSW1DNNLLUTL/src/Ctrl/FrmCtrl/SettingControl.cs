@@ -235,7 +235,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
                 PageControl page = this.map[this.activeTabPage];
                 if (page != null)
                 {
-                    page.MenuCopyInsertSetting();
+                    page.MenuCutInsertSetting();
                 }
             }
         }
@@ -408,14 +408,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
         }
 
         /// <summary>
-        /// Like IsDataSetPageAfterSelected, but the start index comes from the tab's position in
-        /// listTabs, while the comparison uses positions in TabControl.TabPages. The result is only
-        /// meaningful while both lists keep the same order. A tab missing from listTabs gives
+        /// Like IsDataSetPageAfterSelected, but the start index comes from the given tab's position
+        /// in TabControl.TabPages. A tab missing from listTabs gives
         /// false.
         /// </summary>
         public bool IsDataSetPageAfterTabPage(TabPage tabPage)
         {
-            int selectedIdx = listTabs.IndexOf(tabPage);
+            int selectedIdx = listTabs.Contains(tabPage) ? TabControl.TabPages.IndexOf(tabPage) : -1;
             if (selectedIdx == -1)
             {
                 return false;
