@@ -16,6 +16,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             // A zero-width or zero-height client rectangle makes this constructor throw.
+            if (this.ClientRectangle.Width <= 0 || this.ClientRectangle.Height <= 0) return;
             using (System.Drawing.Drawing2D.LinearGradientBrush gb = new System.Drawing.Drawing2D.LinearGradientBrush(
             this.ClientRectangle,
             Color.RoyalBlue,
