@@ -8,6 +8,7 @@ using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Detail;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU;
+using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common;
 using GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail;
@@ -57,7 +58,7 @@ namespace Tests
         /// Runs the action with the main window of an RCPU project holding the setting, opened on the given
         /// page as the tree opens it; the setting is rolled back and dropped afterwards.
         /// </summary>
-        private static void WithRSettingPage(LoggingSettingData setting, int tab, Action<BaseForm> action)
+        private static void WithRSettingPage(LoggingSettingData setting, int tab, Action<BaseForm> action, ProjectPLCSeriesNo series = ProjectPLCSeriesNo.ePLCSeries_RCPU)
         {
             AppManager.GetInstance().UICulture = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
             MainWindowTests.DropWindowHandlers();
@@ -66,7 +67,7 @@ namespace Tests
             using (BaseForm form = new BaseForm(new string[0]) { Width = 1250, Height = 860 })
             {
                 form.Show();
-                typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_RCPU });
+                typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { series });
                 dm.SettingData.LoggingSettingDataArray[0] = setting;
                 try
                 {
@@ -138,6 +139,18 @@ namespace Tests
                 LoggingOutputControl_RCPU page = MainWindowTests.Find<LoggingOutputControl_RCPU>(form);
                 Assert.True(MainWindowTests.Find<GroupBox>(page, "grpTrigger").Enabled);
             });
+        }
+
+        [Fact]
+        public void Fx5TreeAskingForATabTheIntervalSetLacksIsRefused()
+        {
+            LoggingSettingData setting = Setting("D300");
+            setting.LoggingTypeData.LoggingType = LoggingType.Interval;
+            WithRSettingPage(setting, 1, form =>
+            {
+                LoggingControl_FX5CPU control = MainWindowTests.Find<LoggingControl_FX5CPU>(form);
+                Assert.False(control.SetTabPage(8));
+            }, ProjectPLCSeriesNo.ePLCSeries_FX5CPU);
         }
 
         [Fact]

@@ -477,10 +477,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.FX5CPU
                             base.listTabs.Remove(rmvPage);
                         }
                     }
-                    // This indexer is read before the Count check below, so an index past the end
-                    // is not handled by that check.
-                    TabPage addPage = this.tabPages.TabPages[iTabIndex];
-                    if (base.listTabs.IndexOf(addPage) == -1)
+                    // The target page is only read and marked as visited when the index is within
+                    // the shown tab set; an index past the end is refused by the check below.
+                    TabPage addPage = (this.tabPages.TabPages.Count > iTabIndex) ? this.tabPages.TabPages[iTabIndex] : null;
+                    if ((addPage != null) && (base.listTabs.IndexOf(addPage) == -1))
                     {
                         base.listTabs.Add(addPage);
                     }
