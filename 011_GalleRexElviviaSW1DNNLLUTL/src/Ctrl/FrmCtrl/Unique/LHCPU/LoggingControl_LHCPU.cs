@@ -663,10 +663,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LHCPU
 		{
 			leaveFormType = LeaveFormType.BtnOk;
 			bool isCanceled = false;
-			// The label check runs before ChangeFormSummary. If it fails, the form stays open,
-			// although leaveFormType has already been set to BtnOk.
+			// The label check runs before ChangeFormSummary. If it fails, the form stays open
+			// and leaveFormType is reset so the next leave is not treated as OK.
 			if (this.CheckLabelSettingBeforeComplete() == false)
 			{
+				leaveFormType = LeaveFormType.DefaultLeaveType;
 				return;
 			}
 			AppManager appManager = AppManager.GetInstance();			
