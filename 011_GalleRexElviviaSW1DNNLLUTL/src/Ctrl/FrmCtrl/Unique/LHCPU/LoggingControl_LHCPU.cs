@@ -133,8 +133,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LHCPU
 					}
 
 					//移動前のページのチェックが問題ないなら、移動先のページをリストに追加する
-					TabPage tabPage = (TabPage)tabPages.TabPages[iTabIndex];
-					if (listTabs.IndexOf(tabPage) == -1)
+					TabPage tabPage = (tabPages.TabPages.Count > iTabIndex) ? (TabPage)tabPages.TabPages[iTabIndex] : null;
+					if (tabPage != null && listTabs.IndexOf(tabPage) == -1)
 					{
 						listTabs.Add(tabPage);
 					}
@@ -143,9 +143,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LHCPU
 					// cancels the switch and the wizard stays on the old page while activeTabPage
 					// is updated anyway.
 					m_MoveFlg = true;
-					// A target index past the last tab is reported as a failure, but only after
-					// listTabs has been updated. TabPages[iTabIndex] above runs first, so it
-					// already needs iTabIndex to be in range.
+					// A target index past the last tab is reported as a failure; nothing is added
+					// to listTabs for it above.
 					if (tabPages.TabPages.Count > iTabIndex)
 					{
 						tabPages.SelectedIndex = iTabIndex;

@@ -174,8 +174,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
                         }
                     }
                     // トリガー、グラフ+ライン、出力はいつでも表示できるようにリストに追加
-                    TabPage item = this.tabPages.TabPages[iTabIndex];
-                    if (this.listTabs.IndexOf(item) == -1)
+                    TabPage item = this.tabPages.TabPages.Count > iTabIndex ? this.tabPages.TabPages[iTabIndex] : null;
+                    if (item != null && this.listTabs.IndexOf(item) == -1)
                     {
                         this.listTabs.Add(item);
                     }
@@ -678,6 +678,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             //完了ボタン押下時のメッセージ追加
             if (!this.CheckLabelSettingBeforeComplete())
             {
+                this.leaveFormType = LeaveFormType.DefaultLeaveType;
                 return;
             }
 
@@ -1498,9 +1499,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
         public void UpdataTabList()
         {
             DataManager dataManager = DataManager.GetInstance();
-            // Nothing is marked when the first device index of setting 0 is -1. Otherwise the two
+            // Nothing is marked when the first device index of the current setting is -1. Otherwise the two
             // tabs after the current one are marked as visited.
-            if (dataManager.SettingData.LoggingSettingDataArray[0].IDeviceDataIndexArray[0] == -1)
+            if (dataManager.SettingData.LoggingSettingDataArray[this._settingIndex].IDeviceDataIndexArray[0] == -1)
             {
                 return;
             }
