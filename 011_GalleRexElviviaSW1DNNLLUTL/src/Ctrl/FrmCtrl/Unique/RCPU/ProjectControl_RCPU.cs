@@ -50,6 +50,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU
         public override void LeaveForm(ref bool isCanceled)
         {
             base.LeaveForm(ref isCanceled);
+            if (isCanceled)
+            {
+                return;
+            }
 
             DataManager dm = DataManager.GetInstance();
 
