@@ -142,6 +142,38 @@ namespace Tests
         }
 
         [Fact]
+        public void RadixSwitchOfAnUnreadableCompareValueIsRefusedWithoutACrash()
+        {
+            LoggingSettingData setting = Setting("D300");
+            setting.LoggingTypeData.LoggingType = LoggingType.Trigger;
+            setting.LoggingTriggerData.BDeviceCondition = true;
+            setting.LoggingTriggerData.BDeviceChanging = true;
+            setting.LoggingTriggerData.StrDeviceName = "D0";
+            setting.LoggingTriggerData.DataType = DataType.Word;
+            setting.LoggingTriggerData.CardinalNumber = PointType.Dec;
+            WithRSettingPage(setting, 3, form =>
+            {
+                LoggingTriggerControl_RCPU page = MainWindowTests.Find<LoggingTriggerControl_RCPU>(form);
+                ComboBox radix = MainWindowTests.Find<ComboBox>(page, "cmbLoggingTriggerDeviceRadix");
+                MainWindowTests.Find<TextBox>(page, "txtLoggingTriggerDeviceConditionValue").Text = "-";
+                int before = radix.SelectedIndex;
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        {
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    radix.SelectedIndex = 1 - before;
+                }
+                Assert.Equal(before, radix.SelectedIndex);
+            });
+        }
+
+        [Fact]
         public void Fx5TreeAskingForATabTheIntervalSetLacksIsRefused()
         {
             LoggingSettingData setting = Setting("D300");

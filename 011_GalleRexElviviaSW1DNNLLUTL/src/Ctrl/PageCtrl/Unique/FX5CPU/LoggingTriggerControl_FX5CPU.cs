@@ -706,6 +706,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
 
             if (txtLoggingTriggerDeviceConditionValue.StringValue.Length > 0)
             {
+                try
+                {
                 if (DeviceRadixBackup == (int)PointType.Decimal)
                 {
                     //10進数から16進数に変換
@@ -716,6 +718,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
                     //16進数から10進数に変換
                     txtLoggingTriggerDeviceConditionValue.StringValue = String.Format("{0:d}", GetHexValue(txtLoggingTriggerDeviceConditionValue.StringValue, (DataType)(SByte)cmbDetailDeviceDataType.IntValue));
 
+                }
+                }
+                catch (Exception)
+                {
+                    string strMessage = GetCheckValueErrorMessage((PointType)(SByte)DeviceRadixBackup, (DataType)(SByte)cmbDetailDeviceDataType.IntValue);
+                    CtrlError error = new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0x0000, strMessage);
+                    error.ShowMessageBox();
+                    cmbLoggingTriggerDeviceRadix.IntValue = DeviceRadixBackup;
+                    txtLoggingTriggerDeviceConditionValue.StringValue = DeviceConditionBackup;
+                    return;
                 }
             }
 

@@ -1154,6 +1154,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             {
                 // The text is still in the old radix. Example: 16-bit signed "-1" becomes "FFFF",
                 // and "FFFF" becomes "-1".
+                try
+                {
                 if (DeviceRadixBackup == (int)PointType.Dec)
                 {
                     txtLoggingTriggerDeviceConditionValue.StringValue = GetHexText(Convert.ToInt64(txtLoggingTriggerDeviceConditionValue.StringValue), (DataType)(sbyte)cmbDetailDeviceDataType.IntValue);
@@ -1161,6 +1163,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
                 else
                 {
                     txtLoggingTriggerDeviceConditionValue.StringValue = string.Format("{0:d}", GetHexValue(txtLoggingTriggerDeviceConditionValue.StringValue, (DataType)(sbyte)cmbDetailDeviceDataType.IntValue));
+                }
+                }
+                catch (Exception)
+                {
+                    new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, GetCheckValueErrorMessage((PointType)(sbyte)DeviceRadixBackup, (DataType)(sbyte)cmbDetailDeviceDataType.IntValue)).ShowMessageBox();
+                    cmbLoggingTriggerDeviceRadix.IntValue = DeviceRadixBackup;
+                    txtLoggingTriggerDeviceConditionValue.StringValue = DeviceConditionBackup;
+                    return;
                 }
             }
 
