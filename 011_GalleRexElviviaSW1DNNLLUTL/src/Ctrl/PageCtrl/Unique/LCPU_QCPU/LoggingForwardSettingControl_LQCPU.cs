@@ -660,9 +660,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
                     string saveFileExample = "";
                     string strFileFormat = "";
                     DataManager dataManager = DataManager.GetInstance();
-                    strFileFormat = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingSaveData.strSaveFileFormat;
+                    if (dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingSaveData.BFormatSettingEnable == SaveFileSettingType.FORMAT_NONE)
+                    {
+                        saveFileExample = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].StrSaveFileExample;
+                    }
+                    else
+                    {
+                        strFileFormat = dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingSaveData.strSaveFileFormat;
 
-                    saveFileExample = DataManager.GetSaveFileExample(SettingType.LOGGING, _settingControl.SettingIndex, strFileFormat, false, false, false);
+                        saveFileExample = DataManager.GetSaveFileExample(SettingType.LOGGING, _settingControl.SettingIndex, strFileFormat, false, false, false);
+                    }
                     // The prefix adds two characters, so with the 48 limit a 46-character example
                     // passes and a 47-character one fails.
                     saveFileExample = "C_" + saveFileExample;
