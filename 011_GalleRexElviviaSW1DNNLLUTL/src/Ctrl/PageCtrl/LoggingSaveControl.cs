@@ -111,8 +111,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
       chkFileAddDate.BoolValue = tmpLoggingSaveData.BFileAddDate;
       chkFileAddTime.BoolValue = tmpLoggingSaveData.BFileAddTime;
       txtFileCount.IntValue = tmpLoggingSaveData.IFileCount;
-      rdoFileExcessTypeOverwrite.BoolValue = (tmpLoggingSaveData.FileExcessType == Data.Common.FileExcessType.Overwrite);
-      rdoFileExcessTypeStop.BoolValue = (tmpLoggingSaveData.FileExcessType == Data.Common.FileExcessType.Stop);
+      rdoFileExcessTypeOverwrite.BoolValue = (tmpLoggingSaveData.FileExcessType == Data.Common.FileExcessType.Overwrite)
+        || (_dataMgr.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData.LoggingType != Data.Common.LoggingType.FULLTIME_MEASTYPE);
+      rdoFileExcessTypeStop.BoolValue = (tmpLoggingSaveData.FileExcessType == Data.Common.FileExcessType.Stop)
+        && (_dataMgr.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData.LoggingType == Data.Common.LoggingType.FULLTIME_MEASTYPE);
       
       // Enable states, the footer label and the file name preview are rebuilt only after every
       // control holds the loaded values, so they follow the stored data.

@@ -106,8 +106,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             this.chkFileAddDate.BoolValue = saveData.BFileAddDate;
             this.chkFileAddTime.BoolValue = saveData.BFileAddTime;
             this.txtFileCount.IntValue = saveData.IFileCount;
-            this.rdoFileExcessTypeOverwrite.BoolValue = saveData.FileExcessType == FileExcessType.Overwrite;
-            this.rdoFileExcessTypeStop.BoolValue = saveData.FileExcessType == FileExcessType.Stop;
+            this.rdoFileExcessTypeOverwrite.BoolValue = saveData.FileExcessType == FileExcessType.Overwrite
+                || dMgr.SettingData.LoggingSettingDataArray[index].LoggingTypeData.LoggingType != LoggingType.SlowLog;
+            this.rdoFileExcessTypeStop.BoolValue = saveData.FileExcessType == FileExcessType.Stop
+                && dMgr.SettingData.LoggingSettingDataArray[index].LoggingTypeData.LoggingType == LoggingType.SlowLog;
             this.rdoEasySetting.BoolValue = saveData.SaveFileSettingType == SaveFileSettingType.Easy;
             this.rdoUserSetting.BoolValue = saveData.SaveFileSettingType == SaveFileSettingType.User;
             this.txtFileFormat.Text = saveData.strSaveFileFormat;

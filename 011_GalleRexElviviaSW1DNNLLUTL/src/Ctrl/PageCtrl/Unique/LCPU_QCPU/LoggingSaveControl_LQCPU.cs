@@ -143,8 +143,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
                 this.rdoFileChangeTypeFileSize.Enabled = false;
                 this.rdoFileExcessTypeOverwrite.Enabled = false;
                 // When the logging type is anything other than constant collection, overflow
-                // handling is forced to overwrite and the file-change radios are locked. However,
-                // the stored FileExcessType loaded a few lines below can still set these radios.
+                // handling is forced to overwrite and the file-change radios are locked. The stored
+                // FileExcessType loaded a few lines below does not override this.
                 this.rdoFileExcessTypeOverwrite.Checked = true;//オーバライトをチェック状態に変更
                 this.rdoFileExcessTypeStop.Enabled = false;
                 this.lblFileExcessType.Enabled = false;
@@ -169,10 +169,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
             this.txtFileCount.IntValue = lsData.IFileCount;
 
             //オーバライトラジオボタンオン
-            this.rdoFileExcessTypeOverwrite.BoolValue = (lsData.FileExcessType == FileExcessType.Overwrite);//ファイル数がオーバした場合、古いファイルに上書きを行う
+            this.rdoFileExcessTypeOverwrite.BoolValue = (lsData.FileExcessType == FileExcessType.Overwrite)
+                || (dataManager.SettingData.LoggingSettingDataArray[iLoggingIndex].LoggingTypeData.LoggingType != LoggingType.ConstantCollect);//ファイル数がオーバした場合、古いファイルに上書きを行う
             
             //停止ボタンオン
-            this.rdoFileExcessTypeStop.BoolValue = (lsData.FileExcessType == FileExcessType.Stop);//ファイル数がオーバーした場合、エラーとして停止
+            this.rdoFileExcessTypeStop.BoolValue = (lsData.FileExcessType == FileExcessType.Stop)
+                && (dataManager.SettingData.LoggingSettingDataArray[iLoggingIndex].LoggingTypeData.LoggingType == LoggingType.ConstantCollect);//ファイル数がオーバーした場合、エラーとして停止
             
             //簡易設定
             this.rdoEasySetting.BoolValue = (lsData.SaveFileSettingType == SaveFileSettingType.Easy);
