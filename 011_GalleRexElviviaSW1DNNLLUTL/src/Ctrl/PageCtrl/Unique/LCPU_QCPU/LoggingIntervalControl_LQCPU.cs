@@ -1942,13 +1942,21 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
             {
                 // The backup holds the radix before the change, so the text is still in that
                 // radix. Examples: "-1" in decimal becomes "FFFF", and "7FFF" in hex becomes
-                // "32767". Text that is not a valid Int16 makes Convert throw, and nothing here
-                // catches it.
+                // "32767". Decimal text that does not fit in Int16 shows the error and puts the
+                // radix and the text back to the last values that passed.
                 if (this.DeviceRadixBackup == 1)
                 {
+                    Int16 decValue;
+                    if (!Int16.TryParse(this.txtDetailDeviceCondition.StringValue, out decValue))
+                    {
+                        new CtrlError(GuiIconIdType.Unknown, CLASS_CODE, (ushort)0,
+                            Properties.Resources.IntervalDeviceConditionDecError).ShowMessageBox();
+                        this.cmbDetailDeviceRadix.IntValue = DeviceRadixBackup;
+                        this.txtDetailDeviceCondition.StringValue = DeviceConditionBackup;
+                        return;
+                    }
                     // 10進から16進へ変換
-                    this.txtDetailDeviceCondition.StringValue =
-                        string.Format("{0:X}", Convert.ToInt16(this.txtDetailDeviceCondition.StringValue));
+                    this.txtDetailDeviceCondition.StringValue = string.Format("{0:X}", decValue);
                 }
                 else
                 {

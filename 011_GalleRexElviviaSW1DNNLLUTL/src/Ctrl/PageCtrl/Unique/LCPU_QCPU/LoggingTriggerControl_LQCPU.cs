@@ -1012,10 +1012,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 				{
 					// Going from decimal to hex, the value is parsed as a 16-bit signed number and
 					// written with "X", so negatives appear in two's complement: -1 becomes "FFFF"
-					// and -32768 becomes "8000". Text that does not fit in Int16 makes
-					// Convert.ToInt16 throw here, because this handler has no catch.
+					// and -32768 becomes "8000". Text that does not fit in Int16 shows the error
+					// and puts the radix and the text back to the last values that passed.
+					Int16 decVal;
+					if (!Int16.TryParse(this.txtLoggingTriggerDeviceConditionValue.StringValue, out decVal))
+					{
+						CtrlError err = new CtrlError(GuiIconIdType.ERROR, CLASS_CODE, 0, Properties.Resources.TriggerDeviceConditionDecError);
+						err.ShowMessageBox();
+						this.cmbLoggingTriggerDeviceRadix.IntValue = this.DeviceRadixBackup;
+						this.txtLoggingTriggerDeviceConditionValue.StringValue = this.DeviceConditionBackup;
+						return;
+					}
 					this.txtLoggingTriggerDeviceConditionValue.StringValue = 
-						String.Format("{0:X}" , System.Convert.ToInt16(this.txtLoggingTriggerDeviceConditionValue.StringValue));
+						String.Format("{0:X}" , decVal);
 				}
 				else
 				{
