@@ -185,7 +185,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
 				this.rdoFileExcessTypeOverwrite.Enabled			= false;
 				// For any logging type other than Defined, the excess behaviour is forced to
 				// overwrite and the choice is disabled. BoolValue is set again further down from
-				// the stored data, which may override this.
+				// the stored data, keeping overwrite for these types.
 				this.rdoFileExcessTypeOverwrite.Checked			= true;		// 常時のみ渡す
 				this.rdoFileExcessTypeStop.Enabled				= false;
 				this.lblFileExcessType.Enabled					= false;
@@ -197,8 +197,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
 			this.chkFileAddDate.BoolValue					= tempLoggingSaveData.BFileAddDate;
 			this.chkFileAddTime.BoolValue					= tempLoggingSaveData.BFileAddTime;
 			this.txtFileCount.IntValue						= tempLoggingSaveData.IFileCount;
-			this.rdoFileExcessTypeOverwrite.BoolValue		= (tempLoggingSaveData.FileExcessType == FileExcessType.Overwrite);
-			this.rdoFileExcessTypeStop.BoolValue			= (tempLoggingSaveData.FileExcessType == FileExcessType.Stop);
+			this.rdoFileExcessTypeOverwrite.BoolValue		= (tempLoggingSaveData.FileExcessType == FileExcessType.Overwrite) || (tempLoggingType.LoggingType != LoggingType.Defined);
+			this.rdoFileExcessTypeStop.BoolValue			= (tempLoggingSaveData.FileExcessType == FileExcessType.Stop) && (tempLoggingType.LoggingType == LoggingType.Defined);
 
 			this.rdoEasySetting.BoolValue = (tempLoggingSaveData.SaveFileSettingType == SaveFileSettingType.Easy);
 			this.rdoUserSetting.BoolValue = (tempLoggingSaveData.SaveFileSettingType == SaveFileSettingType.User);
