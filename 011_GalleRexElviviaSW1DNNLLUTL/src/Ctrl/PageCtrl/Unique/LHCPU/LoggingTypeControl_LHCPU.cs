@@ -191,9 +191,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                 return;
             }
 
-            // Leaving is blocked while the program name is not in the connected project. The focus
-            // goes back to the box so the user can fix it.
-            if (!this.CheckExsistsProgramFileNameInGXW3PorjectData(this.txtLoggingTargetTypeProgramName.Text))
+            // When input checking is requested, leaving is blocked while the program name is not in
+            // the connected project. The focus goes back to the box so the user can fix it.
+            if (isRequiredCheck && !this.CheckExsistsProgramFileNameInGXW3PorjectData(this.txtLoggingTargetTypeProgramName.Text))
             {
                 string message = Properties.Resources.LabelNoFoundGXW3ProjectErrorMessage_RCPU;
                 new CtrlError(GuiIconIdType.Error, 0, 0, message).ShowMessageBox();

@@ -347,8 +347,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             }
 
             // Both checks run before any value is written back. If either fails, the page stays
-            // and the stored data is left untouched.
-            if (!this.CheckExsistsProgramFileNameInGXW3PorjectData(this.txtLoggingTargetTypeProgramName.Text))
+            // and the stored data is left untouched. The project check runs only when input
+            // checking is requested.
+            if (isRequiredCheck && !this.CheckExsistsProgramFileNameInGXW3PorjectData(this.txtLoggingTargetTypeProgramName.Text))
             {
                 var errMsg = Properties.Resources.LabelNoFoundGXW3ProjectErrorMessage_RCPU;
                 var error = new CtrlError(GuiIconIdType.Critical, 0, 0, errMsg);
