@@ -103,6 +103,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             if (dataExistFlag)
             {
                 // データあふれエラー
+                dataManager.SettingData.LoggingSettingDataArray[settingIndex].IDeviceDataIndexArray = deviceDataIndexArray_backup;
+                dataManager.SettingData.LoggingSettingDataArray[settingIndex].DeviceDataArray = deviceDataArray_backup;
                 new CtrlError(GuiIconIdType.Error, 1285, 0, SW1DNN_LLUTL.Properties.Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
                 return;
             }

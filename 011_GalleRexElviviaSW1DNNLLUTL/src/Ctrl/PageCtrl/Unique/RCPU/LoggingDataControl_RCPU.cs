@@ -1490,6 +1490,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             }
             if (isError)
             {
+                dataManager.SettingData.LoggingSettingDataArray[sIndex].IDeviceDataIndexArray = oldDeviceDataIndexes;
+                dataManager.SettingData.LoggingSettingDataArray[sIndex].DeviceDataArray = oldDeviceDatas;
                 new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, Resources.DataInsertOverError).ShowMessageBox();
 
                 return;
