@@ -3352,6 +3352,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
             CustomDeviceDataLevelMidTextBox ctrlDeviceStart = new CustomDeviceDataLevelMidTextBox();
             ctrlDeviceStart.IsAllowLocalDevice = true;
             ctrlDeviceStart.ItemName = Resources.LoggingDataControlGrdLoggingDataDeviceEditorItemName;
+            string pasteProgramFileName = null;
 
             // Every line is validated and normalized before any row changes, so one bad line
             // leaves the grid untouched.
@@ -3388,13 +3389,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                     return;
                 }
 
-                if (!CheckProgramFileName(sDeviceStart))
+                // The pasted names must also use one program file between them.
+                string programFileName = pasteProgramFileName;
+                if (!CheckProgramFileName(sDeviceStart)
+                    || (DataManager.GetProgramFileName(sDeviceStart, ref programFileName) && pasteProgramFileName != null
+                        && !string.Equals(pasteProgramFileName, programFileName, StringComparison.OrdinalIgnoreCase)))
                 {
                     MessageBox.Show(Resources.LabelLoggingNumberUseProgramOnlyOneMessage_RCPU,
                         Resources.MessageBoxCaption, MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
                     return;
                 }
+                pasteProgramFileName = programFileName;
             }
 
             // undo用
@@ -3569,6 +3575,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
             CustomDeviceDataLevelMidTextBox ctrlDeviceStart = new CustomDeviceDataLevelMidTextBox();
             ctrlDeviceStart.IsAllowLocalDevice = true;
             ctrlDeviceStart.ItemName = Resources.LoggingDataControlGrdLoggingDataDeviceEditorItemName;
+            string pasteProgramFileName = null;
 
             for (int i = 0; i < stringList.Count; i++)
             {
@@ -3602,13 +3609,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                         MessageBoxIcon.Asterisk);
                     return;
                 }
-                if (!CheckProgramFileName(sDeviceStart))
+                // The pasted names must also use one program file between them.
+                string programFileName = pasteProgramFileName;
+                if (!CheckProgramFileName(sDeviceStart)
+                    || (DataManager.GetProgramFileName(sDeviceStart, ref programFileName) && pasteProgramFileName != null
+                        && !string.Equals(pasteProgramFileName, programFileName, StringComparison.OrdinalIgnoreCase)))
                 {
                     MessageBox.Show(Resources.LabelLoggingNumberUseProgramOnlyOneMessage_RCPU,
                         Resources.MessageBoxCaption, MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
                     return;
                 }
+                pasteProgramFileName = programFileName;
             }
 
             // undo用

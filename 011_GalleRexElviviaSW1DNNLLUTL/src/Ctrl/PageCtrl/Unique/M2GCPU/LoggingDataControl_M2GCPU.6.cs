@@ -373,6 +373,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 				// 文字列の長さを判断するためテキストボックスインスタンス生成
 				// ローカルデバイス許可有り
 				List <bool> isLabelList = new List<bool>();
+				string pasteProgramFileName = null;
 
 				// A device text box is used only to parse and normalise each string; a string it
 				// rejects is checked again as a label.
@@ -466,7 +467,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 							return;
 						}
 
-						if ( !CheckProgramFileName( pasteString ) )
+						// The pasted names must also use one program file between them.
+						string programFileName = pasteProgramFileName;
+						if ( !CheckProgramFileName( pasteString )
+							|| ( DataManager.GetProgramFileName( pasteString, ref programFileName ) && pasteProgramFileName != null
+								&& !string.Equals( pasteProgramFileName, programFileName, StringComparison.OrdinalIgnoreCase ) ) )
 						{
                             MessageBox.Show(Properties.Resources.LabelLoggingNumberUseProgramOnlyOneMessage_RCPU,
 								Properties.Resources.MessageBoxCaption, 
@@ -474,6 +479,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 								MessageBoxIcon.Information );
 							return;
 						}
+						pasteProgramFileName = programFileName;
 						isLabelList.Add( false );
 					}
 				}

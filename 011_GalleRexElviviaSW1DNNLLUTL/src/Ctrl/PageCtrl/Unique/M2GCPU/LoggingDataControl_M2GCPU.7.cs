@@ -78,6 +78,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 }
 
                 List<bool> isLabelList = new List<bool>();
+                string pasteProgramFileName = null;
                 var devEditTextBox = new CustomDeviceDataLevelMidTextBox();
                 devEditTextBox.IsAllowLocalDevice = true;
                 devEditTextBox.ItemName = Resources.LoggingDataControlGrdLoggingDataDeviceEditorItemName;
@@ -141,6 +142,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     {
                         MessageBox.Show(Resources.LabelLoggingNumberUseProgramOnlyOneMessage_RCPU, Properties.Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
+                    }
+                    string programFileName = string.Empty;
+                    if (DataManager.GetProgramFileName(devname, ref programFileName))
+                    {
+                        if (null == pasteProgramFileName)
+                        {
+                            pasteProgramFileName = programFileName;
+                        }
+                        else if (!string.Equals(pasteProgramFileName, programFileName, StringComparison.OrdinalIgnoreCase))
+                        {
+                            MessageBox.Show(Resources.LabelLoggingNumberUseProgramOnlyOneMessage_RCPU, Properties.Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
+                        }
                     }
                     isLabelList.Add(false);
                 }
