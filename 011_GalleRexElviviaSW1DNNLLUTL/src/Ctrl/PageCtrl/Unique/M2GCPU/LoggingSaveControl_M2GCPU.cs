@@ -125,8 +125,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
             // A stored count of zero means unlimited, so the box shows FILE_MIN_COUNT instead of
             // an out-of-range zero and the checkbox is ticked below.
             txtFileCount.IntValue = loggingSaveData.IFileCount != 0 ? loggingSaveData.IFileCount : FILE_MIN_COUNT;
-            rdoFileExcessTypeOverwrite.BoolValue = loggingSaveData.FileExcessType == FileExcessType.Overwrite;
-            rdoFileExcessTypeStop.BoolValue = loggingSaveData.FileExcessType == FileExcessType.Stop;
+            rdoFileExcessTypeOverwrite.BoolValue = loggingSaveData.FileExcessType == FileExcessType.Overwrite
+                || loggingTypeData.LoggingType != LoggingType.FileOut;
+            rdoFileExcessTypeStop.BoolValue = loggingSaveData.FileExcessType == FileExcessType.Stop
+                && loggingTypeData.LoggingType == LoggingType.FileOut;
             chkFileExcessTypeNotSpecified.BoolValue = (loggingSaveData.IFileCount == 0);
 
             rdoEasySetting.BoolValue = loggingSaveData.SaveFileSettingType == SaveFileSettingType.Easy;
