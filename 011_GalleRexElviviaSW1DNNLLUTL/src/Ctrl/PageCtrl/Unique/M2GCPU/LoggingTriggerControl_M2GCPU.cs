@@ -1167,6 +1167,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
             List<LoggingTriggerData> copyTriggerData = copyInfo.CopyData as List<LoggingTriggerData>;
 
+            // コピー元のデータが無い場合は貼り付ける内容が無いため処理を終了する
+            if (0 == copyTriggerData.Count)
+            {
+                return;
+            }
+
             // 貼り付け先行のリストを作成する
             List<int> selectedIndexList = this.grdTriggerData.SelectedRows;
 
