@@ -44,6 +44,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
 
             //ロギングタイプデータを取得する
             LoggingTypeData loggingTypeData = dataManager.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData;
+            isLoaded = false;
 
             // Exactly one button is set to true for the two known types.
             rdoLoggingTypeAlways.BoolValue = loggingTypeData.LoggingType == LoggingType.Always;

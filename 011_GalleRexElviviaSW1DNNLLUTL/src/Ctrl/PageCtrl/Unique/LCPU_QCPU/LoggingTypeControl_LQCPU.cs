@@ -229,6 +229,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 
             // 対象のローカルインスタンスへの参照を取得
             LoggingTypeData loggingTypeData = dataMngr.SettingData.LoggingSettingDataArray[index].LoggingTypeData;
+            this.isLoaded = false;
 
             // Both buttons are set from the stored type, so a value other than ALWAYS or TRIGGER
             // leaves neither checked.

@@ -116,6 +116,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
             int settingIndex = _settingControl.SettingIndex;
 
             LoggingTypeData setData = dataManager.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData;
+            this.isLoaded = false;
 
             //ラジオボタン：定周期
             rdoLoggingTypeAlways.BoolValue = (setData.LoggingType == LoggingType.Always);

@@ -280,6 +280,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
             // ロギングタイプ
             LoggingTypeData loggingData = dManager.SettingData.LoggingSettingDataArray[index].LoggingTypeData;
+            this.isLoaded = false;
             // Only one button per group is set true, so the saved value decides which radio button
             // in each group is checked.
             this.rdoLoggingTypeAlways.BoolValue = loggingData.LoggingType == LoggingType.LoggingTypeAlways;

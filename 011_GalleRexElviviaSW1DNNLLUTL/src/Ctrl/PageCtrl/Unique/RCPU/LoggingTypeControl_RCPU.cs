@@ -44,6 +44,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.RCPU
             dataManager.StartChange();
             int settingIndex = this._settingControl.SettingIndex;
             LoggingTypeData typeData = (dataManager.SettingData.LoggingSettingDataArray[settingIndex].LoggingTypeData);
+            this.isLoaded = false;
 
             rdoLoggingTypeAlways.BoolValue = (typeData.LoggingType == LoggingType.Always);
             rdoLoggingTypeTrigger.BoolValue = (typeData.LoggingType == LoggingType.Trigger);
