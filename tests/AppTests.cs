@@ -66,6 +66,25 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void BrokenFileKeepsTheOpenProjectSeries()
+        {
+            string path = SavedProject("comment");
+            try
+            {
+                byte[] bytes = File.ReadAllBytes(path);
+                bytes[bytes.Length - 1] ^= 0x5A;
+                File.WriteAllBytes(path, bytes);
+                DataManager dm = CpuFolderTests.NewProject(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU");
+                Assert.ThrowsAny<Exception>(() => SettingFileBinOut.GetInstance().ProjectFileOpen(path));
+                Assert.True(dm.ProjectData.ProjectFileData.IsRCPU());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Theory]
         [InlineData(@"C:\work\con.LMD", false)]
         [InlineData(@"C:\work\Lpt3", false)]

@@ -65,8 +65,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             // プロジェクトファイルのデータを生成する
             Byte[] settingBinaryData = null;
 
-            // A failure while building the bytes is logged here and not passed to the caller. The
-            // write step below then runs with whatever settingBinaryData holds.
+            // A failure while building the bytes is logged here. The save then ends without
+            // touching the existing file and reports the same error as a failed write.
             try
             {
                 settingBinaryData = this.ProjectFileDataCreater();
@@ -85,6 +85,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 AssertInfo assertInfo = new AssertInfo("SettingFileBinOut", "ProjectFileSave",
                      "ProjectFileCreator", "ProjectFileCreatorError");
                 DataManager.GetInstance().AddAssertInfo(assertInfo);
+                SettingFileBinOutErrorCode subError
+                    = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
+                subError.GuiIconId = (ushort)GuiIcon.ERROR;
+                throw new SettingFileBinOutException(
+                    new SaveProjectFileError(subError, filePath));
             }
 
             // プロジェクトファイルを保存する
@@ -679,6 +684,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
             // Reads the header and area table, sets the series on the shared DataManager from the
             // PC type, checks the checksum, version and unit name, and then unpacks the areas.
             ProjectFileData returnProjectFileData = new ProjectFileData();
+            ProjectPLCSeriesNo oldPCSeriesData = DataManager.GetInstance().ProjectData.ProjectFileData.PCSeriesData;
 
             using (MemoryStream inMem = new MemoryStream(binary))
             {
@@ -824,7 +830,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                             }
                         }
                         // The parsed data takes the series chosen on the shared manager. That
-                        // manager stays changed, even if a check below throws.
+                        // manager's series is put back if a check below throws.
                         returnProjectFileData.PCSeriesData = dataManagerTemp.ProjectData.ProjectFileData.PCSeriesData;
                         returnProjectFileData.PCTypeData = PCType;
 
@@ -832,6 +838,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     }
                     catch (Exception)
                     {
+                        RestorePCSeries(oldPCSeriesData);
                         throw new SettingFileBinOutException(
                             new ProjectFileCheckError(
                                 new SettingFileBinOutErrorCode(
@@ -846,6 +853,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 // チェックサム確認
                 if (settingVersion2 != sumCheck && settingVersion2 != 0xFFFF)
                 {
+                    RestorePCSeries(oldPCSeriesData);
                     SettingFileBinOutErrorCode subError
                         = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -864,6 +872,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     if (usSettingVersion > 7
                         || usPCInfo > 8)
                     {
+                        RestorePCSeries(oldPCSeriesData);
                         SettingFileBinOutErrorCode subError
                             = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -880,6 +889,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 {
                     if (usSettingVersion > 6)
                     {
+                        RestorePCSeries(oldPCSeriesData);
                         SettingFileBinOutErrorCode subError
                             = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -896,6 +906,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 {
                     if (usSettingVersion > 1)
                     {
+                        RestorePCSeries(oldPCSeriesData);
                         SettingFileBinOutErrorCode subError
                             = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -914,6 +925,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     // error and a lower value gives a check error.
                     if (usSettingVersion > 7)
                     {
+                        RestorePCSeries(oldPCSeriesData);
                         SettingFileBinOutErrorCode subError
                             = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -928,6 +940,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
 
                     if (usSettingVersion < 7)
                     {
+                        RestorePCSeries(oldPCSeriesData);
                         SettingFileBinOutErrorCode subError
                             = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -944,6 +957,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 // ユニット名確認
                 if (UnitName != Properties.Resources.UnitName)
                 {
+                    RestorePCSeries(oldPCSeriesData);
                     SettingFileBinOutErrorCode subError
                         = new SettingFileBinOutErrorCode(CLASS_CODE, 0);
 
@@ -1062,6 +1076,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 }
                 return returnProjectFileData;
             }
+        }
+
+        /// <summary>
+        /// 共有データマネージャのシリーズを元に戻す
+        /// </summary>
+        /// <param name="pcSeriesData">元のシリーズ</param>
+        private void RestorePCSeries(ProjectPLCSeriesNo pcSeriesData)
+        {
+            DataManager dataManager = DataManager.GetInstance();
+            dataManager.ProjectData.ProjectFileData.PCSeriesData = pcSeriesData;
+            dataManager.ChangePcSeriese();
         }
         /// <summary>
         /// Reads only the header to find the series. "Q26UDV", "R120" and "FX5U" map to Q, R and
