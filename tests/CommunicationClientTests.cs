@@ -8,7 +8,7 @@ namespace Tests
 {
     /// <summary>
     /// The L/Q client library, called as DataManager calls it, against the simulated CPU in a
-    /// temporary folder (the R/FX5 client is tested through the online jobs).
+    /// temporary folder (the R/FX5 client is tested in OnlineJobsTests).
     /// </summary>
     public class CommunicationClientTests : CpuFolderTests
     {

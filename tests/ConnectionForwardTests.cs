@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Connection settings (job 9) and the forward error history (job 13), through the classes the
+    /// Connection settings and the forward error history, through the classes the
     /// forms call, against the simulated CPU in a temporary folder (run under xvfb-run).
     /// </summary>
     public class ConnectionForwardTests : CpuFolderTests
@@ -146,7 +146,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Project > Export unit file (job 14), from the main window (its own process, see tests/run.sh).
+    /// Project > Export unit file, from the main window (its own process, see tests/run.sh).
     /// </summary>
     public class UnitFileExportRefusalTests
     {

@@ -1,4 +1,4 @@
-// Namespaces that files of this part name only in using directives (see PLAN.md, Build).
+// Namespaces that files of this part name only in using directives; they hold no type of their own.
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.AppComponent { }
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.AppErrorDefine { }
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Exceptions { }

@@ -1,2 +1,2 @@
-// The tests drive the online jobs through the internal communication classes.
+// The tests call the internal communication classes as the forms do.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]

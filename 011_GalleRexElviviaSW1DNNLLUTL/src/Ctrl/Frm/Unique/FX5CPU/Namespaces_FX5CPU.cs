@@ -1,4 +1,4 @@
-// Namespaces that the FX5CPU screens name only in using directives (see PLAN.md, Build).
+// Namespaces that the FX5CPU screens name only in using directives; they hold no type of their own.
 namespace GalleRex.Elvivia.ConvertLibrary { }
 namespace GalleRex.Elvivia.LCPULDRW { }
 namespace GalleRex.Elvivia.SW1DNN_LLUTL.Config.Definition { }
