@@ -30,8 +30,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         /// <returns>クローン</returns>
         public object Clone()
         {
-            ProjectFileHeaderData clone = (ProjectFileHeaderData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
     }
 }

@@ -39,8 +39,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>クローン</returns>
         public object Clone()
         {
-            FtpData clone = (FtpData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
 
         /// <summary>

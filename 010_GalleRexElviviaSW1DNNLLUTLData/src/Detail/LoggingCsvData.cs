@@ -66,8 +66,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>クローン</returns>
         public object Clone()
         {
-            LoggingCsvData clone = (LoggingCsvData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
     }
 }

@@ -117,8 +117,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>クローン</returns>
         public object Clone()
         {
-            LoggingIntervalData clone = (LoggingIntervalData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
 
         /// <summary>

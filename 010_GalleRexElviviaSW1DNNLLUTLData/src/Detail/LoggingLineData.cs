@@ -20,8 +20,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>クローン</returns>
         public object Clone()
         {
-            LoggingLineData clone = (LoggingLineData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
     }
 }

@@ -53,8 +53,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>クローン</returns>
         public object Clone()
         {
-            LoggingTypeData clone = (LoggingTypeData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
     }
 }

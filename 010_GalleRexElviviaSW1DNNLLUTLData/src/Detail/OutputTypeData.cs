@@ -24,8 +24,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Detail
         /// <returns>クローン</returns>
         public object Clone()
         {
-            OutputTypeData clone = (OutputTypeData)this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
     }
 }
