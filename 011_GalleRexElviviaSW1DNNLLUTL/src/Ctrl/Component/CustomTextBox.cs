@@ -357,18 +357,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 // setting is active, is switched to the system default code page so the entered
                 // text remains valid.
                 case ErrCheckNum.EncordErr:
-                    DataManager has = DataManager.GetInstance();
+                    DataManager dataManager = DataManager.GetInstance();
                     int nowSettingIndex = AppBaseManager.GetInstance().IActiveSettingIndex;
-                    if (0 <= nowSettingIndex && nowSettingIndex < has.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
+                    if (0 <= nowSettingIndex && nowSettingIndex < dataManager.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
                     {
-                        if (has.SettingData.LoggingSettingDataArray[nowSettingIndex] != null)
+                        if (dataManager.SettingData.LoggingSettingDataArray[nowSettingIndex] != null)
                         {
-                            has.SettingData.LoggingSettingDataArray[nowSettingIndex].ICodePage = Encoding.Default.CodePage;
+                            dataManager.SettingData.LoggingSettingDataArray[nowSettingIndex].ICodePage = Encoding.Default.CodePage;
                         }
                     }
                     else
                     {
-                        has.ProjectFileHeaderData.ICodePage = Encoding.Default.CodePage;
+                        dataManager.ProjectFileHeaderData.ICodePage = Encoding.Default.CodePage;
                     }
 
                     // The text is kept because flg is true; only results other than this one and
@@ -445,13 +445,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     int length = AppUtil.GetTextBytesLength(this.Text) - AppUtil.GetTextBytesLength(select_s);
 
                     int maxLength = this.MaxLength;
-                    DataManager has = DataManager.GetInstance();
+                    DataManager dataManager = DataManager.GetInstance();
                     // If no DataManager instance exists, the length limit is not enforced.
-                    if (has != null)
+                    if (dataManager != null)
                     {
                         // When this support is on, the allowed byte length is doubled. Example:
                         // MaxLength 32 allows 64 bytes.
-                        if (has.ProjectData.ProjectFileData.IsSupportEasySocketW())
+                        if (dataManager.ProjectData.ProjectFileData.IsSupportEasySocketW())
                         {
                             maxLength = this.MaxLength * 2;
                         }
@@ -519,18 +519,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                     // 1252 and is accepted at once, before the current code page is tried.
                     if (Encoding.Default.CodePage == 1252 && AppUtil.GetTextBytes(Text, 1252, out var _) && AppUtil.AllTextEncordCheck(nowSettingIndex2, 1252, ItemName))
                         {
-                        DataManager has = DataManager.GetInstance();
+                        DataManager dataManager = DataManager.GetInstance();
                         int activeSettingIndex = AppBaseManager.GetInstance().IActiveSettingIndex;
                         if (0 <= activeSettingIndex && activeSettingIndex < _TextBoxValidating.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
                         {
-                            if (has.SettingData.LoggingSettingDataArray[activeSettingIndex] != null)
+                            if (dataManager.SettingData.LoggingSettingDataArray[activeSettingIndex] != null)
                             {
-                                has.SettingData.LoggingSettingDataArray[activeSettingIndex].ICodePage = 1252;
+                                dataManager.SettingData.LoggingSettingDataArray[activeSettingIndex].ICodePage = 1252;
                             }
                         }
                         else
                         {
-                            has.ProjectFileHeaderData.ICodePage = 1252;
+                            dataManager.ProjectFileHeaderData.ICodePage = 1252;
                         }
 
                         return ErrCheckNum.NoErr;
@@ -641,10 +641,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                                     AppUtil.GetTextBytesLength(c.ToString());
 
                             int maxLength = this.MaxLength;
-                            DataManager has = DataManager.GetInstance();
-                            if (has != null)
+                            DataManager dataManager = DataManager.GetInstance();
+                            if (dataManager != null)
                             {
-                                if (has.ProjectData.ProjectFileData.IsSupportEasySocketW())
+                                if (dataManager.ProjectData.ProjectFileData.IsSupportEasySocketW())
                                 {
                                     maxLength = this.MaxLength * 2;
                                 }
@@ -720,8 +720,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 StringBuilder str = new StringBuilder();
 
                 int maxLength = this.MaxLength;
-                DataManager has = DataManager.GetInstance();
-                if (has != null && has.ProjectData.ProjectFileData.IsSupportEasySocketW())
+                DataManager dataManager = DataManager.GetInstance();
+                if (dataManager != null && dataManager.ProjectData.ProjectFileData.IsSupportEasySocketW())
                 {
                     maxLength = this.MaxLength * 2;
                 }
