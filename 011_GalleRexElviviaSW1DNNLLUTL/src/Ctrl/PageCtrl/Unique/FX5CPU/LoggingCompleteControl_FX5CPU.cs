@@ -239,7 +239,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
             }
         }
 
-        // #214: ログ設定で[戻る] / [次へ]を押下したら、設定画面が閉じてしまうことを修正。
+        // ログ設定で[戻る] / [次へ]を押下したら、設定画面が閉じてしまうことを修正。
         /// <summary>[戻る][次へ]ボタン用に[必須入力チェック]を行います。</summary>
         public override bool CheckPageRequired()
         {

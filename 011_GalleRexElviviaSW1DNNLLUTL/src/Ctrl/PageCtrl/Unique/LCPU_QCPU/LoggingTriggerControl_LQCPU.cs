@@ -394,7 +394,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 				return;
 			}
 
-            // Bug#489対応
             if (sender == txtLoggingTriggerDeviceName && txtLoggingTriggerDeviceName.Enabled == true)
             {
                 // Typing in the device name runs the same path as leaving the box, so the
@@ -464,7 +463,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 		{
 			if (!isEnabled)
 			{
-                // Bug#398
                 // 入力値のリセットを下にまとめる
 
                 // 条件偶発エラーで設定してはいけない値がクリアされるバグ対応
@@ -512,7 +510,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
                 {
                     this.txtLoggingTriggerDeviceConditionValue.StringValue = "0";
                 }
-                // Bug#455 Bug#398でコメントした不具合がまだ残っていたので修正
                 if (!this.IsValidDeviceName(this.txtLoggingTriggerDeviceName.StringValue))
                 {
                     this.txtLoggingTriggerDeviceName.StringValue = "";
@@ -651,7 +648,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
                 }
 			}
 
-            // Bug#450対応
 
             this.txtLoggingTriggerStepNoProgramName.Enabled = isEnabled;
             this.txtLoggingTriggerStepNoValue.Enabled = isEnabled;
@@ -901,7 +897,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 
 			// 実行条件リスト作成
 			list = new SortedList<int, string>();
-			// Bug#374対応
             list.Add((int)CollectionCondition.Always, Properties.Resources.CollectionConditionAlwaysText);
 			list.Add((int)CollectionCondition.On, Properties.Resources.CollectionConditionOnText);
 			list.Add((int)CollectionCondition.Off, Properties.Resources.CollectionConditionOffText);
@@ -1067,7 +1062,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 			if (strInput == ""
 				|| this.txtLoggingTriggerDeviceConditionValue.Enabled == false )
 			{
-                // Bug#521対応
                 // デバイスが無効の時に数値を0にリセットするのだが
                 // この時に前回値を更新しないのでnullにできない
                 // 前回値挿入
@@ -1183,7 +1177,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
             if (strInput == ""
                 || this.txtLoggingTriggerDeviceConditionValue.Enabled == false)
             {
-                // Bug#521対応
                 // デバイスが無効の時に数値を0にリセットするのだが
                 // この時に前回値を更新しないのでnullにできない
                 // 前回値挿入
@@ -1623,7 +1616,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 			// being held by a message.
 			if (ActiveControl == this.cmbLoggingTriggerDeviceCondition)
 			{
-                // Bug#414,415,416,418,424,Bug#573のバックフォーカス絡みのバグを修正する際に、
+                // バックフォーカス絡みのバグを修正する際に、
                 // 前回値保持を含めるように修正しました。
                 txtLoggingTriggerDeviceConditionValue.StringValue
                      = txtLoggingTriggerDeviceConditionValue.StringValue.ToUpper();
@@ -1662,7 +1655,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LCPU_QCPU
 				{
 					txtLoggingTriggerDeviceConditionValue.StringValue = txtLoggingTriggerDeviceConditionValue.StringValue.ToUpper(); //2005.03.15 大文字に変換
 
-                    // Bug#518対応
 					this._bleavePage = txtLoggingTriggerDeviceConditionValue.TextBoxValidating("", GuiIconIdType.ERROR, "", GuiIconIdType.ERROR, "", GuiIconIdType.ERROR);
 					if (this._bleavePage == true)
 					{

@@ -333,7 +333,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
         /// <returns>true:OK, false:NG</returns>
         private bool CheckConsistency()
         {
-            //##546 G23-保存設定・転送設定のロギング設定コピー半角１文字追加時に同名ロギングが無いか確認の更新漏れ検索追加-->
+            //G23-保存設定・転送設定のロギング設定コピー半角１文字追加時に同名ロギングが無いか確認の更新漏れ検索追加-->
             // 名称重複チェック
             AppCheckResult checkResult;
             // The errors are collected into a new list and wrapped again, so more name checks can
@@ -363,7 +363,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 // 処理中止はしないための処理
                 return false;
             }
-            //##546 <-- G23-保存設定・転送設定のロギング設定コピー半角１文字追加時に同名ロギングが無いか確認の更新漏れ検索追加
+            //<-- G23-保存設定・転送設定のロギング設定コピー半角１文字追加時に同名ロギングが無いか確認の更新漏れ検索追加
             return true;
         }
 
