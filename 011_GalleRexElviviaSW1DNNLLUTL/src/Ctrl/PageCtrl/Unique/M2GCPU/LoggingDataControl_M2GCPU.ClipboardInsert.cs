@@ -56,7 +56,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 // 貼り付け可能数か
                 if (topRow - grdLoggingData.Rows.Fixed + nameList.Count > iDeviceDataIndexBk.Length)
                 {
-                    new CtrlError(GuiIconIdType.Error, 1285, 0, Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
+                    new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
                     return;
                 }
 
@@ -71,7 +71,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     // the paste is refused.
                     if (ii + nameList.Count >= iDeviceDataIndexBk.Length)
                     {
-                        new CtrlError(GuiIconIdType.Error, 1285, 0, Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
+                        new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
                         return;
                     }
                     break;

@@ -347,7 +347,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 						grdLoggingData.Redraw = false;
 						this.grdLoggingData.SuspendLayout();
 
-						CtrlError ctrlError = new CtrlError(GuiIconIdType.Question, 0x505, 0,
+						CtrlError ctrlError = new CtrlError(GuiIconIdType.Question, CLASS_CODE, 0,
 							GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.SummaryPasteOverWriteMsg);
 						if (ctrlError.ShowMessageBox(this, MessageBoxButtons.YesNo) == DialogResult.No)
 						{
@@ -363,7 +363,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 				// the last data row.
 				if ( ( endRow - this.grdLoggingData.Rows.Fixed ) > iDeviceDataIndexArrayLD.Length )
 				{
-					new CtrlError( GuiIconIdType.Information , 0x505 , 0,
+					new CtrlError( GuiIconIdType.Information , CLASS_CODE , 0,
 						GalleRex.Elvivia.SW1DNN_LLUTL.Properties.Resources.DataPasteOverError_M2GCPU).ShowMessageBox();
 					return;
 				}

@@ -65,7 +65,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 				{
 					// With isShowMessage false (the input-assist path), an all-empty selection
 					// returns quietly.
-					DeleteDataNoneError err = new DeleteDataNoneError((UInt16)1285, (UInt16)0);
+					DeleteDataNoneError err = new DeleteDataNoneError(CLASS_CODE, (UInt16)0);
 					err.ShowMessageBox();
 				}
 				this.isGridLocked = false;
@@ -75,7 +75,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 			{
 				DialogResult result = new CtrlError(
 					GuiIconIdType.Question,
-					(UInt16)1285,
+					CLASS_CODE,
 					(UInt16)0,
 					Properties.Resources.DeleteDataConfirmMessage
 					).ShowMessageBox(this, MessageBoxButtons.YesNo);

@@ -234,13 +234,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                             DataManagerError dataError = result.ErrorList[0] as DataManagerError;
                             if (dataError is LabelCheckError)
                             {
-                                CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0,
+                                CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0,
                                                     Resources.LabelInvalidDataSettingErrorMessage_RCPU);
                                 cterr.ShowMessageBox();
                             }
                             else if (dataError is LabelFatalError)
                             {
-                                CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0,
+                                CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0,
                                                     Resources.LabelNoAnalyzeErrorMessage_RCPU);
                                 cterr.ShowMessageBox();
                             }
@@ -253,7 +253,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                         // プログラム名とブロック名の整合性チェック
                         if (!CheckProgramBlockName(LoggingBlockNameTextBox.Text))
                         {
-                            CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0,
+                            CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0,
                                                     Resources.LabelInvalidDataSettingErrorMessage_RCPU);
                             cterr.ShowMessageBox();
                             LoggingBlockNameTextBox.RollbackText();
@@ -471,7 +471,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 if (((sbyte)iNewDataType == 0) && !(isSizeEmptyFlg))
                 {
                     string message = Resources.NoInputTextErrorMessage;
-                    CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0, message);
+                    CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0, message);
                     cterr.ShowMessageBox();
                     _bleavePage = false;
                 }
@@ -492,7 +492,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                                 break;
                         }
 
-                        CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0, message);
+                        CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0, message);
                         cterr.ShowMessageBox();
                         // The text editors restore by rollback; the data type combo restores its
                         // text from the stored key.
@@ -578,7 +578,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     }
                     else if (dataError is LabelFatalError)
                     {
-                        CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0,
+                        CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0,
                                             Resources.LabelNoAnalyzeErrorMessage_RCPU);
                         cterr.ShowMessageBox();
                         // A fatal analysis error stops at once and discards the rows collected so
@@ -616,7 +616,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     invalidNosMessage += string.Format("No.{0}", invalidNo.ToString("000")) + ",";
                 });
                 invalidNosMessage = invalidNosMessage.TrimEnd(',');
-                CtrlError cterr = new CtrlError(GuiIconIdType.Warning, 1285, 0,
+                CtrlError cterr = new CtrlError(GuiIconIdType.Warning, CLASS_CODE, 0,
                                                     string.Format(message, invalidNosMessage));
                 cterr.ShowMessageBox();
                 return false;

@@ -25,7 +25,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 copyDataInfo.CopyData is List<DeviceData> == false)
             {
                 // 貼り付けデータ変換エラー
-                new CtrlError(GuiIconIdType.Error, 1285, 0, SW1DNN_LLUTL.Properties.Resources.DeviceDataCopyErrorMessage).ShowMessageBox();
+                new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, SW1DNN_LLUTL.Properties.Resources.DeviceDataCopyErrorMessage).ShowMessageBox();
                 return;
             }
 
@@ -105,7 +105,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 // データあふれエラー
                 dataManager.SettingData.LoggingSettingDataArray[settingIndex].IDeviceDataIndexArray = deviceDataIndexArray_backup;
                 dataManager.SettingData.LoggingSettingDataArray[settingIndex].DeviceDataArray = deviceDataArray_backup;
-                new CtrlError(GuiIconIdType.Error, 1285, 0, SW1DNN_LLUTL.Properties.Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
+                new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, SW1DNN_LLUTL.Properties.Resources.DataInsertOverError_M2GCPU).ShowMessageBox();
                 return;
             }
 
@@ -240,7 +240,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                             if (result.IsError)
                             {
                                 BackCursolDefault();
-                                result.ShowMessageBox(1285, 0);
+                                result.ShowMessageBox(CLASS_CODE, 0);
                                 dataManager.SettingData.LoggingSettingDataArray[settingIndex].IDeviceDataIndexArray = deviceDataIndexArray_backup;
                                 dataManager.SettingData.LoggingSettingDataArray[settingIndex].DeviceDataArray = deviceDataArray_backup;
                                      
@@ -326,7 +326,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
                 if (string.IsNullOrEmpty(message) == false)
                 {
-                    new CtrlError(GuiIconIdType.Error, 1285, 0, message).ShowMessageBox();
+                    new CtrlError(GuiIconIdType.Error, CLASS_CODE, 0, message).ShowMessageBox();
                 }
             }
         }
@@ -513,7 +513,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                             if (result.IsError)
                             {
                                 BackCursolDefault();
-                                result.ShowMessageBox(1285, 0);
+                                result.ShowMessageBox(CLASS_CODE, 0);
  
                                 //削除しておいてエラーの場合は、もとに戻しておく
                                 dataManager.SettingData.LoggingSettingDataArray[settingIndex].IDeviceDataIndexArray = deviceDataIndexArray_backup;

@@ -211,7 +211,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     if (ssize < 1 || ssize > 256)
                     {
                         CtrlError ctrlErr = new CtrlError(GuiIconIdType.GUI_ICON_ID_TYPE_ERROR,
-                          (ushort)1285, 0, Elvivia.SW1DNN_LLUTL.Properties.Resources.DataDeviceSizeError);
+                          CLASS_CODE, 0, Elvivia.SW1DNN_LLUTL.Properties.Resources.DataDeviceSizeError);
                         ctrlErr.ShowMessageBox();
                         bSizeErrFlg = true;
                         this.grdLoggingData[iValidatingRow, 5] = isettingSize;
@@ -301,7 +301,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                 AppCheckResult result = DataManager.CheckAddDeviceDataCount(SettingType.SETTING_TYPE_READDATA, iSettingIndex, ref deviceDataIndex);
                 if (result.IsError)
                 {
-                    result.ShowMessageBox((ushort)1285, 0);
+                    result.ShowMessageBox(CLASS_CODE, 0);
                     return;
                 }
                 //インデックスを受け取り、新設する
@@ -465,7 +465,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
                     if (DataManager.GetDeviceEnd(deviceData.StrDeviceStart, deviceData.DataType, deviceData.ISize) == null && !string.IsNullOrEmpty(deviceData.StrDeviceStart) && (sbyte)deviceData.DataType != (int)DataType._NONE)
                     {
                         CtrlError ctrlErr = new CtrlError(GuiIconIdType.GUI_ICON_ID_TYPE_ERROR,
-                         (ushort)1285, 0, Elvivia.SW1DNN_LLUTL.Properties.Resources.DataDeviceTypeError);
+                         CLASS_CODE, 0, Elvivia.SW1DNN_LLUTL.Properties.Resources.DataDeviceTypeError);
                         ctrlErr.ShowMessageBox();
                     }
                     if (deviceData.DataType != wordDataTypeBkArray[rowindex])
