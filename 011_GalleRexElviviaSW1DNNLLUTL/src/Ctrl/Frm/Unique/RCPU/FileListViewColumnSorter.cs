@@ -69,16 +69,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
 
             // Both items must carry a FileDirectoryInfo in Tag; a null or other Tag makes the
             // inner compare throw when it reads Attributes.
-            FileDirectoryInfo fictoryX = itemX.Tag as FileDirectoryInfo;
-            FileDirectoryInfo fictoryY = itemY.Tag as FileDirectoryInfo;
-            int compareResult = this.Compare(fictoryX, fictoryY);
+            FileDirectoryInfo fileInfoX = itemX.Tag as FileDirectoryInfo;
+            FileDirectoryInfo fileInfoY = itemY.Tag as FileDirectoryInfo;
+            int compareResult = this.Compare(fileInfoX, fileInfoY);
 
             // Only the column result is negated for Descending, so folders still sort before files
             // in both directions.
             if (this.order == SortOrder.Ascending) {
                 return compareResult;
             } else if (this.order == SortOrder.Descending) {
-                int attributeResult = this.CompareAttributes(fictoryX, fictoryY);
+                int attributeResult = this.CompareAttributes(fileInfoX, fileInfoY);
                 return (attributeResult != 0) ? attributeResult : (-compareResult);
             } else {
                 // SortOrderが未選択の場合、ソートを行わないように戻り0を返却
