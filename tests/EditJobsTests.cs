@@ -98,51 +98,20 @@ public class EditJobsTests
     [Fact]
     public void DeviceConditionThatIsNoDecimalNumberKeepsTheDecimalRadixWhenHexIsChosen()
     {
-        AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
-        MainWindowTests.DropWindowHandlers();
-        FormTypeData formBefore = AppManager.GetInstance().ActiveFormTypeData;
-        DataManager dm = DataManager.GetInstance();
-        using (BaseForm form = new BaseForm(new string[0]))
-        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+        EditRowsTests.WithLcpuProject("D100", form =>
         {
-            form.Show();
-            typeof(BaseForm).GetMethod("FormInitialize", Any).Invoke(form, new object[] { ProjectPLCSeriesNo.ePLCSeries_LCPU });
-            LoggingSettingData setting = Setting("LOG01", "D100");
-            LoggingIntervalData interval = setting.LoggingIntervalData;
+            LoggingIntervalData interval = DataManager.GetInstance().SettingData.LoggingSettingDataArray[0].LoggingIntervalData;
             interval.BDetailedSetting = interval.BLoggingCollectionDevice = true;
             interval.StrExpressionDevice = "D0";
             interval.CardinalNumber = PointType.Dec;
-            dm.SettingData.LoggingSettingDataArray[0] = setting;
-            timer.Tick += delegate
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    box.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                bool isCanceled = false;
-                AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 1), ref isCanceled);
-                LoggingIntervalControl_LQCPU page = MainWindowTests.Find<LoggingIntervalControl_LQCPU>(form);
-                // A lone minus sign, left as typed when the focus went to the condition box.
-                MainWindowTests.Find<CustomCharTextBox>(page, "txtDetailDeviceCondition").StringValue = "-";
-                CustomComboBox radix = MainWindowTests.Find<CustomComboBox>(page, "cmbDetailDeviceRadix");
-                radix.IntValue = (int)PointType.Hex;
-                Assert.Equal((int)PointType.Dec, radix.IntValue);
-            }
-            finally
-            {
-                MainWindowTests.DropWindowHandlers();
-                while (dm.Status == DataManagerStatusType.Editing)
-                {
-                    dm.Rollback();
-                }
-                Array.Clear(dm.SettingData.LoggingSettingDataArray, 0, dm.SettingData.LoggingSettingDataArray.Length);
-                AppManager.GetInstance().ActiveFormTypeData = formBefore;
-                AppManager.GetInstance().IsChanged = false;
-            }
-        }
+            bool isCanceled = false;
+            AppManager.GetInstance().ChangeForm(new FormTypeData(FormType.LoggingSetting, 0, 1), ref isCanceled);
+            LoggingIntervalControl_LQCPU page = MainWindowTests.Find<LoggingIntervalControl_LQCPU>(form);
+            // A lone minus sign, left as typed when the focus went to the condition box.
+            MainWindowTests.Find<CustomCharTextBox>(page, "txtDetailDeviceCondition").StringValue = "-";
+            CustomComboBox radix = MainWindowTests.Find<CustomComboBox>(page, "cmbDetailDeviceRadix");
+            radix.IntValue = (int)PointType.Hex;
+            Assert.Equal((int)PointType.Dec, radix.IntValue);
+        });
     }
 }

@@ -27,7 +27,7 @@ public class EditRowsTests
     }
 
     /// <summary>Runs the action in a main window holding a new LCPU project with two settings; message boxes are closed and kept.</summary>
-    private static List<string> WithLcpuProject(string firstDevice, Action<BaseForm> action)
+    internal static List<string> WithLcpuProject(string firstDevice, Action<BaseForm> action)
     {
         List<string> messages = new List<string>();
         AppManager.GetInstance().UICulture = Thread.CurrentThread.CurrentUICulture.ToString();
