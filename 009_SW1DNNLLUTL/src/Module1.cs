@@ -437,11 +437,11 @@ partial class Module1
 		ret.StrDeviceStart = ic( (k*)&s->StrDeviceStart );
 		ret.DataType = (SW1DNN_LLUTL.Data.Common.DataType)(int)( s->DataType );
 		ret.ISize = (int)( s->ISize );
-		var zta = new SW1DNN_LLUTL.Data.Detail.OutputTypeData();
-		zta.NumberCsvOutputType = (SW1DNN_LLUTL.Data.Common.NumberCsvOutputType)(int)( s->NumberCsvOutputType );
-		zta.IDigit = s->IDigit;
-		zta.NumberBinOutputType = (SW1DNN_LLUTL.Data.Common.DataType)(int)( s->NumberBinOutputType );
-		ret.OutputTypeData = zta;
+		var ota = new SW1DNN_LLUTL.Data.Detail.OutputTypeData();
+		ota.NumberCsvOutputType = (SW1DNN_LLUTL.Data.Common.NumberCsvOutputType)(int)( s->NumberCsvOutputType );
+		ota.IDigit = s->IDigit;
+		ota.NumberBinOutputType = (SW1DNN_LLUTL.Data.Common.DataType)(int)( s->NumberBinOutputType );
+		ret.OutputTypeData = ota;
 		return ret;
 	}
 

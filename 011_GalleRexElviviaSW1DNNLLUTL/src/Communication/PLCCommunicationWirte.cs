@@ -59,36 +59,36 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                     }
                 }
 
-                DataManager manArager = DataManager.GetInstance();
+                DataManager dataManager = DataManager.GetInstance();
 
                 string strEx = "";
                 string strInterrupt = "";
                 string strSDBuffer = "";
                 // Only settings that are both defined in the project and chosen for this write are
                 // checked; the other slots are ignored.
-                for (int i = 0; i < manArager.ProjectData.ProjectFileData.GetLogginSettingMaxCount(); i++)
+                for (int i = 0; i < dataManager.ProjectData.ProjectFileData.GetLogginSettingMaxCount(); i++)
                 {
-                    if ((manArager.SettingData.LoggingSettingDataArray[i] != null) &&
+                    if ((dataManager.SettingData.LoggingSettingDataArray[i] != null) &&
                         (m_cDZdata.isLoggingSetting[i] == true))
                     {     
-                        if ((SaveFileSettingType.On == manArager.SettingData.LoggingSettingDataArray[i].LoggingSaveData.BFormatSettingEnable) ||
-                            (manArager.SettingData.LoggingSettingDataArray[i].LoggingForwardSetting.BExtendForwardSetting > 0))
+                        if ((SaveFileSettingType.On == dataManager.SettingData.LoggingSettingDataArray[i].LoggingSaveData.BFormatSettingEnable) ||
+                            (dataManager.SettingData.LoggingSettingDataArray[i].LoggingForwardSetting.BExtendForwardSetting > 0))
                         {
                             strEx += string.Format(Resources.RedundantDataLoggingMsgFormatWrite2, (i + 1), m_cDZdata.loggingSettingFilename[i], m_cDZdata.loggingSettingKind[i]);
                         }
 
-                        if (manArager.SettingData.LoggingSettingDataArray[i].LoggingIntervalData.BInterrupt == true)
+                        if (dataManager.SettingData.LoggingSettingDataArray[i].LoggingIntervalData.BInterrupt == true)
                         {
                             // Only these two interrupt pointer numbers are listed as unsupported
                             // on a controller in middle mode.
-                            if ((manArager.SettingData.LoggingSettingDataArray[i].LoggingIntervalData.IInterruptPointerNo == 48)
-                                || (manArager.SettingData.LoggingSettingDataArray[i].LoggingIntervalData.IInterruptPointerNo == 49))
+                            if ((dataManager.SettingData.LoggingSettingDataArray[i].LoggingIntervalData.IInterruptPointerNo == 48)
+                                || (dataManager.SettingData.LoggingSettingDataArray[i].LoggingIntervalData.IInterruptPointerNo == 49))
                             {
                                 strInterrupt += string.Format(Resources.RedundantDataLoggingMsgFormatWrite2, (i + 1), m_cDZdata.loggingSettingFilename[i], m_cDZdata.loggingSettingKind[i]);
                             }
                         }
 
-                        if (manArager.SettingData.LoggingSettingDataArray[i].LoggingTypeData.MemoryType == MemoryType.SecureDigital)
+                        if (dataManager.SettingData.LoggingSettingDataArray[i].LoggingTypeData.MemoryType == MemoryType.SecureDigital)
                         {
                             strSDBuffer += string.Format(Resources.RedundantDataLoggingMsgFormatWrite2, (i + 1), m_cDZdata.loggingSettingFilename[i], m_cDZdata.loggingSettingKind[i]);
                         }
@@ -98,11 +98,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                 // Two check paths: one for the RCPU/FX5CPU family, which stops at the first
                 // unsupported feature, and one for other units, which shows each unsupported
                 // feature in turn.
-                if (manArager.ProjectData.ProjectFileData.IsRCPU_FX5CPU() == true)
+                if (dataManager.ProjectData.ProjectFileData.IsRCPU_FX5CPU() == true)
                 {
                     // 中間モードのRCPUの場合は割込みポインタ番号・データログファイル保存先メモリが設定された
                     // 設定の書き込みは許可しない。
-                    if ((manArager.ProjectData.ProjectFileData.IsRCPU()) == true)
+                    if ((dataManager.ProjectData.ProjectFileData.IsRCPU()) == true)
                     {
                         if (string.IsNullOrEmpty(strInterrupt) == false)
                         {

@@ -718,14 +718,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                 {
                     Cursor defferCursor = Cursor.Current;
                     List<string> driveList = new List<string>();
-                    DriveInfo[] daveList;
+                    DriveInfo[] drives;
                     try
                     {
                         Cursor.Current = Cursors.WaitCursor;
 
                         // ドライブ情報取得
-                        daveList  = DriveInfo.GetDrives();
-                        foreach (DriveInfo De in daveList)
+                        drives  = DriveInfo.GetDrives();
+                        foreach (DriveInfo De in drives)
                         {
                             // Only removable kinds of drive that are ready are offered; network
                             // and fixed disks are skipped, and IsReady excludes empty card

@@ -387,13 +387,13 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
                 if (isChanged)
                 {
                     // メッセージダイアログ表示
-                    CtrlError dikDialog = new CtrlError(
+                    CtrlError confirmDialog = new CtrlError(
                         GuiIconIdType.QUESTION_ICON_ID,
                         CLASS_CODE,
                         (ushort)0,
                         Resources.DialogCancelConfirmMessage);
 
-                    System.Windows.Forms.DialogResult result = dikDialog.ShowMessageBox(System.Windows.Forms.MessageBoxButtons.YesNo);
+                    System.Windows.Forms.DialogResult result = confirmDialog.ShowMessageBox(System.Windows.Forms.MessageBoxButtons.YesNo);
 
                     // [NO]が押されたら入力コンポーネントにフォーカスを戻す
                     if (result != System.Windows.Forms.DialogResult.Yes)

@@ -608,8 +608,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
                 if ( this.cmbExportTargetMemoryForICMem.SelectedIndex != this.m_nowTargetMemoryIndex )
                 {
                     DZClientlibCommunicationData disp = new DZClientlibCommunicationData();
-                    bool seve = GetLoggingSettingFromDataManager( ref disp );
-                    if ( !seve ) { return; }
+                    bool returnState = GetLoggingSettingFromDataManager( ref disp );
+                    if ( !returnState ) { return; }
                 }
             }
             finally
@@ -687,16 +687,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
 
                 // パスにあるSVLD_DATA\のみを削除する
                 string settingPath = Resources.UnitSettingFileForICMemFormSaveLoadName + Resources.UnitSettingFileForICMemFormPathSeparator;
-                foreach ( string dircleInfo in directory_info )
+                foreach ( string directoryPath in directory_info )
                 {
                     int deleteIndex = 0;
                     string deleteInfo = string.Empty;
 
                     // 不要な箇所を削除
-                    deleteIndex = dircleInfo.IndexOf( settingPath );
+                    deleteIndex = directoryPath.IndexOf( settingPath );
                     // Everything up to and including the save folder part is removed, so only the
                     // subfolder name, relative to that folder, is kept.
-                    deleteInfo = dircleInfo.Remove( 0, deleteIndex + settingPath.Length );
+                    deleteInfo = directoryPath.Remove( 0, deleteIndex + settingPath.Length );
 
                     // フォルダ番号記憶
                     this.m_folderList.Add( deleteInfo );
@@ -1218,19 +1218,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
                         if ( StringUtil.getByteSize( sname ) > 64 )
                             sname = StringUtil.subStringBytes( sname, 64 );
                         // 種類
-                        string sput = disp.loggingSettingKind[id];
+                        string skind = disp.loggingSettingKind[id];
                         // 最大バイト数を超えないようにする
-                        if ( StringUtil.getByteSize( sput ) > 32 )
-                            sput = StringUtil.subStringBytes( sput, 32 );
+                        if ( StringUtil.getByteSize( skind ) > 32 )
+                            skind = StringUtil.subStringBytes( skind, 32 );
                         // The displayed number is id + 1 because IDs are 1-based while the array
                         // index is 0-based.
-                        string stcon = string.Format( Resources.OnlineLoggingSetting_SettingTreeFormat, id + 1, sname, sput, (disp.isLoggingFtpSettingEnable[id]) ? Resources.FtpValidStrForTreeDisp : Resources.FtpInvalidStrForTreeDisp );
+                        string stcon = string.Format( Resources.OnlineLoggingSetting_SettingTreeFormat, id + 1, sname, skind, (disp.isLoggingFtpSettingEnable[id]) ? Resources.FtpValidStrForTreeDisp : Resources.FtpInvalidStrForTreeDisp );
                         logTree[mUti_num] = new TreeNode( stcon );
                         logTree[mUti_num].ImageIndex = 1;
                         logTree[mUti_num].SelectedImageIndex = 1;
                         // The Tag carries the 0-based index. CreateDZdataFromDisp reads it back to
                         // rebuild disp from the checked nodes.
-                        logTree[mUti_num].Tag = new LCPUUtilTreeTypeData( FormType.LoggingSetting , id, sname, sput, disp.isLoggingFtpSettingEnable[id], null );
+                        logTree[mUti_num].Tag = new LCPUUtilTreeTypeData( FormType.LoggingSetting , id, sname, skind, disp.isLoggingFtpSettingEnable[id], null );
                     }
                 }
                 // Every node starts with image 1, the "on" image, so all listed settings are

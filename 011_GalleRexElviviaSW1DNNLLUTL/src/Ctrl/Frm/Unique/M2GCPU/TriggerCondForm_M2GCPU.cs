@@ -3069,11 +3069,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.M2GCPU
             // Format: comma-separated entries, each "H" plus five hex digits (e.g. "H0A001") or a
             // range "H00001-H00010" whose first code is lower than its second. At most 36 entries.
             // Codes are upper-cased first, so "h0a001" is accepted.
-            string[] e1f2eq = inputString.Split(',');
+            string[] entries = inputString.Split(',');
             int count = 0;
             bool empty = true;
             EventCodeData[] eventCodeDataTemp = new EventCodeData[36];
-            foreach (string a in e1f2eq)
+            foreach (string a in entries)
             {
                 if (string.IsNullOrEmpty(a))
                 {
@@ -3108,8 +3108,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.M2GCPU
                 string code = a.Trim();
                 if (code.Contains("-"))
                 {
-                    string[] f1f2 = code.Split('-');
-                    if (2 != f1f2.Length)
+                    string[] rangeEnds = code.Split('-');
+                    if (2 != rangeEnds.Length)
                     {
                         MessageBox.Show(
                             Properties.Resources.TriggerCondFormEventInvalidErrorMessage,
@@ -3119,7 +3119,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.M2GCPU
                         this.txtTriggerTypeEvent.StringValue = this.backEventCode;
                         return false;
                     }
-                    if (!Regex.Match(f1f2[0], @"^(H)([0-9A-F]{5})$").Success)
+                    if (!Regex.Match(rangeEnds[0], @"^(H)([0-9A-F]{5})$").Success)
                     {
                         MessageBox.Show(
                             Properties.Resources.TriggerCondFormEventInvalidErrorMessage,
@@ -3129,7 +3129,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.M2GCPU
                         this.txtTriggerTypeEvent.StringValue = this.backEventCode;
                         return false;
                     }
-                    if (!Regex.Match(f1f2[1], @"^(H)([0-9A-F]{5})$").Success)
+                    if (!Regex.Match(rangeEnds[1], @"^(H)([0-9A-F]{5})$").Success)
                     {
                         MessageBox.Show(
                             Properties.Resources.TriggerCondFormEventInvalidErrorMessage,
@@ -3141,8 +3141,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.M2GCPU
                     }
                     // Five hex digits fit in an int (at most 0xFFFFF = 1048575), so this cannot
                     // overflow once the pattern has matched.
-                    int num = Convert.ToInt32(f1f2[0].Substring(1), 16);
-                    int num1 = Convert.ToInt32(f1f2[1].Substring(1), 16);
+                    int num = Convert.ToInt32(rangeEnds[0].Substring(1), 16);
+                    int num1 = Convert.ToInt32(rangeEnds[1].Substring(1), 16);
                     if (num >= num1)
                     {
                         MessageBox.Show(

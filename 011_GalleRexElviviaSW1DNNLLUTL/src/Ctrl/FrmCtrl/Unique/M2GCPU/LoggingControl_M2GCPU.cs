@@ -1053,7 +1053,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             TabControl tctrl = (TabControl)sender;
             string text = tctrl.TabPages[e.Index].Text;
 
-            Brush borush, bkbrush;
+            Brush textBrush, bkbrush;
             // Visited tabs are drawn highlighted: blue background with white text for the selected
             // tab, control color for the others. Unvisited tabs always use the control color, even
             // when selected.
@@ -1061,19 +1061,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             {
                 if (e.Index == tctrl.SelectedIndex)
                 {
-                    borush = Brushes.White;
+                    textBrush = Brushes.White;
                     bkbrush = Brushes.Blue;
                 }
                 else
                 {
-                    borush = Brushes.Black;
+                    textBrush = Brushes.Black;
                     bkbrush = new SolidBrush(Color.FromName("Control"));
 
                 }
             }
             else
             {
-                borush = Brushes.Black;
+                textBrush = Brushes.Black;
                 bkbrush = new SolidBrush(Color.FromName("Control"));
             }
 
@@ -1083,7 +1083,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             mStringFormat.FormatFlags = StringFormatFlags.NoWrap;
 
             e.Graphics.FillRectangle(bkbrush, e.Bounds);
-            e.Graphics.DrawString(text, e.Font, borush, e.Bounds, mStringFormat);
+            e.Graphics.DrawString(text, e.Font, textBrush, e.Bounds, mStringFormat);
         }
         #endregion
 
@@ -1155,9 +1155,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             Size size = ((BaseForm)this.ParentForm).GetSplitPane2Size();
 
             // 各コントロールの現在のサイズ、位置
-            Size orgthSize = this.Size;
+            Size thisSize = this.Size;
             Size tabPagesSize = this.tabPages.Size;
-            Size ctrllrsowxSize = this.ctrlLoggingType.Size;
+            Size ctrlLoggingTypeSize = this.ctrlLoggingType.Size;
             Size lblSettingTitleSize = this.lblSettingTitle.Size;
 
             Point btbBackPos = this.btnBack.Location;
@@ -1168,10 +1168,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             // 横幅を設定
             if (788 < size.Width)
             {
-                orgthSize.Width = size.Width - 10;
+                thisSize.Width = size.Width - 10;
                 tabPagesSize.Width = size.Width - 8;
                 lblSettingTitleSize.Width = size.Width - 9;
-                ctrllrsowxSize.Width = size.Width - 18;
+                ctrlLoggingTypeSize.Width = size.Width - 18;
 
                 // 位置座標の初期値は 265=(788-8-2-3*100)/2
                 btbBackPos.X = size.Width - 523;    // 適切な位置は 265=(全体横幅-左余白8-中央余白2-次へ余白20-3*100)/2
@@ -1179,10 +1179,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             else
             {
                 // 最低横幅
-                orgthSize.Width = 780;
+                thisSize.Width = 780;
                 tabPagesSize.Width = 780;
                 lblSettingTitleSize.Width = 779;
-                ctrllrsowxSize.Width = 770;
+                ctrlLoggingTypeSize.Width = 770;
                 btbBackPos.X = 265;
             }
             // 左=戻る、中央=次へ、一番右=OK・キャンセル
@@ -1193,9 +1193,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             // 縦幅を設定
             if (655 < size.Height)
             {
-                orgthSize.Height = size.Height - 10;
+                thisSize.Height = size.Height - 10;
                 tabPagesSize.Height = size.Height - 85;
-                ctrllrsowxSize.Height = size.Height - 115;
+                ctrlLoggingTypeSize.Height = size.Height - 115;
 
                 // 位置座標の初期値は 595=592+3　が適切
                 btbBackPos.Y = size.Height - 60;    // 適切な位置は 595=全体縦幅-下余白10
@@ -1203,9 +1203,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             else
             {
                 // 最低縦幅
-                orgthSize.Height = 645;
+                thisSize.Height = 645;
                 tabPagesSize.Height = 570;
-                ctrllrsowxSize.Height = 540;
+                ctrlLoggingTypeSize.Height = 540;
                 btbBackPos.Y = 595;
             }
             // 位置座標の初期値は 595=592+3　が適切
@@ -1213,9 +1213,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             btnNextPos.Y = btbBackPos.Y;
             btbOkPos.Y = btbBackPos.Y;
             btnCalcePos.Y = btbBackPos.Y;
-            this.Size = orgthSize;
+            this.Size = thisSize;
             this.tabPages.Size = tabPagesSize;
-            this.ctrlLoggingType.Size = ctrllrsowxSize;
+            this.ctrlLoggingType.Size = ctrlLoggingTypeSize;
             this.lblSettingTitle.Size = lblSettingTitleSize;
             this.btnBack.Location = btbBackPos;
             this.btnNext.Location = btnNextPos;
@@ -1230,7 +1230,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
                 {
                     // Only the active page is resized. The page size passed down is the one
                     // computed for ctrlLoggingType.
-                    ctrl.SetControlPos(ctrllrsowxSize);
+                    ctrl.SetControlPos(ctrlLoggingTypeSize);
                 }
             }
         }

@@ -321,11 +321,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
 
             // Focus goes to the first stored item whose project check fails, so the user lands on
             // the setting that needs attention.
-            int IETG = this._settingControl.SettingIndex;
+            int settingIndex = this._settingControl.SettingIndex;
 
             if (dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingIntervalData.BInterrupt)
             {
-                if (!DataManager.CheckIntervalSettingInfoForProject(dataManager.SettingData.LoggingSettingDataArray[IETG]))
+                if (!DataManager.CheckIntervalSettingInfoForProject(dataManager.SettingData.LoggingSettingDataArray[settingIndex]))
                 {
                     this.rdoLoggingIntervalTypeInterrupt.Focus();
                 }
@@ -342,7 +342,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                         case LoggingTargetType.DeviceInput:
                             if (dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingIntervalData.StrExpressionDevice != string.Empty)
                             {
-                                if (!DataManager.CheckIntervalSettingInfoForProject(dataManager.SettingData.LoggingSettingDataArray[IETG]))
+                                if (!DataManager.CheckIntervalSettingInfoForProject(dataManager.SettingData.LoggingSettingDataArray[settingIndex]))
                                 {
                                     this.txtDetailDeviceName.Focus();
                                 }
@@ -351,7 +351,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                         case LoggingTargetType.LebleInput:
                             if (dataManager.SettingData.LoggingSettingDataArray[_settingControl.SettingIndex].LoggingIntervalData.StrLabelName != string.Empty)
                             {
-                                if (!DataManager.CheckIntervalSettingInfoForProject(dataManager.SettingData.LoggingSettingDataArray[IETG]))
+                                if (!DataManager.CheckIntervalSettingInfoForProject(dataManager.SettingData.LoggingSettingDataArray[settingIndex]))
                                 {
                                     this.txtDetailLabelName.Focus();
                                 }

@@ -267,9 +267,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.M2GCPU
 
                 LoggingLineData logLineData = logSettingData.LoggingLineData;
                 int TotalRecordLine = logLineData.IBeforeTriggerRecordLineValue + logLineData.IAfterTriggerRecordLineValue;
-                bool anfFlag = DataManager.isTotalRecordOverAffectFileTransfertRecordCount(TotalRecordLine, totalRecordCount);
+                bool affectsTransfer = DataManager.isTotalRecordOverAffectFileTransfertRecordCount(TotalRecordLine, totalRecordCount);
 
-                if (anfFlag)
+                if (affectsTransfer)
                 {
                     message = SW1DNN_LLUTL.Properties.Resources.LoggingLineAffectTransferMsg;
 
