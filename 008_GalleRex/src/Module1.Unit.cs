@@ -463,7 +463,7 @@ internal partial class Module1
 				bool DD = tmpFormat.StartsWith("DD");
 				// Upper case MM and DD are month and day, lower case mm and ss are minute and
 				// second; the matches are case-sensitive.
-				bool aaa = tmpFormat.StartsWith("ddd");
+				bool ddd = tmpFormat.StartsWith("ddd");
 				bool hh = tmpFormat.StartsWith("hh");
 				bool mm = tmpFormat.StartsWith("mm");
 				bool ss = tmpFormat.StartsWith("ss");
@@ -472,7 +472,7 @@ internal partial class Module1
 					YY == false &&
 					MM == false &&
 					DD == false &&
-					aaa == false &&
+					ddd == false &&
 					hh == false &&
 					mm == false &&
 					ss == false
@@ -530,7 +530,7 @@ internal partial class Module1
 						ptr += 8;
 						tmpFormat = tmpFormat.Substring(2);
 					}
-					else if (aaa == true)
+					else if (ddd == true)
 					{
 						*ptr = 0x04;
 						*(ptr + 1) = 0x03;

@@ -723,12 +723,12 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 // the real text.
                 if (PasswordChar != '\0')
                 {
-                    StringBuilder towerStr = new StringBuilder();
+                    StringBuilder maskedText = new StringBuilder();
                     for (int i = 0; i < this.Text.Length; i++)
                     {
-                        towerStr.Append(Resources.PasswordChar);
+                        maskedText.Append(Resources.PasswordChar);
                     }
-                    text = towerStr.ToString();
+                    text = maskedText.ToString();
                 }
                 toolTip.SetToolTip(this, text);
             }

@@ -569,11 +569,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 }
             }
 
-            DataManager work = DataManager.GetInstance();
+            DataManager dataManager = DataManager.GetInstance();
 
             // With no DataManager instance the encoding check is skipped and the result is
             // success.
-            if ((work != null))
+            if ((dataManager != null))
             {
                 // 影響フローに書いてあるので追加
                 // テキストから文字コードをバイト配列に変換
@@ -585,16 +585,16 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 byte[] bytetitle;
                 if (AppUtil.GetTextBytes(Text, bytecode, out bytetitle))
                 {
-                    if ((settingIndex >= 0) && (settingIndex < work.ProjectData.ProjectFileData.GetLogginSettingMaxCount()))
+                    if ((settingIndex >= 0) && (settingIndex < dataManager.ProjectData.ProjectFileData.GetLogginSettingMaxCount()))
                     {
-                        if (null != work.SettingData.LoggingSettingDataArray[settingIndex])
+                        if (null != dataManager.SettingData.LoggingSettingDataArray[settingIndex])
                         {
-                            work.SettingData.LoggingSettingDataArray[settingIndex].ICodePage = bytecode;
+                            dataManager.SettingData.LoggingSettingDataArray[settingIndex].ICodePage = bytecode;
                         }
                     }
                     else
                     {
-                        work.ProjectFileHeaderData.ICodePage = bytecode;
+                        dataManager.ProjectFileHeaderData.ICodePage = bytecode;
                     }
                 }
                 else

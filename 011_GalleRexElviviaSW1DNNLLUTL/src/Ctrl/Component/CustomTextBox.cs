@@ -492,18 +492,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
            
             #region テキスト入力値の文字列のエンコードチェック
 
-            DataManager _TextBoxValidating = DataManager.GetInstance();
-            if (_TextBoxValidating != null)
+            DataManager dm = DataManager.GetInstance();
+            if (dm != null)
             {
 
 
-                int code_page = _TextBoxValidating.ProjectFileHeaderData.ICodePage;
+                int code_page = dm.ProjectFileHeaderData.ICodePage;
                 int nowSettingIndex2 = AppBaseManager.GetInstance().IActiveSettingIndex;
-                if (0 <= nowSettingIndex2 && nowSettingIndex2 < _TextBoxValidating.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
+                if (0 <= nowSettingIndex2 && nowSettingIndex2 < dm.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
                 {
-                    if (_TextBoxValidating.SettingData != null && _TextBoxValidating.SettingData.LoggingSettingDataArray[nowSettingIndex2] != null)
+                    if (dm.SettingData != null && dm.SettingData.LoggingSettingDataArray[nowSettingIndex2] != null)
                     {
-                        int btmp = _TextBoxValidating.SettingData.LoggingSettingDataArray[nowSettingIndex2].ICodePage;
+                        int btmp = dm.SettingData.LoggingSettingDataArray[nowSettingIndex2].ICodePage;
                         if (btmp != 0)
                         {
                             code_page = btmp;
@@ -512,7 +512,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                 }
 
 
-                if (0 <= nowSettingIndex2 && nowSettingIndex2 < _TextBoxValidating.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
+                if (0 <= nowSettingIndex2 && nowSettingIndex2 < dm.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
                 {
                     // On a system whose default code page is 1252, text that encodes in 1252 and
                     // passes the all-text check for the active setting switches that setting to
@@ -521,7 +521,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
                         {
                         DataManager dataManager = DataManager.GetInstance();
                         int activeSettingIndex = AppBaseManager.GetInstance().IActiveSettingIndex;
-                        if (0 <= activeSettingIndex && activeSettingIndex < _TextBoxValidating.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
+                        if (0 <= activeSettingIndex && activeSettingIndex < dm.ProjectData.ProjectFileData.GetLogginSettingMaxCount())
                         {
                             if (dataManager.SettingData.LoggingSettingDataArray[activeSettingIndex] != null)
                             {

@@ -3736,33 +3736,33 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm
             get
             {
                 // コードテーブルを定義
-                SortedList<int, int> test = new SortedList<int, int>();
+                SortedList<int, int> codePageMap = new SortedList<int, int>();
                 { // 日本語コードページ 932 を利用する言語
-                    test.Add(0x11, 932);	// LangID 0x11 : 日本語
-                    test.Add(0x0411, 932);	// LangID 0x0411 : 日本語
+                    codePageMap.Add(0x11, 932);	// LangID 0x11 : 日本語
+                    codePageMap.Add(0x0411, 932);	// LangID 0x0411 : 日本語
                 }
                 { // 西ヨーロッパコードページ 1252 を利用する言語
-                    test.Add(0x7F, 1252);	// LangID 0x7F : インバリアント
-                    test.Add(0x9, 1252);	// LangID 0x9 : 英語
-                    test.Add(0x0C09, 1252);	// LangID 0x0C09 : オーストラリア
-                    test.Add(0x2809, 1252);	// LangID 0x2809 : ベリーズ
-                    test.Add(0x1009, 1252);	// LangID 0x1009 : カナダ
-                    test.Add(0x2409, 1252);	// LangID 0x2409 : カリブ海
-                    test.Add(0x1809, 1252);	// LangID 0x1809 : アイルランド
-                    test.Add(0x2009, 1252);	// LangID 0x2009 : ジャマイカ
-                    test.Add(0x1409, 1252);	// LangID 0x1409 : ニュージーランド
-                    test.Add(0x3409, 1252);	// LangID 0x3409 : フィリピン
-                    test.Add(0x1C09, 1252);	// LangID 0x1C09 : 南アフリカ
-                    test.Add(0x2C09, 1252);	// LangID 0x2C09 : トリニダード・トバゴ
-                    test.Add(0x0809, 1252);	// LangID 0x0809 : 英国
-                    test.Add(0x0409, 1252);	// LangID 0x0409 : 米国
+                    codePageMap.Add(0x7F, 1252);	// LangID 0x7F : インバリアント
+                    codePageMap.Add(0x9, 1252);	// LangID 0x9 : 英語
+                    codePageMap.Add(0x0C09, 1252);	// LangID 0x0C09 : オーストラリア
+                    codePageMap.Add(0x2809, 1252);	// LangID 0x2809 : ベリーズ
+                    codePageMap.Add(0x1009, 1252);	// LangID 0x1009 : カナダ
+                    codePageMap.Add(0x2409, 1252);	// LangID 0x2409 : カリブ海
+                    codePageMap.Add(0x1809, 1252);	// LangID 0x1809 : アイルランド
+                    codePageMap.Add(0x2009, 1252);	// LangID 0x2009 : ジャマイカ
+                    codePageMap.Add(0x1409, 1252);	// LangID 0x1409 : ニュージーランド
+                    codePageMap.Add(0x3409, 1252);	// LangID 0x3409 : フィリピン
+                    codePageMap.Add(0x1C09, 1252);	// LangID 0x1C09 : 南アフリカ
+                    codePageMap.Add(0x2C09, 1252);	// LangID 0x2C09 : トリニダード・トバゴ
+                    codePageMap.Add(0x0809, 1252);	// LangID 0x0809 : 英国
+                    codePageMap.Add(0x0409, 1252);	// LangID 0x0409 : 米国
                 }
                 { // 簡易中国語 - PRC,SG を利用する言語
-                    test.Add(0x0804, 936);	// LangID 0x0804 : 中国
+                    codePageMap.Add(0x0804, 936);	// LangID 0x0804 : 中国
                 }
                 CultureInfo ci = new CultureInfo(AppManager.GetInstance().UICulture);
 
-                int resCodePage = test[ci.LCID];
+                int resCodePage = codePageMap[ci.LCID];
 
                 return resCodePage;
             }

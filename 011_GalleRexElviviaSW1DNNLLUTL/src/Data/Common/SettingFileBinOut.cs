@@ -1793,7 +1793,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         public static SystemSettingData GetSystemSettingDataForFile(String FilePass)
         {
             DataManager dataManager = DataManager.GetInstance();
-            SystemSettingData ack = null;
+            SystemSettingData systemSetting = null;
             // システム設定の取り出し
             if (dataManager.ProjectData.ProjectFileData.IsFX5CPU() == false)
             {
@@ -1813,19 +1813,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     {
                         if (CSettingBinary2.GetFileVersion(settingBinary) <= 6)
                         {
-                            ack = CSettingBinary2.BINtoSystemSettingDataForUnit(settingBinary);
+                            systemSetting = CSettingBinary2.BINtoSystemSettingDataForUnit(settingBinary);
                         }
                     }
                     else
                     {
                         if (CSettingBinary.GetFileVersion(settingBinary) <= 8)
                         {
-                            ack = CSettingBinary.BINtoSystemSettingDataForUnit(settingBinary);
+                            systemSetting = CSettingBinary.BINtoSystemSettingDataForUnit(settingBinary);
                         }
                     }
                 }
             }
-            return ack;
+            return systemSetting;
         }
 
         /// <summary>
@@ -1837,7 +1837,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
         public static LoggingSettingData GetLoggingSettingForFile(String FilePass, ref Boolean matchPCFlg)
         {
             byte[] settingBinary = null;
-            LoggingSettingData ack = null;
+            LoggingSettingData loggingSetting = null;
 
             // ログ設定ファイルの格納
             if (File.Exists(FilePass) == true)
@@ -1857,7 +1857,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 {
                     if (CSettingBinary.GetFileVersion(settingBinary) <= 8)
                     {
-                        ack = CSettingBinary.BINtoLoggingSettingDataForUnit(settingBinary);
+                        loggingSetting = CSettingBinary.BINtoLoggingSettingDataForUnit(settingBinary);
                     }
                 }
                 else if (dataManager.ProjectData.ProjectFileData.IsRCPU())
@@ -1867,7 +1867,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     {
                         if (CSettingBinary2.GetFileVersion(settingBinary) <= 6)
                         {
-                            ack = CSettingBinary2.BINtoLoggingSettingDataForUnit(settingBinary);
+                            loggingSetting = CSettingBinary2.BINtoLoggingSettingDataForUnit(settingBinary);
                         }
                     }
                     else
@@ -1882,7 +1882,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                     {
                         if (CSettingBinary2.GetFileVersion(settingBinary) <= 1)
                         {
-                            ack = CSettingBinary2.BINtoLoggingSettingDataForUnit_FX5CPU(settingBinary);
+                            loggingSetting = CSettingBinary2.BINtoLoggingSettingDataForUnit_FX5CPU(settingBinary);
                         }
                     }
                     else
@@ -1894,11 +1894,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Data.Common
                 {
                     if (CSettingBinary.GetFileVersion(settingBinary) <= 8)
                     {
-                        ack = CSettingBinary.BINtoLoggingSettingDataForUnit_QCPU(settingBinary);
+                        loggingSetting = CSettingBinary.BINtoLoggingSettingDataForUnit_QCPU(settingBinary);
                     }
                 }
             }
-            return ack;
+            return loggingSetting;
         }
 
         /// <summary>

@@ -1239,10 +1239,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common {
 
             ListView.SelectedListViewItemCollection items = this.lsvFile.SelectedItems;
             foreach (ListViewItem item in items) {
-                DataManager tm = DataManager.GetInstance();
+                DataManager dm = DataManager.GetInstance();
                 // On LCPU projects, selected folders are always refused and files pass through
                 // unchecked. The protection rules below apply only to the other families.
-                if (tm.ProjectData.ProjectFileData.PCSeriesData == ProjectPLCSeriesNo.LCPU) {
+                if (dm.ProjectData.ProjectFileData.PCSeriesData == ProjectPLCSeriesNo.LCPU) {
                     if (item.ImageIndex != 0) {
                         continue;
                     } else {

@@ -616,7 +616,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
             if (result1 == DialogResult.Yes)
             {
-                Cursor iconnumM = Cursor.Current;
+                Cursor cursor = Cursor.Current;
                 Cursor.Current = Cursors.WaitCursor;
                 try
                 {
@@ -657,7 +657,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                 }
                 finally
                 {
-                    Cursor.Current = iconnumM;
+                    Cursor.Current = cursor;
                 }
             }
             this.Refresh();
@@ -705,7 +705,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
                 if (result1 == DialogResult.Yes)
                 {
-                    Cursor iconnumM = Cursor.Current;
+                    Cursor cursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
 
                     try
@@ -739,7 +739,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                     }
                     finally
                     {
-                        Cursor.Current = iconnumM;
+                        Cursor.Current = cursor;
                     }
                 }
             }
@@ -788,7 +788,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
                 if (result1 == DialogResult.Yes)
                 {
-                    Cursor iconnumM = Cursor.Current;
+                    Cursor cursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
 
                     try
@@ -822,7 +822,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
                     }
                     finally
                     {
-                        Cursor.Current = iconnumM;
+                        Cursor.Current = cursor;
                     }
                 }
             }
@@ -1531,17 +1531,17 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
         private bool updateErrorCode(int selectNo, ref uint errCd)
         {
             bool result = true;
-            uint iconnum;
+            uint retErr;
             DZClientlibCommunication communication = new DZClientlibCommunication();
 
             Cursor cursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
 
-            iconnum = communication.getErrorCode(selectNo, ref errCd);
-            if (CDZClientlibErr.DZCLILIB_SUCCESS != iconnum)
+            retErr = communication.getErrorCode(selectNo, ref errCd);
+            if (CDZClientlibErr.DZCLILIB_SUCCESS != retErr)
             {
                 result = false;
-                (communication as DZClientlibCommunication).ShowNaviErrorMessage(iconnum);
+                (communication as DZClientlibCommunication).ShowNaviErrorMessage(retErr);
             }
 
             Cursor.Current = cursor;

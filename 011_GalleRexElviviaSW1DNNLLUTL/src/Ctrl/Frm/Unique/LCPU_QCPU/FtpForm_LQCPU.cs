@@ -127,9 +127,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.LCPU_QCPU
                 // than Yes keeps the dialog open.
                 if (isChanged)
                 {
-                    CtrlError manager
+                    CtrlError cancelConfirm
                         = new CtrlError(GuiIconIdType.Information, 0, 0, Properties.Resources.DialogCancelConfirmMessage);
-                    if (manager.ShowMessageBox(MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    if (cancelConfirm.ShowMessageBox(MessageBoxButtons.YesNo) != DialogResult.Yes)
                     {
                         // Focus goes back to the control recorded in m_InpuCtrl, and its whole
                         // text is selected when it is a text box. The field is then cleared so

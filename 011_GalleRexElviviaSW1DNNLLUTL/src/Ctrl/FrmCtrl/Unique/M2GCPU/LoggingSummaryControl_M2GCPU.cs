@@ -583,10 +583,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
             if (dm.SettingData.LoggingSettingDataArray[rowIndex] == null)
             {
                 int settingCount = 0;
-                AppCheckResult lines = DataManager.CheckAddSettingCount(SettingType.Logging, out settingCount);
-                if (lines.IsError)
+                AppCheckResult checkResult = DataManager.CheckAddSettingCount(SettingType.Logging, out settingCount);
+                if (checkResult.IsError)
                 {
-                    lines.ShowMessageBox();
+                    checkResult.ShowMessageBox();
                     return;
                 }
             }
@@ -2076,9 +2076,9 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.M2GCPU
                 }
                  
             }
-            catch (Exception spriteException)
+            catch (Exception exception)
             {
-                Console.WriteLine("Exception -> " + spriteException);
+                Console.WriteLine("Exception -> " + exception);
                 return true;
             }
 

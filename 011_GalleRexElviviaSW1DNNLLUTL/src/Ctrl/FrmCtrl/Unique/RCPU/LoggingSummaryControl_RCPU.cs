@@ -1041,18 +1041,18 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.RCPU
             // that the rewrite touches all of them.
             for (int i = 0; i < cpInfo.RowList.Count; i++)
             {
-                int game = cpInfo.RowList[i] - grdLoggingSummary.Rows.Fixed;
-                if (game < index)
+                int cutIndex = cpInfo.RowList[i] - grdLoggingSummary.Rows.Fixed;
+                if (cutIndex < index)
                 {
                     blankCount++;
                 }
-                if (game < min)
+                if (cutIndex < min)
                 {
-                    min = game;
+                    min = cutIndex;
                 }
-                if (game > max)
+                if (cutIndex > max)
                 {
-                    max = game;
+                    max = cutIndex;
                 }
             }
             // The block's new first position is the target minus the rows removed above it. It is
