@@ -538,14 +538,14 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Component
             // not exposed on hover.
             if (this.PasswordChar != '\0')
             {
-                StringBuilder plane = new StringBuilder();
+                StringBuilder maskedText = new StringBuilder();
                 // パスワード文字の場合
                 for (int i = 0; i < this.Text.Length; i++)
                 {
                     // パスワード文字を出力する
-                    plane.Append(Resources.PasswordChar);
+                    maskedText.Append(Resources.PasswordChar);
                 }
-                showTexts = plane.ToString();
+                showTexts = maskedText.ToString();
             }
             // マウスオーバーで文字列表示を更新する
             toolTip.SetToolTip(this, showTexts);

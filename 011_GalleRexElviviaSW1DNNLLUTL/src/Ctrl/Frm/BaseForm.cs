@@ -3827,8 +3827,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm
                     try
                     {
                         Cursor.Current = Cursors.WaitCursor;
-                        System.IO.DriveInfo[] system = System.IO.DriveInfo.GetDrives();
-                        foreach (System.IO.DriveInfo d in system)
+                        System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
+                        foreach (System.IO.DriveInfo d in drives)
                         {
                             // Only drives that are ready and are neither network nor fixed are
                             // offered, such as removable media.

@@ -216,11 +216,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Common
 
          if (dirReadFile.Exists)
          {
-            FileInfo[] dirInfos = dirReadFile.GetFiles();
+            FileInfo[] fileInfos = dirReadFile.GetFiles();
 
             string noSettingFile = "";
 
-            foreach (FileInfo info in dirInfos)
+            foreach (FileInfo info in fileInfos)
             {
                // The common file is not handled for FX5 CPUs and is then skipped as a logging
                // name.

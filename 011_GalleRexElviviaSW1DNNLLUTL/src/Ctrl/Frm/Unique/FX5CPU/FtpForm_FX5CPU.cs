@@ -104,15 +104,15 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
             txtLoginPasswordConfirm.MaxLength = 32;
             txtDirectry.MaxLength = 64;
             //IPアドレス設定
-            CustomIpAddressTextBox frm = new CustomIpAddressTextBox();
+            CustomIpAddressTextBox ipEditor = new CustomIpAddressTextBox();
             // One editor instance is shared by every octet column. Each column accepts up to three
             // digits, and IME input is disabled so only half-width digits are typed.
-            frm.MaxLength = 3;
-            frm.ImeMode = ImeMode.Disable;
-            frm.Font = grdFtpSrv.Font;
+            ipEditor.MaxLength = 3;
+            ipEditor.ImeMode = ImeMode.Disable;
+            ipEditor.Font = grdFtpSrv.Font;
             for (int i = grdFtpSrv.Cols.Fixed; i < grdFtpSrv.Cols.Count; i++)
             {
-                grdFtpSrv.Cols[i].Editor = frm;
+                grdFtpSrv.Cols[i].Editor = ipEditor;
             }
         }
 
@@ -712,11 +712,11 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
         {
             // Every octet column shares the CustomIpAddressTextBox set in InitFtpForm, so this
             // cast holds for all columns.
-            CustomIpAddressTextBox frm = (CustomIpAddressTextBox)(grdFtpSrv.Cols[e.Col].Editor);
-            if (frm != null)
+            CustomIpAddressTextBox ipEditor = (CustomIpAddressTextBox)(grdFtpSrv.Cols[e.Col].Editor);
+            if (ipEditor != null)
             {
                 //単項目チェック結果が失敗の場合
-                if (!frm.TextBoxValidating("", GuiIconIdType.Error, "", GuiIconIdType.Error,
+                if (!ipEditor.TextBoxValidating("", GuiIconIdType.Error, "", GuiIconIdType.Error,
                                                     "", GuiIconIdType.Error))
                 {
                     // Cancelling the edit keeps the cell editor open until the unit check passes.
@@ -726,7 +726,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
                 else
                 {
 
-                    string strVal = frm.StringValue;
+                    string strVal = ipEditor.StringValue;
                     if (!String.IsNullOrEmpty(strVal))
                     {
                         int iInt = 0;
@@ -758,7 +758,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.FX5CPU
                             iInt = 223;
                         }
                         //補正後の値を設定する
-                        frm.StringValue = string.Format("{0:d}", iInt);
+                        ipEditor.StringValue = string.Format("{0:d}", iInt);
                     }
 
                 }

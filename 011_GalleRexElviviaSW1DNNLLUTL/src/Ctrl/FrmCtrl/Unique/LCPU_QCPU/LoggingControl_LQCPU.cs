@@ -425,19 +425,19 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.FrmCtrl.Unique.LCPU_QCPU
                     }
                     if (!bTreeMove)
                     {
-                        CtrlError dialogResult;
+                        CtrlError cancelConfirm;
                         //終了ボタンが押されて、はい・いいえを表示させる
                         if (this.leaveFormType == LeaveFormType.Default)
                         {
                             // Leaving through the tree and leaving through the Cancel button show
                             // different cancel questions.
-                            dialogResult = new CtrlError(GuiIconIdType.Question, 0, 0, Resources.SettingCancelConfirmMessage) ;
+                            cancelConfirm = new CtrlError(GuiIconIdType.Question, 0, 0, Resources.SettingCancelConfirmMessage) ;
                         }
                         else
                         {
-                            dialogResult = new CtrlError(GuiIconIdType.Question, 0, 0, Resources.DialogCancelConfirmMessage);
+                            cancelConfirm = new CtrlError(GuiIconIdType.Question, 0, 0, Resources.DialogCancelConfirmMessage);
                         }
-                        if (dialogResult.ShowMessageBox(MessageBoxButtons.YesNo) != DialogResult.Yes)
+                        if (cancelConfirm.ShowMessageBox(MessageBoxButtons.YesNo) != DialogResult.Yes)
                         {
                             isCanceled = true;
                             this.leaveFormType = LeaveFormType.DefaultLeaveType;
