@@ -109,6 +109,18 @@ namespace Tests
             Assert.Empty(Directory.GetFiles(m_dir, "LOG0?.*", SearchOption.AllDirectories));
         }
 
+        /// <summary>Two settings written again together under one logging name: the write stops and the CPU keeps the old ones.</summary>
+        [Fact]
+        public void SettingsSharingALoggingNameAreNotWrittenTogether()
+        {
+            DZClientlibCommunicationData data = OnlineOperationTests.Written(ProjectPLCSeriesNo.ePLCSeries_RCPU, "R04CPU", m_owner);
+            DataManager.GetInstance().SettingData.LoggingSettingDataArray[1].StrLoggingName = "LINE1";
+            uint ret = 0;
+            Assert.Single(OnlineOperationTests.Answering(() => ret = new PLCCommunicationWirte(m_owner, data).Execute(false)));
+            Assert.Equal(CDZClientlibErr.DNaviZERO_USERCANCEL, ret);
+            Assert.Equal(new[] { "LINE1", "LINE2" }, Names(OnCpu(PLCDriveNo.PLCDRIVE_NO_ROM)));
+        }
+
         /// <summary>Logging operation's "SD memory card Free (K bytes)" on R: the card's free space in kilobytes.</summary>
         [Fact]
         public void RSeriesShowsTheSdCardFreeSpaceInKilobytes()

@@ -18,6 +18,12 @@ namespace StructuredUtil
             *lpclsStructuredStorageManager = new CStructuredStorageManager();
             m_lpclsStructuredStorageManager = lpclsStructuredStorageManager;
         }
+
+        unsafe ~ECStructuredUtil()
+        {
+            // The native object holds nothing of its own, so freeing its memory destroys it.
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)m_lpclsStructuredStorageManager);
+        }
         
         public unsafe int Remove(string lpszRootPath, string lpszFilePath)
         {	

@@ -316,6 +316,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                                     st += string.Format(Resources.RedundantDataLoggingMsgFormatWrite2, (i + 1), m_cDZdata.loggingSettingFilename[i], m_cDZdata.loggingSettingKind[i]);
                                 }
                                 m_cDZdata.loggingSettingFilename[i] = strName;
+                                cRetDZdata.loggingSettingFilename[i] = strName;
 
                                 strName = DataManager.GetStringNotDuplicateSameLS(cRetDZdata.loggingSettingSaveName,
                                                                                          manager.SettingData.LoggingSettingDataArray[i].LoggingSaveData.StrFileName,
@@ -331,6 +332,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Communication
                                     strSave += string.Format(Resources.RedundantDataLoggingMsgFormatWrite2, (i + 1), m_cDZdata.loggingSettingFilename[i], m_cDZdata.loggingSettingKind[i]);
                                 }
                                 m_cDZdata.loggingSettingSaveName[i] = strName;
+                                cRetDZdata.loggingSettingSaveName[i] = strName;
                             }
                         }
 

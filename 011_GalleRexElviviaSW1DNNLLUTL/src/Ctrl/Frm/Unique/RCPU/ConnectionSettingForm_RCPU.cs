@@ -1043,9 +1043,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
             try
             {
                 string plcType = string.Empty;
-                // Replaces the project's connection target with a direct-connection path before
-                // the first CPU query; the finally block and the rollback further down always
-                // restore the saved setting, even when the method returns early.
+                // Puts the dialog's values in place, then replaces their target with a
+                // direct-connection path for the first CPU query; the finally block and the
+                // rollback further down restore the target, even when the method returns early.
+                this.SetConnectInfo();
                 uint rtn = resetCntSetValue.SetPathDirect();
                 // CPU形名取得
                 if (!this.GetCnctCPU(out plcType))
@@ -1187,10 +1188,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
         private bool GetCnctCPU(out string plcType)
         {
             plcType = string.Empty;
-            // Pushes the current dialog values to DataManager before every query, so each query
-            // always uses what is on screen.
-            this.SetConnectInfo();
-
+            // Queries with the setting in place, so the temporary direct path and the switched
+            // target CPU are kept.
             uint retCode = DataManager.GetCnctCPU(ref plcType);
 
             if(retCode != CDZClientlibErr.DZCLILIB_SUCCESS)

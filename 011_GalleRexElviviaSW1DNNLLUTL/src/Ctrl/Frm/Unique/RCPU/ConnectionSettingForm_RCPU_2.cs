@@ -505,9 +505,10 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
             {
                 string plcType = string.Empty;
 
+                SetConnectInfo();
                 resetCntSetValue.SetPathDirect();
-                // GetCnctCPU passes the dialog's current values through SetConnectInfo before
-                // asking for the CPU, so the test uses unsaved edits. A failure with
+                // The dialog's current values are put in place first, so the test uses unsaved
+                // edits; SetPathDirect then points them at the direct path. A failure with
                 // DirectConnectionErrorOtherApparatus offers a forced reconnect. Any other
                 // non-success code shows the error and stops. If the user answers No, or the
                 // forced reconnect succeeds, execution goes on to the second attempt below.
@@ -643,8 +644,6 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
         {
             // This is assigned first so that the out value is empty when the call fails.
             plcType = string.Empty;
-
-            this.SetConnectInfo();
             if (DataManager.GetCnctCPU(ref plcType) != CDZClientlibErr.DZCLILIB_SUCCESS)
             {
                 return false;
@@ -831,7 +830,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
 
 
             // This is the only place where the settings reach DataManager. OK, both test attempts
-            // and GetCnctCPU all pass through here.
+            // all pass through here.
             DataManager.GetInstance().SetCnctInfo(unitType, protcolType, hostAddress, ioNumber, timeout, retryCount, multiSetting, portNumber, 
                                                   0, convPcNetworkNo, convPcStationNo, convUnitNetworkNo, convUnitStationNo, destPortNumber);
         }

@@ -518,7 +518,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.FX5CPU
                 RedrawControls(this.chkDateOutput);
                 RedrawControls(this.chkTriggerOutput);
 
-                // Only the Continue logging type allows the trigger marker to be chosen; every
+                // Only trigger logging (Continuous) allows the trigger marker to be chosen; every
                 // other type greys out the whole trigger group.
                 if (loggingTypeData.LoggingType == Data.Common.LoggingType.Continuous)
                 {

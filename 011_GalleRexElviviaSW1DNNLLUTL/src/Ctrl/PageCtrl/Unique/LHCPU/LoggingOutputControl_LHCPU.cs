@@ -320,7 +320,7 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.PageCtrl.Unique.LHCPU
                 RedrawControls(this.chkDateOutput);
                 RedrawControls(this.chkTriggerOutput);
                 RedrawControls(this.chkDeviceCommentOutput);
-                // Trigger output can only be chosen for Sequential logging.
+                // Trigger output can only be chosen for trigger logging (Sequential).
                 if (loggingTypeData.LoggingType == LoggingType.Sequential)
                 {
                     this.grpTrigger.Enabled = true;
