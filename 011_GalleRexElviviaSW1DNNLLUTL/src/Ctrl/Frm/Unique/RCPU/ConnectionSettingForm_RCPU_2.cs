@@ -829,8 +829,8 @@ namespace GalleRex.Elvivia.SW1DNN_LLUTL.Ctrl.Frm.Unique.RCPU
             this.unitStationNo = convUnitStationNo; 
 
 
-            // This is the only place where the settings reach DataManager. OK, both test attempts
-            // all pass through here.
+            // The dialog's settings reach DataManager only here; OK and both test attempts pass
+            // through here.
             DataManager.GetInstance().SetCnctInfo(unitType, protcolType, hostAddress, ioNumber, timeout, retryCount, multiSetting, portNumber, 
                                                   0, convPcNetworkNo, convPcStationNo, convUnitNetworkNo, convUnitStationNo, destPortNumber);
         }
